@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>
+/// Raises the gate at a constant upward speed while GO is set.
+/// </summary>
+public class RESHETKA_UP : MonoBehaviour
+{
+    public Rigidbody2D rb;
+    public int speed = 2;
+    public bool GO;
+    bool PlaySound;
+    [Header("Sounds")]
+    public AudioSource Reshetka;
+
+    void Start()
+    {
+       
+    }
+    void Update()
+    {
+        if (GO)
+        {
+            rb.velocity = new Vector2(rb.velocity.x, speed);
+            // The sound plays only on the first frame of movement, not every frame.
+            if (!PlaySound)
+            {
+                Reshetka.Play();
+                PlaySound = true;
+            }
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class help_us_backer : MonoBehaviour
+{
+    bool PlayerisHere;
+    [Header ("Sounds")]
+    public AudioSource help_us;
+
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+
+    void OnTriggerEnter2D(Collider2D TalkInfo)
+    {
+        // The flag stops repeat plays, so help_us plays only on the first contact.
+        if(TalkInfo.name  == "BLACK_MONSTER_2" && !PlayerisHere)
+        {help_us.Play(); PlayerisHere = true;}
+                 
+    }
+}
