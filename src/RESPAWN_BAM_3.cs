@@ -12,7 +12,7 @@ public class RESPAWN_BAM_3 : MonoBehaviour
     public Image ElevatorImageAlpha;
     public int Elevator_Black_Alpha;
     public BAM_CONTROLLER Player;
-    public monster_instantiater iNSTANSIATER;
+    public MONSTER_INST_UNIVERSE iNSTANSIATER;
 
     float PlayerX;
     float PlayerY;
