@@ -14,7 +14,7 @@ public class BLINKER : MonoBehaviour
      
      void Start ()
      {
-         transform.GetComponent<Light2D>();
+         LightSource = transform.GetComponent<Light2D>();
 
          
 

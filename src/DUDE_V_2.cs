@@ -64,13 +64,13 @@ public class DUDE_V_2 : MonoBehaviour
         }
     }
 
-    void FixedUpdate() { }
+    void FixedUpdate() { moveCharacter(direction.x); }
     private void moveCharacter(float Horizontal)
     {
         rb.AddForce(Vector2.right * Horizontal * MoveSpeed);
-        // Under MaxSpeed the velocity is forced to MaxSpeed in the current sign, so any slow
-        // movement jumps to full speed.
-        if (Mathf.Abs(rb.velocity.x) < MaxSpeed)
+        // Over MaxSpeed the velocity is set back to MaxSpeed in the current sign, so the force
+        // cannot push past full speed.
+        if (Mathf.Abs(rb.velocity.x) > MaxSpeed)
         {
             rb.velocity = new Vector2(Mathf.Sign(rb.velocity.x) * MaxSpeed, rb.velocity.y);
         }

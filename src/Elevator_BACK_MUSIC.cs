@@ -17,6 +17,7 @@ public class Elevator_BACK_MUSIC : MonoBehaviour
     public Emillio         emillio;
     private bool letsplay;
     private bool letsplayExit;
+    private bool letsplayBell;
     public ElevatorDoors elevatorDoors;
     // Start is called before the first frame update
     void Start()
@@ -49,6 +50,12 @@ public class Elevator_BACK_MUSIC : MonoBehaviour
         {
             Back_Music_BAD.Play();
             letsplay = true;
+        }
+        // The elevator keeps PlayBell set at its stop, so the bell is played only the first time.
+        if(elevatorAction.PlayBell == true && letsplayBell == false)
+        {
+            Bell_Elevator.Play();
+            letsplayBell = true;
         }
         if(letsplayExit == true)
         {

@@ -104,8 +104,7 @@ public class KLO_Basement_Guard : MonoBehaviour
     private void Flip()
     {
         FacingRight = !FacingRight;
-        // Both branches of the ternary give 0, so every call sets the same X-flipped rotation
-        // whatever FacingRight is.
-        transform.rotation = Quaternion.Euler(180, FacingRight ? 0 : 0, 0);
+        // Facing is done by a 180 degree y rotation, like the other characters' Flip.
+        transform.rotation = Quaternion.Euler(0, FacingRight ? 0 : 180, 0);
     }
 }

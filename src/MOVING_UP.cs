@@ -59,9 +59,9 @@ public class MOVING_UP : MonoBehaviour
         }
         else if (GO == false && onetime == true && NextTime < 0)
         {
-            // Once NextTime is negative this runs on every physics step, advancing a sentence each
-            // step.
+            // Each later sentence gets its 200 physics steps, as in QUEEN_TALK.
             FindObjectOfType<DialogManager>().DisplayNextSentence();
+            NextTime = 200;
         }
         NextTime -= 1;
 

@@ -360,7 +360,7 @@ public class ParkManager : MonoBehaviour
         showCheck_Guard = false;
         // Marking the server elevator as arrived brings the EMPTY_ENEMY sounds back to 0.4 in
         // Update.
-        ServerElevator.ElevatorArrived = true;
+        Server_Elevator.ElevatorArrived = true;
     }
 
     IEnumerator KLO_DEAD_MOVE()

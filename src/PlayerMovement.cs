@@ -369,9 +369,9 @@ public class PlayerMovement : MonoBehaviour
 
 
 
-        // Below MaxSpeed, the horizontal velocity is set to MaxSpeed in the sign of the current
-        // velocity. With a velocity of exactly 0, Mathf.Sign returns 1, so the push goes right.
-        if (Mathf.Abs(rb.velocity.x) < MaxSpeed)
+        // Above MaxSpeed, the horizontal velocity is set back to MaxSpeed in the sign of the current
+        // velocity, so the force cannot push the player past it.
+        if (Mathf.Abs(rb.velocity.x) > MaxSpeed)
         {
             rb.velocity = new Vector2(Mathf.Sign(rb.velocity.x) * MaxSpeed, rb.velocity.y);
         }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -20,6 +21,8 @@ public class SaveManager : MonoBehaviour
         else
         {
             instance = this;
+            // Each scene loaded other than the main menu becomes the saved scene.
+            SceneManager.sceneLoaded += (scene, mode) => { if (scene.name != "MENU") { CurentScene = scene.name; Save(); } };
         }
         DontDestroyOnLoad(this.gameObject);
         Load();
