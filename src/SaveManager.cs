@@ -37,9 +37,8 @@ public class SaveManager : MonoBehaviour
             // The binder admits only PlayerData_Storage, so any other type name in the file throws
             // SerializationException instead of being built.
             bf.Binder = new SaveDataBinder();
-            FileStream file = File.Open(Application.persistentDataPath + "/DrShtrausInfo.dat", FileMode.Open);
+            using FileStream file = File.Open(Application.persistentDataPath + "/DrShtrausInfo.dat", FileMode.Open);
 
-            // An exception here skips Close, leaving the file handle open.
             PlayerData_Storage data = (PlayerData_Storage)bf.Deserialize(file);
 
             CurentScene = data.CurentScene;

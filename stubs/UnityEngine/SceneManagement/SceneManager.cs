@@ -26,7 +26,11 @@ namespace UnityEngine.SceneManagement
             Engine.loadMode = mode;
         }
 
-        internal static void OnLoaded(Scene scene, LoadSceneMode mode) => sceneLoaded?.Invoke(scene, mode);
+        internal static void OnLoaded(Scene scene, LoadSceneMode mode)
+        {
+            try { sceneLoaded?.Invoke(scene, mode); }
+            catch (System.Exception e) { Debug.LogException(e); }
+        }
         internal static void ResetEvents() => sceneLoaded = null;
     }
 }

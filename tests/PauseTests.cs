@@ -1,0 +1,95 @@
+using UnityEngine;
+using UnityEngine.Audio;
+using Xunit;
+
+public class PauseTests : World
+{
+    readonly AudioMixer mixer = new AudioMixer();
+
+    public PauseTests() => PouseMenu.GameIsPoused = false;
+
+    PouseMenu PauseMenu()
+    {
+        PouseMenu pause = Add<PouseMenu>("Canvas");
+        pause.audioSOUNDS = mixer;
+        pause.PouseMenuUI = new GameObject("PouseMenu");
+        pause.SettingsMENU = new GameObject("SettingsMENU");
+        pause.PouseMenuUI.SetActive(false);
+        pause.SettingsMENU.SetActive(false);
+        return pause;
+    }
+
+    static void PressEscape()
+    {
+        Input.SetKey(KeyCode.Escape, true);
+        Host.Frame();
+        Input.SetKey(KeyCode.Escape, false);
+        Host.Frame();
+    }
+
+    float SoundVolume()
+    {
+        mixer.GetFloat("SoundVolume", out float value);
+        return value;
+    }
+
+    [Fact]
+    public void EscapeStopsPhysicsAndTimedWaitsAndEscapeAgainResumes()
+    {
+        PouseMenu pause = PauseMenu();
+        Rigidbody2D body = Add<Rigidbody2D>("Box");
+        var panel = new GameObject("MENU");
+        panel.SetActive(false);
+        Add<Show_MENU>("Show_MENU").MENU = panel;
+        Host.Run(4f);
+
+        PressEscape();
+        Assert.True(pause.PouseMenuUI.activeSelf);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.Equal(-80f, SoundVolume());
+        float y = body.transform.position.y;
+        Host.Run(2f);
+        Assert.Equal(y, body.transform.position.y);
+        Assert.False(panel.activeSelf);
+
+        PressEscape();
+        Assert.False(pause.PouseMenuUI.activeSelf);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.Equal(0f, SoundVolume());
+        Host.Run(0.6f);
+        Assert.True(body.transform.position.y < y);
+        Assert.True(panel.activeSelf);
+    }
+
+    [Fact]
+    public void ResumeClosesSettingsKeepsTheVolumeAndEscapePausesAgainQuitQuits()
+    {
+        PouseMenu pause = PauseMenu();
+        AUDIO_MENU audioMenu = Add<AUDIO_MENU>(pause.SettingsMENU);
+        audioMenu.audioMixer = mixer;
+        menu_Sound_Options options = Add<menu_Sound_Options>("OPTIONS");
+        options.ButtonSound = options.gameObject.AddComponent<AudioSource>();
+        options.DISUPEAR = pause.PouseMenuUI;
+        options.UPEAR = pause.SettingsMENU;
+        Host.Frame();
+
+        PressEscape();
+        options.PlayClickSound();
+        audioMenu.SetVolume(-10f);
+        Assert.True(pause.SettingsMENU.activeSelf);
+        pause.Resume();
+        Assert.False(pause.PouseMenuUI.activeSelf);
+        Assert.False(pause.SettingsMENU.activeSelf);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.Equal(0f, SoundVolume());
+        mixer.GetFloat("volume", out float volume);
+        Assert.Equal(-10f, volume);
+
+        PressEscape();
+        Assert.True(pause.PouseMenuUI.activeSelf);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.False(Host.QuitRequested);
+        pause.Quit();
+        Assert.True(Host.QuitRequested);
+    }
+}
