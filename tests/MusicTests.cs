@@ -1,0 +1,254 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>Job 20: the music hubs that play or fade a source per flag, and the fade scripts.</summary>
+public class MusicTests : World
+{
+    [Fact]
+    public void TheUnsolvedMusicPlaysEachSourceOnceOnItsFlagAndFadesItOnItsStopFlag()
+    {
+        var music = Add<UNSOLVED_BACK_MUSIC>("UNSOLVED_BACK_MUSIC");
+        music.INTRO_SNAP = Source("INTRO_SNAP", 0.5f);
+        music.ToiletSTONER = Source("ToiletSTONER", 0.5f);
+        music.Detect_Cor_Horror_Music = Source("Detect_Cor_Horror_Music", 0.5f);
+        music.Detect_Cor_Horror_Music.volume = 0.2f;
+        music.PlaySnap = music.PlayToiletStoner = music.Detect_Cor_Horror_StartPlay = true;
+        Host.Frame();
+        Assert.True(music.INTRO_SNAP.isPlaying && music.ToiletSTONER.isPlaying && music.Detect_Cor_Horror_Music.isPlaying);
+        Assert.False(music.PlaySnap || music.PlayToiletStoner || music.Detect_Cor_Horror_StartPlay);
+        Assert.Equal(1f, music.Detect_Cor_Horror_Music.volume);
+        Host.Run(1f); // played once: the clips ended and nothing restarted them
+        Assert.False(music.INTRO_SNAP.isPlaying || music.ToiletSTONER.isPlaying || music.Detect_Cor_Horror_Music.isPlaying);
+
+        music.INTRO_SNAP.loop = music.ToiletSTONER.loop = music.Detect_Cor_Horror_Music.loop = true;
+        music.PlaySnap = music.PlayToiletStoner = music.Detect_Cor_Horror_StartPlay = true;
+        Host.Frame();
+        music.StopSnap = music.StopToiletStoner = music.Detect_Cor_Horror_StopPlay = true;
+        Host.Run(1f);
+        Assert.Equal(0.3f, music.INTRO_SNAP.volume, 0.02f);  // 0.7 a second
+        Assert.Equal(0.3f, music.ToiletSTONER.volume, 0.02f);
+        Assert.Equal(0.6f, music.Detect_Cor_Horror_Music.volume, 0.02f); // 0.4 a second
+        Host.Run(2f);
+        Assert.Equal(0f, music.ToiletSTONER.volume);
+        Assert.Equal(0f, music.Detect_Cor_Horror_Music.volume);
+        // The snap alone is stopped and given its volume back, so that a later PlaySnap is heard.
+        Assert.False(music.StopSnap);
+        Assert.False(music.INTRO_SNAP.isPlaying);
+        Assert.Equal(1f, music.INTRO_SNAP.volume);
+        music.PlaySnap = true;
+        Host.Frame();
+        Assert.True(music.INTRO_SNAP.isPlaying);
+        Assert.Equal(1f, music.INTRO_SNAP.volume);
+    }
+
+    [Fact]
+    public void TheManholeMusicAnswersItsCallersFlags()
+    {
+        var hub = Add<music_Man_Hole2>("music_Man_Hole2");
+        hub.INTRO_SNAP = Source("INTRO_SNAP", 0);
+        hub.BACK2_MUSIC = Source("BACK2_MUSIC", 0);
+        hub.CAINS_MUSIC = Add<AudioSource>("CAINS_MUSIC");
+        hub.RED_MUSIC = Add<AudioSource>("RED_MUSIC");
+        hub.INTRO_SNAP.Play();
+        hub.BACK2_MUSIC.Play();
+        DialogManager manager = Dialogs();
+        var red = Add<RED_DUDE_TALK>("RED_DUDE");
+        red.gameObject.AddComponent<SpriteRenderer>();
+        red.dialog.name = red.dialog.sentences = new string[0];
+        red.dialogManager = manager;
+        red.ProblemLight = new GameObject("ProblemLight");
+        red.music_Man_Hole2 = hub;
+        var stranger = Add<STRANGER_SHOW>("STRANGER");
+        stranger.gameObject.AddComponent<Animator>();
+        stranger.dialog.name = stranger.dialog.sentences = new string[0];
+        stranger.dialogManager = manager;
+        stranger.BUTTON = new GameObject("E_BUTTON");
+        stranger.Stranger_JUMP = new GameObject("Stranger_JUMP");
+        stranger.music_Man_Hole2_ = hub;
+        Host.Run(1f);
+        Assert.True(hub.INTRO_SNAP.isPlaying && hub.BACK2_MUSIC.isPlaying);
+        Assert.Equal(1f, hub.INTRO_SNAP.volume);
+
+        Add<UP_AND_UP>("UP_AND_UP").music_Man_Hole2 = hub; // the climb up starts
+        Host.Run(1f);
+        Assert.Equal(0.3f, hub.INTRO_SNAP.volume, 0.02f);
+        Host.Run(1f);
+        Assert.False(hub.INTRO_SNAP.isPlaying);
+        Assert.Equal(1f, hub.INTRO_SNAP.volume);
+        Assert.False(hub.StopSnap);
+
+        red.SendMessage("EndWalk"); // the end of the red dude's walk
+        Host.Frame();
+        Assert.True(hub.CAINS_MUSIC.isPlaying);
+        Assert.False(hub.Cains);
+
+        stranger.SendMessage("Breathe"); // the stranger's talk, which has nothing to say
+        Input.SetKey(KeyCode.E, true);
+        Host.Frame();
+        Input.SetKey(KeyCode.E, false);
+        Host.Run(0.4f);
+        Assert.True(hub.StopPlay_BACK2);
+        Host.Run(1.5f);
+        Assert.Equal(0f, hub.BACK2_MUSIC.volume);
+        Assert.False(hub.RED_MUSIC.isPlaying);
+    }
+
+    [Fact]
+    public void TheElevatorMusicRisesRingsTheBellOnceAtTheStopAndFallsForTheEnemyAndTheDoors()
+    {
+        var back = Add<Elevator_BACK_MUSIC>("Elevator_BACK_MUSIC");
+        back.Back_Music = Source("Back_Music", 0);
+        back.Back_Music.volume = 0;
+        back.Back_Music_BAD = Source("Back_Music_BAD", 0);
+        back.Bell_Elevator = Source("Bell_Elevator", 0.5f);
+        back.elevatAction_Prisl_Check = Add<ElevatAction_Prisl_Check>(Zone("PRISL_CHECK", 20));
+        back.emillio = Disabled<Emillio>("EMILLIO");
+        back.elevatorDoors = Disabled<ElevatorDoors>("DOORS");
+        var dude = Disabled<PlayerMovement>("DUDE");
+        dude.inElevator = true;
+        back.playerMovement = dude;
+        var lift = new GameObject("ELEVATOR");
+        var action = Add<ElevatorAction>(lift);
+        action.ElevatorRb = lift.AddComponent<Rigidbody2D>();
+        action.ElevatorRb.bodyType = RigidbodyType2D.Kinematic;
+        action.ElevatorClose = new GameObject("ElevatorClose");
+        action.ElevatorLeftClose = new GameObject("ElevatorLeftClose");
+        action.ElevatorIndicator = new GameObject("ElevatorIndicator");
+        action.ElevatorIndicator.AddComponent<Animator>();
+        action.ElevatorZaslon = new GameObject("ElevatorZaslon");
+        action.StopPoint = new GameObject("StopPoint");
+        action.StopPoint.transform.position = new Vector3(0, 2, 0);
+        action.ElevatorSound = Add<AudioSource>("ElevatorSound");
+        action.Player = dude;
+        back.elevatorAction = action;
+        Host.Run(3.5f); // 0.1 a second up to 0.3
+        Assert.InRange(back.Back_Music.volume, 0.3f, 0.302f);
+
+        Input.SetKey(KeyCode.E, true);
+        Host.Frame();
+        Input.SetKey(KeyCode.E, false);
+        Host.Run(1.9f);
+        Assert.False(back.Bell_Elevator.isPlaying);
+        Host.Run(0.3f); // up 2 units at 1 a second
+        Assert.True(back.Bell_Elevator.isPlaying);
+        Host.Run(1f);
+        Assert.False(back.Bell_Elevator.isPlaying);
+
+        Body("PRISL", 20, "ENEMY");
+        Host.Run(1f);
+        Assert.Equal(0.15f, back.Back_Music.volume, 0.02f);
+
+        back.emillio.deadsound = true; // as Emillio does when he falls
+        Host.Frame();
+        Assert.True(back.Back_Music_BAD.isPlaying);
+        back.elevatorDoors.Elevator_ON = true;
+        Host.Frame();
+        back.elevatorDoors.Elevator_ON = false;
+        Host.Run(2f);
+        Assert.Equal(0.7f, back.Back_Music_BAD.volume, 0.02f);
+    }
+
+    [Fact]
+    public void TheParkingMusicRisesFollowsTheMonsterAndTheElevatorDoorsAndFadesTheGuitarWhenClosed()
+    {
+        var parking = Add<Back_music_And_Sounds_Parking>("Back_music_And_Sounds_Parking");
+        parking.Basement_Horror_Music = Source("Basement_Horror_Music", 0);
+        parking.Basement_Horror_Music.volume = 0;
+        parking.Basement_Horror_Music_SKRIPKA = Source("SKRIPKA", 0);
+        parking.Basement_Horror_GUITAR = Source("GUITAR", 0);
+        parking.MonsterSound = Source("MonsterSound", 0.5f);
+        parking.ElevatorBasement = Disabled<ElevatorDoors>("ELEVATOR_BASEMENT");
+        parking.elevator_SERVICES = Disabled<Elevator_SERVICES>("ELEVATOR_SERVICES");
+        parking.Basement_Horror_Music.Play();
+        parking.Basement_Horror_Music_SKRIPKA.Play();
+        Host.Run(3.5f); // 0.1 a second up to 0.3
+        Assert.InRange(parking.Basement_Horror_Music.volume, 0.3f, 0.302f);
+
+        parking.MonsterIsAwake = true; // as the car park does when the monster wakes
+        Host.Frame();
+        Assert.True(parking.MonsterSound.isPlaying);
+        Assert.False(parking.MonsterIsAwake);
+
+        parking.ElevatorBasement.Elevator_OFF = true; // the doors close
+        Host.Frame();
+        Assert.False(parking.Basement_Horror_Music.isPlaying || parking.Basement_Horror_Music_SKRIPKA.isPlaying);
+        Assert.True(parking.Basement_Horror_GUITAR.isPlaying);
+        parking.ElevatorBasement.Elevator_OFF = false;
+        parking.elevator_SERVICES.closed = true;
+        Host.Run(2f);
+        Assert.Equal(0.8f, parking.Basement_Horror_GUITAR.volume, 0.02f);
+    }
+
+    [Fact]
+    public void FadeScriptsKeepTheVolumeWithinZeroAndOneAndStopRaisingItOnceAtTheirLevel()
+    {
+        var fadeIn = Add<au>("au");
+        fadeIn.Horror_Music = Source("Horror_Music", 0);
+        fadeIn.Horror_Music.volume = 0;
+        var muter = Add<RED_MUTER>("RED_MUTER");
+        muter.Main_MUSIC = Source("Main_MUSIC", 0).gameObject;
+        var cell = Add<Back_CELL_MUSIC>("Back_CELL_MUSIC");
+        cell.Basement_Horror_Music = Source("Basement_Horror_Music", 0);
+        cell.Basement_Horror_Music.volume = 0;
+        var opener = Add<OPENER>("OPENER");
+        var openerMusic = opener.gameObject.AddComponent<AudioSource>();
+        openerMusic.volume = 0;
+        opener.Elevator_Black = Add<Image>("Elevator_Black").gameObject;
+        Host.Run(8f);
+        Assert.InRange(fadeIn.Horror_Music.volume, 0.3f, 0.304f);
+        Assert.Equal(0f, muter.Main_MUSIC.GetComponent<AudioSource>().volume);
+        Assert.InRange(cell.Basement_Horror_Music.volume, 0.6f, 0.602f);
+        Assert.Equal(1f, openerMusic.volume); // 1 s, then 0.3 a second
+
+        fadeIn.sceneisend = true;
+        cell.Basement_Horror_Music.volume = 0.2f;
+        openerMusic.volume = 0.5f;
+        Host.Run(2f);
+        Assert.Equal(0f, fadeIn.Horror_Music.volume);
+        Assert.Equal(0f, muter.Main_MUSIC.GetComponent<AudioSource>().volume);
+        Assert.Equal(0.2f, cell.Basement_Horror_Music.volume);
+        Assert.Equal(0.5f, openerMusic.volume);
+    }
+
+    /// <summary>A source with a clip of that length (0: one that plays until stopped).</summary>
+    static AudioSource Source(string name, float seconds)
+    {
+        var source = Add<AudioSource>(name);
+        if (seconds > 0) source.clip = Clip(seconds);
+        return source;
+    }
+
+    static DialogManager Dialogs()
+    {
+        var manager = Add<DialogManager>("DialogManager");
+        manager.NameText = Add<Text>("Name");
+        manager.DialogText = Add<Text>("Text");
+        manager.Panel = new GameObject("Panel");
+        manager.TextWrite = Add<AudioSource>("TextWrite");
+        return manager;
+    }
+
+    static T Disabled<T>(string name) where T : Behaviour
+    {
+        T c = Add<T>(name);
+        c.enabled = false; // another job's script: here only its flags are read and written
+        return c;
+    }
+
+    static GameObject Zone(string name, float x)
+    {
+        var go = new GameObject(name);
+        go.transform.position = new Vector3(x, 0, 0);
+        go.AddComponent<BoxCollider2D>().isTrigger = true;
+        return go;
+    }
+
+    static void Body(string name, float x, string tag)
+    {
+        var go = new GameObject(name) { tag = tag };
+        go.transform.position = new Vector3(x, 0, 0);
+        go.AddComponent<BoxCollider2D>();
+        go.AddComponent<Rigidbody2D>().gravityScale = 0;
+    }
+}
