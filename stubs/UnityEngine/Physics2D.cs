@@ -13,14 +13,16 @@ namespace UnityEngine
 
     public class Rigidbody2D : Component
     {
-        Vector2 force;
+        Vector2 force, m_Velocity;
+        RigidbodyType2D m_BodyType;
 
-        public Vector2 velocity { get; set; }
+        /// <summary>A Static body has no velocity: making a body Static stops it, and writes are ignored.</summary>
+        public Vector2 velocity { get => m_Velocity; set { if (m_BodyType != RigidbodyType2D.Static) m_Velocity = value; } }
         public float gravityScale { get; set; } = 1f;
         public float mass { get; set; } = 1f;
         public float drag { get; set; }
         public bool simulated { get; set; } = true;
-        public RigidbodyType2D bodyType { get; set; }
+        public RigidbodyType2D bodyType { get => m_BodyType; set { m_BodyType = value; if (value == RigidbodyType2D.Static) m_Velocity = Vector2.zero; } }
         public bool isKinematic { get => bodyType == RigidbodyType2D.Kinematic; set => bodyType = value ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic; }
         public Vector2 position { get => transform.position; set => transform.position = new Vector3(value.x, value.y, transform.position.z); }
 
@@ -60,6 +62,7 @@ namespace UnityEngine
         }
 
         internal virtual Vector2 LocalSize => Vector2.one;
+        internal virtual Vector2 LocalCenter => Vector2.zero;
 
         /// <summary>The local box turned into world space: the bounds of its four corners.</summary>
         public Bounds bounds
@@ -70,7 +73,7 @@ namespace UnityEngine
                 Vector2 min = new Vector2(float.MaxValue, float.MaxValue), max = -min;
                 for (int i = 0; i < 4; i++)
                 {
-                    Vector2 p = transform.TransformPoint(offset + new Vector2(i % 2 == 0 ? -h.x : h.x, i < 2 ? -h.y : h.y));
+                    Vector2 p = transform.TransformPoint(offset + LocalCenter + new Vector2(i % 2 == 0 ? -h.x : h.x, i < 2 ? -h.y : h.y));
                     min = new Vector2(Math.Min(min.x, p.x), Math.Min(min.y, p.y));
                     max = new Vector2(Math.Max(max.x, p.x), Math.Max(max.y, p.y));
                 }
@@ -103,6 +106,7 @@ namespace UnityEngine
     {
         public Vector2[] points { get; set; } = { new Vector2(-0.5f, -0.5f), new Vector2(0.5f, -0.5f), new Vector2(0.5f, 0.5f), new Vector2(-0.5f, 0.5f) };
         internal override Vector2 LocalSize => new Vector2(points.Max(p => p.x) - points.Min(p => p.x), points.Max(p => p.y) - points.Min(p => p.y));
+        internal override Vector2 LocalCenter => new Vector2(points.Max(p => p.x) + points.Min(p => p.x), points.Max(p => p.y) + points.Min(p => p.y)) * 0.5f;
         internal override void Cloned() => points = (Vector2[])points.Clone();
     }
 
@@ -184,6 +188,9 @@ namespace UnityEngine
                 {
                     Collider2D a = colliders[i], b = colliders[j];
                     Rigidbody2D ra = a.attachedRigidbody, rb = b.attachedRigidbody;
+                    // A Static body touches nothing but Dynamic bodies, as a collider without a body does.
+                    if (ra != null && ra.bodyType == RigidbodyType2D.Static) ra = null;
+                    if (rb != null && rb.bodyType == RigidbodyType2D.Static) rb = null;
                     if ((ra == null && rb == null) || (ra != null && ra == rb)) continue;
                     bool trigger = a.isTrigger || b.isTrigger;
                     if (!trigger && (ra == null || ra.bodyType != RigidbodyType2D.Dynamic) && (rb == null || rb.bodyType != RigidbodyType2D.Dynamic)) continue;
