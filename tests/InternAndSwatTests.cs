@@ -1,0 +1,167 @@
+// Job 10: the intern (STAZHER_CONTROLLER) and the SWAT players (SWAT_CLIMB_CONTROLLER,
+// COMMANDER_CONTROLLER, SWAT_SECOND_MOVE, SWAT_CONTROLL).
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class InternAndSwatTests : World
+{
+    [Fact]
+    public void InternWalksAimsShootsSevenRoundsAndReloads()
+    {
+        STAZHER_CONTROLLER intern = Intern();
+        Input.SetAxis("Horizontal", 1);
+        Host.Run(0.3f);
+        Input.SetAxis("Horizontal", 0);
+        Assert.True(intern.transform.position.x > 0.5f);
+
+        Input.SetButton("Fire2", true);
+        Host.Frame();
+        Assert.True(intern.isAiming);
+        Assert.Equal(65f, intern.MOVESPEED);
+        for (int i = 0; i < 7; i++)
+        {
+            Press("Fire1");
+            intern.SendMessage("StartShoot");
+            intern.SendMessage("StopShoot");
+        }
+        Host.Frame();
+        Assert.Equal(7, Count("Bullet(Clone)"));
+        Assert.True(intern.GunShootSound.isPlaying);
+        Assert.True(intern.isReloading && intern.reloadGUN.isPlaying);
+        Assert.False(intern.CanMove);
+
+        Press("Fire1");
+        Assert.Equal(7, Count("Bullet(Clone)"));
+        intern.SendMessage("StopReload");
+        Assert.Equal(7, intern.BulletsNum);
+        Assert.True(intern.CanMove);
+        Press("Fire1");
+        Assert.Equal(8, Count("Bullet(Clone)"));
+    }
+
+    [Fact]
+    public void InternKeepsHisFacingWhileAimingAndReloadsAPartMagazineOnR()
+    {
+        STAZHER_CONTROLLER intern = Intern();
+        Host.Frame();
+        Press("Fire1");
+        Assert.Equal(0, Count("Bullet(Clone)"));
+
+        Input.SetButton("Fire2", true);
+        Input.SetAxis("Horizontal", -1);
+        Host.Run(0.3f);
+        Assert.True(intern.FacingRight);
+        Assert.True(intern.transform.position.x < -0.3f);
+        Input.SetButton("Fire2", false);
+        Host.Run(0.1f);
+        Assert.Equal(intern.MoveSpeed, intern.MOVESPEED);
+        Assert.False(intern.FacingRight);
+        Assert.Equal(180f, intern.transform.eulerAngles.y, 1f);
+
+        Input.SetAxis("Horizontal", 0);
+        Input.SetButton("Fire2", true);
+        Host.Frame();
+        Press("Fire1");
+        Assert.Equal(6, intern.BulletsNum);
+        Input.SetKey(KeyCode.R, true);
+        Host.Frame();
+        Assert.True(intern.isReloading && intern.reloadGUN.isPlaying);
+        Assert.False(intern.CanMove);
+        intern.SendMessage("StopReload");
+        Assert.Equal(7, intern.BulletsNum);
+        Assert.True(intern.CanMove);
+    }
+
+    [Fact]
+    public void SwatClimbsTheCommanderLeadsAndTheSquadFollows()
+    {
+        var climber = Body<SWAT_CLIMB_CONTROLLER>();
+        climber.rb = climber.GetComponent<Rigidbody2D>();
+        climber.CanMove = true;
+        climber.STEP = climber.gameObject.AddComponent<AudioSource>();
+        var commander = Body<COMMANDER_CONTROLLER>();
+        commander.Animator = commander.GetComponent<Animator>();
+        commander.Speed = 3;
+        var second = Body<SWAT_SECOND_MOVE>();
+        second.rb = second.GetComponent<Rigidbody2D>();
+        second.speed = 3;
+        second.Commander = commander;
+        var swat = Body<SWAT_CONTROLL>();
+        swat.rb = swat.GetComponent<Rigidbody2D>();
+        swat.speed = 2;
+
+        Input.SetAxis("Horizontal", 1);
+        Host.Run(1.4f);
+        Assert.Equal(3f, commander.GetComponent<Rigidbody2D>().velocity.x);
+        Assert.True(climber.transform.position.x > 1f);
+        Assert.Equal(0f, second.rb.velocity.x);
+        Host.Run(0.2f);
+        Assert.Equal(3f, second.rb.velocity.x);
+        Assert.True(second.GetComponent<Animator>().GetBool("MOVE"));
+
+        Input.SetAxis("Horizontal", 0);
+        Host.Frame();
+        Assert.Equal(0f, second.rb.velocity.x);
+        Input.SetAxis("Horizontal", -1);
+        Host.Run(1.6f);
+        Assert.Equal(-3f, second.rb.velocity.x);
+        Assert.False(climber.FacingRight);
+        Assert.Equal(180f, climber.transform.eulerAngles.y, 1f);
+
+        swat.AIM = true;
+        Host.Run(2.4f);
+        Assert.False(swat.GO);
+        Host.Run(0.2f);
+        Assert.Equal(-2f, swat.rb.velocity.x);
+        Assert.True(swat.GetComponent<Animator>().GetBool("GO"));
+    }
+
+    // ---- the scene ----
+
+    static STAZHER_CONTROLLER Intern()
+    {
+        STAZHER_CONTROLLER s = Body<STAZHER_CONTROLLER>();
+        s.rb = s.GetComponent<Rigidbody2D>();
+        s.rb.drag = 10;
+        s.Animator = s.GetComponent<Animator>();
+        s.MoveSpeed = 100;
+        s.CanMove = true;
+        s.FirePoint = new GameObject("FirePoint").transform;
+        s.FirePoint.SetParent(s.transform, false);
+        s.Bullet = Prefab("Bullet");
+        s.SplashShoot = Prefab("SplashShoot");
+        s.STEP = s.gameObject.AddComponent<AudioSource>();
+        s.GunShootSound = s.gameObject.AddComponent<AudioSource>();
+        s.reloadGUN = s.gameObject.AddComponent<AudioSource>();
+        return s;
+    }
+
+    /// <summary>A character with its body (no gravity: no ground here) and animator.</summary>
+    static T Body<T>() where T : MonoBehaviour
+    {
+        var go = new GameObject(typeof(T).Name);
+        go.AddComponent<Rigidbody2D>().gravityScale = 0;
+        go.AddComponent<Animator>();
+        return Add<T>(go);
+    }
+
+    static GameObject Prefab(string name)
+    {
+        var parent = new GameObject("Prefabs");
+        parent.SetActive(false);
+        var go = new GameObject(name);
+        go.transform.SetParent(parent.transform);
+        return go;
+    }
+
+    static int Count(string name) => Object.FindObjectsOfType<Transform>().Count(t => t.name == name);
+
+    static void Press(string button)
+    {
+        Input.SetButton(button, true);
+        Host.Frame();
+        Input.SetButton(button, false);
+        Host.Frame();
+    }
+}
