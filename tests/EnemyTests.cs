@@ -1,0 +1,367 @@
+using System;
+using System.Reflection;
+using Pathfinding;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Job 13: the enemies walk, see, shoot, kill and die through their own scripts.</summary>
+public class EnemyTests : World
+{
+    [Fact]
+    public void PistolGuardWalksUpShootsThePlayerAndKillsHimInHisHidingSpot()
+    {
+        PlayerMovement dude = Dude(10);
+        Zone("Hidding_Zone", 10, 0.6f, "Hidding_Zone");
+        var guard = Part<Prislignik_Moves_and_Fire>(Body("PRISLUGA", 0, 1, 2));
+        guard.rb = guard.GetComponent<Rigidbody2D>();
+        guard.gameObject.AddComponent<SpriteRenderer>();
+        guard.BulletStates = Add<Enemy1>(guard.gameObject);
+        guard.StartPoint = Child(guard.gameObject, "Eyes", 0.8f).gameObject;
+        guard.FirePoint = Child(guard.gameObject, "Gun", 1f, 0.5f);
+        guard.StopPoint.transform.position = new Vector3(-100, 0);
+        guard.GoWalk = true;
+        var bullet = Body("Bullet", 0, 0.2f, 0.2f, true, Prefab());
+        Add<Bullet>(bullet).rb = bullet.GetComponent<Rigidbody2D>();
+        guard.Bullet = bullet;
+
+        Host.Run(2f);
+        Assert.InRange(guard.transform.position.x, 2.5f, 4f);
+        Assert.Equal(0f, guard.rb.velocity.x);
+        Assert.True(guard.SHOOT.isPlaying);
+        Assert.Equal(45, dude.BulletStates.Health);
+
+        Press();
+        Assert.True(dude.isHidding);
+        guard.SendMessage("StopShoot");
+        Host.Run(4f);
+        Assert.True(guard.Animator.GetBool("HiddenKill"));
+        Assert.False(dude.isDead);
+
+        guard.SendMessage("StartHiddenKill");
+        guard.SendMessage("HiddenKill");
+        Host.Frame();
+        Assert.True(dude.isDead);
+        Assert.True(dude.BloodSHOOT.activeSelf);
+    }
+
+    [Fact]
+    public void ShotgunGuardFiresTwoVolleysOfThreeThenReloadsForFourSeconds()
+    {
+        PlayerMovement dude = Dude(-5);
+        var gun = Part<Prisl_ShootGUN>(Body("SHOTGUNNER", 0, 1, 2));
+        gun.rb = gun.GetComponent<Rigidbody2D>();
+        gun.BulletStates = Add<Enemy1>(gun.gameObject);
+        gun.Player = dude;
+        gun.StartPoint = Child(gun.gameObject, "Eyes", -0.8f).gameObject;
+        gun.Bullet = Prefab("Shell");
+
+        Host.Run(1f);
+        Assert.Equal(3, Shells());
+        Host.Run(2f);
+        Assert.Equal(6, Shells());
+        Host.Run(2.5f);
+        Assert.Equal(6, Shells());
+        Host.Run(1f);
+        Assert.Equal(9, Shells());
+    }
+
+    [Fact]
+    public void CornerGuardRaisesItsGunShootsTwiceLowersItAndKillsThePlayerRoundTheCorner()
+    {
+        PlayerMovement dude = Dude(-4);
+        var ugla = Part<Prisluga_is_ugla>("UGLA");
+        var hitBox = ugla.gameObject.AddComponent<BoxCollider2D>();
+        ugla.StartPoint = Child(ugla.gameObject, "Eyes", -0.6f).gameObject;
+        ugla.FirePointUgol.position = new Vector3(-1.5f, 0);
+        ugla.Player = dude;
+        ugla.PlayerDUDE = dude.gameObject;
+        ugla.Player_Health = dude.BulletStates;
+        ugla.Bullet = Prefab("Shell");
+
+        Host.Run(0.1f);
+        Assert.True(ugla.IseePlayer);
+        Assert.True(ugla.Animator.GetBool("StartPrepare"));
+
+        ugla.SendMessage("Prepared");
+        Host.Run(1.5f);
+        Assert.Equal(2, Shells());
+        Assert.True(hitBox.enabled);
+        Host.Run(2.2f);
+        Assert.False(hitBox.enabled);
+        Host.Run(2f);
+        Assert.Equal(0, ugla.shootsCount);
+        Assert.True(ugla.Animator.GetBool("StartPrepare"));
+        Assert.Equal(2, Shells());
+        Assert.False(dude.isDead);
+
+        dude.transform.position = new Vector3(-1, 0);
+        Host.Frame();
+        Assert.True(dude.isDead);
+        Assert.True(dude.Animator.GetBool("HitShoot"));
+    }
+
+    [Fact]
+    public void MonsterWalksUpToTheDetectiveAndKillsHimThroughItsAnimationEvents()
+    {
+        BAM_CONTROLLER bam = Detective(0);
+        GUARD_MONSTER monster = Monster(5);
+
+        Host.Run(1.5f);
+        Animator animator = monster.GetComponent<Animator>();
+        Assert.True(animator.GetBool("ATTAK"));
+        Assert.False(bam.CanMove);
+
+        monster.SendMessage("PreDEAD");
+        Assert.True(bam.dead);
+        Assert.True(bam.Animator.GetBool("Dead"));
+        monster.SendMessage("Killed");
+        float x = monster.transform.position.x;
+        Host.Run(1.1f);
+        Assert.True(animator.GetBool("BREATH"));
+        Assert.Equal(x, monster.transform.position.x);
+    }
+
+    [Fact]
+    public void MonsterDiesWhenItsLifeRunsOutUnlessItHasAlreadyAttacked()
+    {
+        Detective(0);
+        GUARD_MONSTER hunter = Monster(2);
+        GUARD_MONSTER far = Monster(30);
+        Host.Run(0.5f);
+        Assert.True(hunter.GetComponent<Animator>().GetBool("ATTAK"));
+
+        for (int shot = 0; shot < 3; shot++) { far.LIFE.TakeDamage(30); hunter.LIFE.TakeDamage(30); }
+        Host.Frame();
+        Assert.False(far.GetComponent<Animator>().GetBool("DIE"));
+        far.LIFE.TakeDamage(30);
+        hunter.LIFE.TakeDamage(30);
+        Host.Frame();
+        Assert.True(far.GetComponent<Animator>().GetBool("DIE"));
+        Assert.False(hunter.GetComponent<Animator>().GetBool("DIE"));
+
+        far.SendMessage("die");
+        Host.Run(1f);
+        Assert.False(far.CanMove);
+        Assert.False(far.GetComponent<BoxCollider2D>().enabled);
+        Assert.False(far.LIGHT_IN_EYES.activeSelf);
+        Assert.False(far.ATTAKEER.activeSelf);
+        Assert.Equal(0.7f, far.Scream.volume, 0.02f);
+    }
+
+    [Fact]
+    public void DeadGuardRisesWhenThePowerIsTakenPatrolsToItsFlipperAndJumpsThePlayer()
+    {
+        PlayerMovement dude = Dude(1);
+        var power = Part<FullPowerSupport>("POWER");
+        var spawner = Part<deadGuardAttaker>("DEAD_GUARD_ATTAKER");
+        spawner.FullPowerSupport = power;
+        spawner.DEADGARDPOINT.position = new Vector3(5, 0);
+        spawner.DEADHEADPOINT.position = new Vector3(-3, 0);
+        spawner.moover = Zone("Mover", 5, 12, "Mover");
+        spawner.moover.SetActive(false);
+        Zone("Flipper", 11, 0.2f, "Flipper");
+
+        GameObject body = Body("DEAD_GUARD", 0, 1, 2, true, Prefab());
+        var guard = Part<ResingDEADguard>(body);
+        guard.rb = body.GetComponent<Rigidbody2D>();
+        guard.StartPoint = Child(body, "Eyes", 0.5f).gameObject;
+        guard.enemy2 = Part<Enemy2>(body);
+        guard.DeadGuardGFX = Child(body, "GFX", 0).gameObject;
+        guard.DeadGuardGFX.AddComponent<Animator>();
+        var grab = guard.DeadGuardGFX.AddComponent<CircleCollider2D>();
+        grab.radius = 0.3f;
+        grab.isTrigger = true;
+        var gfx = Part<DeadGuardGFX>(guard.DeadGuardGFX);
+        gfx.resingDEADguard = guard;
+        gfx.enemy2 = guard.enemy2;
+        gfx.MainGuard = body;
+        spawner.DeadGuard = body;
+
+        GameObject head = Prefab("DEAD_HEAD");
+        var path = Add<AIPath>(head);
+        path.destination = dude.transform.position;
+        var face = Part<DeadHeadGFX>(Child(head, "HEAD_GFX", 0).gameObject);
+        face.aiPath = path;
+        face.MainHead = head;
+        spawner.DeadHead = head;
+
+        Host.Frame();
+        Assert.Null(GameObject.Find("DEAD_GUARD(Clone)"));
+        power.Taken = true;
+        Host.Frame();
+        var clone = GameObject.Find("DEAD_GUARD(Clone)").GetComponent<ResingDEADguard>();
+        Animator look = clone.DeadGuardGFX.GetComponent<Animator>();
+        Host.Run(1.4f);
+        Assert.Equal(5f, clone.transform.position.x);
+        Assert.True(look.GetBool("Stand"));
+
+        Host.Run(0.3f);
+        Assert.True(spawner.moover.activeSelf);
+        Assert.False(look.GetBool("Stand"));
+        Transform headClone = GameObject.Find("DEAD_HEAD(Clone)").transform;
+        Assert.Equal(-1f, headClone.Find("HEAD_GFX").localScale.x);
+
+        Host.Run(2f);
+        Assert.False(clone.FacingRight);
+        Assert.True(look.GetBool("Jump"));
+        Assert.True(dude.isDead);
+        Assert.Equal(RigidbodyType2D.Static, dude.rb.bodyType);
+
+        clone.DeadGuardGFX.SendMessage("FinJump");
+        Host.Frame();
+        Assert.True(look.GetBool("Eat"));
+        Assert.Equal(Vector2.zero, clone.rb.velocity);
+    }
+
+    [Fact]
+    public void MonsterSpawnerSpawnsOnceAndOnlyWhileTheGasIsOn()
+    {
+        BAM_CONTROLLER bam = Detective(-5);
+        var spawner = Part<MONSTER_INST_UNIVERSE>(Zone("MONSTER_INST", 0, 2));
+        spawner._CONTROLLER = bam;
+        spawner.MONSTER = Prefab("Shell");
+
+        foreach (bool gas in new[] { false, true, true })
+        {
+            bam.GAS_IS_ON = gas;
+            bam.transform.position = new Vector3(0, 0);
+            Host.Run(0.1f);
+            bam.transform.position = new Vector3(-5, 0);
+            Host.Run(0.1f);
+            Assert.Equal(gas ? 1 : 0, Shells());
+        }
+    }
+
+    [Fact]
+    public void BasementGuardAndSpiderTurnAboutTheVerticalAxisWhenTheyFlip()
+    {
+        var guard = Add<KLO_Basement_Guard>("KLO_GUARD");
+        var spider = Add<spider_klo>("SPIDER_KLO");
+        guard.SendMessage("Flip");
+        spider.Flip();
+        foreach (Transform t in new[] { guard.transform, spider.transform })
+        {
+            Assert.Equal(-1f, t.right.x, 0.001f);
+            Assert.Equal(1f, t.up.y, 0.001f);
+        }
+        guard.SendMessage("Flip");
+        Assert.Equal(1f, guard.transform.right.x, 0.001f);
+    }
+
+    static PlayerMovement Dude(float x)
+    {
+        GameObject go = Body("DUDE", x, 1, 2);
+        var feet = go.AddComponent<CircleCollider2D>();
+        feet.radius = 0.2f;
+        feet.offset = new Vector2(0, -0.8f);
+        go.AddComponent<SpriteRenderer>();
+        go.AddComponent<Animator>();
+        var dude = Part<PlayerMovement>(go);
+        dude.rb = go.GetComponent<Rigidbody2D>();
+        dude.Animator = go.GetComponent<Animator>();
+        dude.BloodSHOOT.SetActive(false);
+        dude.BulletStates = Part<PlayerHealth>(go);
+        dude.BulletStates.Player = dude;
+        return dude;
+    }
+
+    /// <summary>The detective: its own walk is job 9's, here it holds what the monsters set.</summary>
+    static BAM_CONTROLLER Detective(float x)
+    {
+        GameObject go = Body("BAM_0", x, 1, 2);
+        go.tag = "Player";
+        var bam = Part<BAM_CONTROLLER>(go);
+        bam.Animator = go.AddComponent<Animator>();
+        bam.enabled = false;
+        return bam;
+    }
+
+    static GUARD_MONSTER Monster(float x)
+    {
+        GameObject go = Body("GUARD_MONSTER", x, 1, 2);
+        go.AddComponent<Animator>();
+        var monster = Part<GUARD_MONSTER>(go);
+        monster.Speed = 2;
+        monster.LIFE = Part<Enemy_Universe>(go);
+        monster.LIFE.Health = 100;
+        GameObject claws = Zone("ATTAKER", -1.5f, 1);
+        claws.transform.SetParent(go.transform, false);
+        monster.ATTAKER = Add<Attacker_Universe>(claws);
+        monster.ATTAKEER = claws;
+        return monster;
+    }
+
+    static GameObject Body(string name, float x, float w, float h, bool trigger = false, Transform parent = null)
+    {
+        var go = new GameObject(name);
+        go.transform.SetParent(parent, false);
+        go.transform.localPosition = new Vector3(x, 0);
+        go.AddComponent<Rigidbody2D>().gravityScale = 0;
+        var box = go.AddComponent<BoxCollider2D>();
+        box.size = new Vector2(w, h);
+        box.isTrigger = trigger;
+        return go;
+    }
+
+    static GameObject Zone(string name, float x, float w, string tag = "Untagged")
+    {
+        var go = new GameObject(name) { tag = tag };
+        go.transform.position = new Vector3(x, 0);
+        var box = go.AddComponent<BoxCollider2D>();
+        box.size = new Vector2(w, 2);
+        box.isTrigger = true;
+        return go;
+    }
+
+    static Transform Child(GameObject parent, string name, float x, float y = 0)
+    {
+        var t = new GameObject(name).transform;
+        t.SetParent(parent.transform, false);
+        t.localPosition = new Vector3(x, y);
+        return t;
+    }
+
+    /// <summary>A prefab's parent: inactive, so its prefabs never run; their clones do.</summary>
+    static Transform Prefab()
+    {
+        var holder = new GameObject("Prefabs");
+        holder.SetActive(false);
+        return holder.transform;
+    }
+
+    /// <summary>A plain prefab tagged "Shell", so that its clones can be counted.</summary>
+    static GameObject Prefab(string name)
+    {
+        var go = new GameObject(name) { tag = "Shell" };
+        go.transform.SetParent(Prefab());
+        return go;
+    }
+
+    static int Shells() => GameObject.FindGameObjectsWithTag("Shell").Length;
+
+    static void Press()
+    {
+        Input.SetKey(KeyCode.E, true);
+        Host.Frame();
+        Input.SetKey(KeyCode.E, false);
+        Host.Frame();
+    }
+
+    /// <summary>The component, its engine-typed fields each given a plain object as a scene's are; partners are set by hand.</summary>
+    static T Part<T>(string name) where T : Component => Part<T>(new GameObject(name));
+
+    static T Part<T>(GameObject go) where T : Component
+    {
+        T c = Add<T>(go);
+        foreach (var f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
+        {
+            Type t = f.FieldType;
+            if (f.GetValue(c) != null || t.Assembly != typeof(GameObject).Assembly) continue;
+            if (t == typeof(GameObject)) f.SetValue(c, new GameObject(f.Name));
+            else if (t == typeof(Transform)) f.SetValue(c, new GameObject(f.Name).transform);
+            else if (t == typeof(Material)) f.SetValue(c, new Material());
+            else if (t.IsSubclassOf(typeof(Component))) f.SetValue(c, new GameObject(f.Name).AddComponent(t));
+        }
+        return c;
+    }
+}

@@ -1,0 +1,478 @@
+using System;
+using System.Reflection;
+using Cinemachine;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>Job 15: each level manager runs its sequence from the flags its partners set.</summary>
+public class LevelSequenceTests : World
+{
+    [Fact]
+    public void CarParkRunsTheGuardQuestTheBlackoutTheRespawnResetAndLeavesForFatJoe()
+    {
+        Load("PARKING");
+        PlayerMovement dude = Dude(0);
+        var respawn = Part<RESPAWN_PLAYER>(dude.gameObject);
+        respawn.Player = dude;
+        respawn.playerHealth = dude.BulletStates;
+        respawn.Elevator_Black = Black();
+        Zone("respowner", 0, 1, "Respawn");
+        var park = Part<ParkManager>("ParkManager");
+        park.Player = dude.gameObject;
+        park.PlayerMoves = dude;
+        park.rESPAWN = respawn;
+        park.Elevator_Black = respawn.Elevator_Black;
+        var cam = Cam();
+        park.CAMERA = cam.gameObject;
+        park.Checker = Part<PlayerCheck>("PlayerCheck");
+        park.gTalk1 = Off<guard_talk>();
+        park.gTalk2 = Off<guard_talk_2>();
+        park.gTalk3 = Off<Guard_talk_3>();
+        park.gMoves = Off<Guard_moves>();
+        park.guardAttaker = Off<deadGuardAttaker>();
+        park.back_Music_And_Sounds_Parking = Off<Back_music_And_Sounds_Parking>();
+        park.TakePowerSupportOBJ.AddComponent<Animator>();
+        park.TakePowerSupport = Part<FullPowerSupport>(park.TakePowerSupportOBJ);
+        park.El_P3 = park.BloodDoors = park.Basement_Doors = park.ServerElevator = Part<ElevatorDoors>("Doors");
+        park.Server_Elevator = Part<ElevatorDoors>("Server_Elevator");
+        park.guard_Checker_ending_scrpt = Part<guard_checker>("guard_checker");
+        park.playerHeadManager1 = park.playerHeadManager2 = Part<PlayerHeadManager>("Heads");
+        park.iNSTANSHIATER_Enemy_Elevator = Part<iNSTANSHIATER_enemy_elevator>(Zone("Spawner1", 5, 1));
+        park.iNSTANSHIATER_Enemy_Elevator2 = Part<iNSTANSHIATER_enemy_elevator>("Spawner2");
+        park.iNSTANSHIATER_Enemy_Elevator3 = Part<iNSTANSHIATER_enemy_elevator>(Zone("Spawner3", 10, 1));
+        park.INSTANSIATER.SetActive(false);
+        park.Guard_KLO.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Static;
+        park.Guard_KLO.AddComponent<Animator>();
+        park.RED_DOOR.AddComponent<BoxCollider2D>();
+        park.RED_DOOR.AddComponent<Animator>();
+        park.Player_POS.transform.position = new Vector3(0.3f, 0);
+        park.SPIDER_KLO = Prefab("SPIDER_KLO");
+        Add<spider_klo>(park.SPIDER_KLO);
+        var lift = Part<Elevator_SERVICES>("Elevator_SERVICES");
+        lift.gameObject.AddComponent<Animator>();
+        lift.CAMERA = cam.gameObject;
+        lift.playerMovement = dude;
+        lift.parkManager = park;
+        var emptyEnemy = new GameObject("EMPTY") { tag = "EMPTY_ENEMY" }.AddComponent<AudioSource>();
+        var enemyClone = new GameObject("ENEMY") { tag = "ENEMYCLONE" };
+
+        Host.Frame();
+        park.Server_Elevator.ElevatorArrived = false;
+        park.gTalk1.EndTalk = true;
+        Host.Frame();
+        Assert.False(park.gTalk2.EndTalk);
+        Assert.True(park.El_P3.ElevatorIsON);
+        Assert.False(park.TakeChecker.activeSelf);
+        park.TakePowerSupport.Taken = true;
+        Host.Frame();
+        Assert.True(park.gTalk2.EndTalk);
+        Assert.False(park.gTalk3.EndTalk);
+        Assert.True(park.guard_Check_Fin.activeSelf);
+
+        park.gMoves.light_off = true;
+        Host.Frame();
+        Assert.False(park.Glob_Light.activeSelf);
+        Assert.Equal(0.3f, dude.transform.position.x, 0.001f);
+        Host.Run(2.1f);
+        Assert.True(park.GUARD_SHISKABOBED);
+        Assert.Equal(RigidbodyType2D.Dynamic, park.Guard_KLO.GetComponent<Rigidbody2D>().bodyType);
+        Assert.False(park.RED_DOOR.GetComponent<BoxCollider2D>().enabled);
+        Assert.True(park.TakeChecker.activeSelf);
+        Assert.Equal(0f, park.back_Music_And_Sounds_Parking.Basement_Horror_Music.volume);
+        Assert.True(emptyEnemy.volume < 0.6f);
+
+        dude.BulletStates.TakeDamage(100);
+        Host.Run(2.1f);
+        Assert.True(dude.isDead);
+        Assert.True(enemyClone == null);
+        Assert.True(park.INSTANSIATER.activeSelf);
+        Host.Run(1f);
+        Assert.False(dude.isDead);
+        dude.transform.position = new Vector3(5, 0);
+        Host.Run(0.1f);
+        Assert.False(park.TakePowerSupport.Taken);
+        Assert.Equal(0.4f, emptyEnemy.volume, 0.001f);
+
+        dude.transform.position = new Vector3(10, 0);
+        Host.Run(0.1f);
+        var spider = GameObject.Find("SPIDER_KLO(Clone)").GetComponent<spider_klo>();
+        Assert.Same(dude.transform, cam.Follow);
+        dude.SendMessage("InDONE");
+        Host.Frame();
+        Assert.False(spider.FacingRight);
+        Assert.Same(lift.GUAD.transform, cam.Follow);
+        Host.Run(9f);
+        Assert.Equal("Intro_FAT_JOE", SceneManager.GetActiveScene().name);
+    }
+
+    [Fact]
+    public void HouseDoorsSwapRoomsLightsBreakAndEnemiesSpawnAndResetOnRespawn()
+    {
+        PlayerMovement dude = Dude(0);
+        dude.PickUPGun = true;
+        Zone("EnterZone_Next", 0, 1);
+        var house = Part<LightsClicker>("LightsClicker");
+        house.Player = house.playerMovement = dude;
+        house.Warior = Off<WoodDisapired>();
+        house.rESPAWN = Off<RESPAWN_PLAYER>();
+        house.BrLight = Part<ShootChecker>(Zone("Lamp1", 20, 1));
+        house.BrLight2 = Part<ShootChecker>(Zone("Lamp2", 30, 1));
+        house.iNSTANSHIATER_Enemy_Elevator_SCR = Part<iNSTANSHIATER_enemy_elevator>("Spawner1");
+        house.NSTANSHIATER_Enemy_Elevator_SCR2 = Part<iNSTANSHIATER_enemy_elevator>("Spawner2");
+        house.Prislujnik2 = Prefab("Prislujnik2", "ENEMY");
+        house.Prislujnik2SHOOTGUN = Prefab("Prislujnik2SHOOTGUN", "ENEMY");
+        house.INSTANSIATER.SetActive(false);
+        house.redlight.SetActive(false);
+
+        Host.Run(0.1f);
+        Press();
+        Assert.False(dude.CanMove);
+        dude.SendMessage("InDONE");
+        Host.Frame();
+        Assert.True(house.ShtrausROOM2.activeSelf);
+        Assert.Equal(-5.5f, dude.transform.position.y, 0.001f);
+        Assert.False(dude.FacingRight);
+        Assert.Single(GameObject.FindGameObjectsWithTag("ENEMY"));
+
+        var shot = Body("Bullet(Clone)", 20, 0.2f, 0.2f, true);
+        Host.Frame();
+        Assert.False(house.Light_1.activeSelf);
+        Assert.True(house.Light_2.activeSelf);
+        shot.transform.position = new Vector3(30, 0);
+        Host.Run(2.4f);
+        Assert.False(house.redlight.activeSelf);
+        Host.Run(0.2f);
+        Assert.True(house.redlight.activeSelf);
+
+        house.rESPAWN.respowned = house.rESPAWN.resetENEMYS = true;
+        Host.Frame();
+        Assert.Empty(GameObject.FindGameObjectsWithTag("ENEMY"));
+        Assert.True(house.INSTANSIATER.activeSelf);
+        house.rESPAWN.resetENEMYS = false;
+        house.iNSTANSHIATER_Enemy_Elevator_SCR.playerishere = true;
+        Host.Frame();
+        Assert.Equal(2, GameObject.FindGameObjectsWithTag("ENEMY").Length);
+        Assert.False(house.INSTANSIATER.activeSelf);
+    }
+
+    [Fact]
+    public void LibraryCardWakesTheElevatorTheBrotherRisesAndFadesAndTheKeyOpensTheExit()
+    {
+        PlayerMovement dude = Dude(0);
+        DialogManager talks = Part<DialogManager>("DialogManager");
+        var library = Part<LibraryManager>("LibraryManager");
+        library.elevatorDoorsFirstFlour = Part<ElevatorDoors>("Elevator");
+        library.CARD = Part<TakeAndDesapear>(Zone("CARD", 0, 1));
+        library.CARD.gameObject.AddComponent<SpriteRenderer>();
+        library.CARD.Player = dude.gameObject;
+        library.CARD.PlayerMove = dude;
+        library.dUDE_CHECK = Zone("DUDE_CHECK", 0, 1);
+        library.dUDE_CHECK.SetActive(false);
+        library.dUDE_CHECK_Script = Part<DUDE_CHECK>(library.dUDE_CHECK);
+        library.dUDE_CHECK_Script.dialog = Line("Brother!");
+        library.dUDE_CHECK_Script.dialogManager = talks;
+        library.dUDE_CHECK_Script.Player = dude.gameObject;
+        library.dUDE_CHECK_Script.playerMovement = dude;
+        library.SecondBro_HHHr = Part<SecondBro_HHHr>("SecondBro");
+        library.professor_ = Off<Professor_Talk>();
+        library.EXIT = Off<RoomDOORS>();
+
+        Host.Run(0.1f);
+        Press();
+        Host.Run(2.1f);
+        Assert.True(library.elevatorDoorsFirstFlour.ElevatorIsON);
+        Host.Run(0.5f);
+        Assert.True(library.SecondBro_HHHr.RiseBrother);
+        Assert.True(library.HHrBroSound.isPlaying);
+        Assert.Equal("Brother!", talks.DialogText.text);
+
+        Press();
+        Host.Run(0.5f);
+        Assert.True(library.dUDE_CHECK_Script.talkIsEnded);
+        Assert.True(library.SecondBro_HHHr.DisapearBrother);
+        Assert.True(library.SecondBro_HHHr.BrotherAmount < 0);
+
+        library.professor_.KeyIsTaken = true;
+        Host.Frame();
+        Assert.True(library.EXIT.ElevatorIsON);
+        Assert.False(library.TakeCheck_EXIT.activeSelf);
+    }
+
+    [Fact]
+    public void UnsolvedCaseOpensTheTalkSeatsOharaAndTurnsRedOnceTheDemonHasKilled()
+    {
+        var cam = Cam();
+        var music = Part<UNSOLVED_BACK_MUSIC>("Music");
+        var demon = Part<H_DEMON>(Body("H_DEMON", 5, 1, 2, false));
+        demon.bACK_MUSIC = music;
+        var unsolved = Part<UNSILVED_MANAGER>("UNSILVED_MANAGER");
+        unsolved.CAMERA = cam.gameObject;
+        unsolved.toilet_Door = Off<Toilet_Door>();
+        unsolved.fRESER_TALK_2 = Off<FRESER_TALK_2>();
+        unsolved.bAM_CONTROLLER = Off<BAM_CONTROLLER>();
+        unsolved._COP_CONTROLLER = Off<RECEPT_COP_CONTROLLER>();
+        unsolved.bACK_MUSIC = music;
+        unsolved.h_DEMON = demon;
+        unsolved.MR_OHARA.AddComponent<Animator>();
+        unsolved.BAM_HAND_CHECKER.SetActive(false);
+
+        Host.Frame();
+        unsolved.toilet_Door.onetime = true;
+        Host.Frame();
+        Assert.True(unsolved.fRESER_TALK_2.TALK_IS_ACTIVE);
+        Assert.True(unsolved.BAM_HAND_CHECKER.activeSelf);
+
+        unsolved.bAM_CONTROLLER.SIT = true;
+        Host.Frame();
+        Assert.Same(unsolved.MR_OHARA.transform, cam.Follow);
+        Assert.True(unsolved._COP_CONTROLLER.CanMove);
+        Assert.True(music.OHARA_DRUMS.isPlaying);
+
+        demon.SendMessage("Jumped");
+        demon.SendMessage("Light_Out");
+        Host.Run(3.1f);
+        Assert.False(unsolved.INTRO_PRE_RED_LIGHT.activeSelf);
+        Assert.Same(unsolved.INTRO_DEAD_COP.transform, cam.Follow);
+        Assert.False(unsolved.bAM_CONTROLLER.SIT);
+        Assert.True(music.SPIDER.isPlaying);
+        Assert.False(music.OHARA_DRUMS.isPlaying);
+    }
+
+    [Fact]
+    public void StreetExitsToTheNextSceneOnceTheChineseDudesTalkHasEnded()
+    {
+        PlayerMovement dude = Dude(0);
+        DialogManager talks = Part<DialogManager>("DialogManager");
+        var china = Part<China_Dude_TALK>(Zone("China_Dude", 3, 1));
+        china.dialog = Line("Go home.");
+        china.dialogManager = talks;
+        china.Player = dude.gameObject;
+        china.playerMovement = dude;
+        var exit = Part<Exit_Scene>("Exit_Scene");
+        exit.Elevator_Black = Black();
+        exit.PlayerDUDE = dude.gameObject;
+        exit.Player = dude;
+        exit.NextScene = "SCENE_2";
+        var street = Part<Street_Manager>("Street_Manager");
+        street.exit_Scene = exit;
+        street.china_Dude_TALK = china;
+
+        Host.Frame();
+        dude.transform.position = new Vector3(3, 0);
+        Host.Run(0.2f);
+        Assert.Equal("Go home.", talks.DialogText.text);
+        Assert.False(exit.EXIT_ON);
+        Press();
+        Assert.True(exit.EXIT_ON);
+        Host.Run(0.9f);
+        Assert.NotEqual("SCENE_2", SceneManager.GetActiveScene().name);
+        Host.Run(0.3f);
+        Assert.Equal("SCENE_2", SceneManager.GetActiveScene().name);
+    }
+
+    [Fact]
+    public void StreetOutStopsTheShootingAfterNineSecondsAndOpensTheTalkThreeLater()
+    {
+        var street = Part<STREET_OUT>("STREET_OUT");
+        street.TUREL_1 = Part<TUREL_SHOOT>("TUREL_1");
+        street.TUREL_2 = Part<TUREL_SHOOT>("TUREL_2");
+        street.TUREL_1.FireRate = street.TUREL_2.FireRate = 1;
+        street.sWAT = Part<SWAT_SECOND_FIRE>("SWAT");
+        street.sWAT.gameObject.AddComponent<Animator>();
+        street.TUREL_1.SHOOT = street.TUREL_2.SHOOT = street.sWAT.SHOOT = true;
+        street._STREET_TALK = Off<SWAT_STREET_TALK>();
+        AudioSource beat = street.BEAT_1.AddComponent<AudioSource>();
+        street.BEAT_2.AddComponent<AudioSource>();
+        street.GUITAR_RIFF.SetActive(false);
+        street.BUTTON.SetActive(false);
+
+        Host.Run(8.9f);
+        Assert.False(street.GUITAR_RIFF.activeSelf);
+        Host.Run(0.2f);
+        Assert.False(street.TUREL_1.SHOOT || street.TUREL_2.SHOOT || street.sWAT.SHOOT);
+        Assert.False(street.TUREL_1.ShootingSound.isPlaying);
+        Assert.False(street.KLO_PARTIKLES.isPlaying);
+        Assert.Equal(0f, beat.volume);
+        Assert.True(street.GUITAR_RIFF.activeSelf);
+        Host.Run(3f);
+        Assert.True(street._STREET_TALK.PlayerIsHere);
+        Assert.True(street.BUTTON.activeSelf);
+    }
+
+    [Fact]
+    public void RedJumpSwapsTheDetectivesLayerAndScaleOnceEachWay()
+    {
+        BAM_CONTROLLER bam = Detective(0);
+        var jump = Part<RED_JUMP_MANAGER>("RED_JUMP_MANAGER");
+        jump.Player = bam.gameObject;
+        jump.ground.SetActive(false);
+        jump.IN_JUMPER = Off<SCENE_JUMPER>();
+        jump.IN_JUMPER.isActive = true;
+        var door = jump.OUT_JUMPER = Part<SCENE_JUMPER>("RED_DOOR");
+        door.isActive = door.PlayerIsHere = true;
+        door.Elevator_Black = Black();
+        door.PlayerDUDE = bam.gameObject;
+        door.Player = bam;
+        door.Other_Jumper_Scr = Off<SCENE_JUMPER>();
+        door.OTher_Jumper = door.Other_Jumper_Scr.gameObject;
+        Part<BAM_RED_CHECK>(Zone("BAM_RED_CHECK", 0, 1))._MANAGER = jump;
+
+        Host.Run(0.1f);
+        Assert.True(jump.doit && jump.doit2);
+        Press();
+        Host.Run(1.2f);
+        SpriteRenderer look = bam.GetComponent<SpriteRenderer>();
+        Assert.Equal("Sliz", look.sortingLayerName);
+        Assert.Equal(0.8f, bam.transform.localScale.x);
+        Assert.True(jump.ground.activeSelf);
+
+        jump.IN_JUMPER.Elevator_Black_Alpha = 1;
+        Host.Frame();
+        Assert.Equal("Player", look.sortingLayerName);
+        Assert.Equal(1f, bam.transform.localScale.x);
+        Assert.False(jump.ground.activeSelf);
+        Assert.False(jump.IN_JUMPER.isActive);
+    }
+
+    [Fact]
+    public void MonsterCheckerShootsBothMonstersInTurnAndDropsTheLastOneAfterTheTalk()
+    {
+        BAM_CONTROLLER bam = Detective(-10);
+        var check = Part<Monster_Checker>(Zone("Monster_Checker", 0, 1));
+        check._CONTROLLER = bam;
+        check.BAM = bam.gameObject;
+        check.bACKER = Off<BACKER>();
+        check.aCKER_TALKER = Off<BACKER_TALKER>();
+        check.PlMonster_2 = Body("BLACK_MONSTER_2", 3, 1, 2, true);
+        check.mONSTER_2 = Part<BLACK_MONSTER_2>(check.PlMonster_2);
+        check.PlMonster_1 = Body("BLACK_MONSTER_1", -3, 1, 2, true);
+        check.mONSTER_1 = Part<BLACK_MONSTER_1>(check.PlMonster_1);
+        check.mONSTER_1.Speed = check.mONSTER_2.Speed = 2;
+        check.PlMonster_1.SetActive(false);
+        check.MONSTER_FALLL.SetActive(false);
+
+        Host.Frame();
+        Assert.Equal(RigidbodyType2D.Kinematic, bam.GetComponent<Rigidbody2D>().bodyType);
+        Host.Run(1.1f);
+        Assert.True(check.bACKER.SHOOT);
+        Assert.True(check.PlMonster_1.activeSelf);
+        Host.Run(2.2f);
+        Assert.False(check.bACKER.SHOOT);
+        Assert.True(check.PlMonster_2.GetComponent<Animator>().GetBool("Die"));
+        Host.Run(1.5f);
+        Assert.True(check.bACKER.SHOOT_Pistol);
+        Host.Run(2f);
+        Assert.False(check.bACKER.SHOOT_Pistol);
+        Assert.True(check.PlMonster_1.GetComponent<Animator>().GetBool("Die"));
+
+        Host.Run(1f);
+        Assert.False(check.MONSTER_FALLL.activeSelf);
+        check.aCKER_TALKER.TalkIsEND = true;
+        Host.Run(1.1f);
+        Assert.True(check.MONSTER_FALLL.activeSelf);
+    }
+
+    static PlayerMovement Dude(float x)
+    {
+        GameObject go = Body("DUDE", x, 1, 2);
+        go.AddComponent<CircleCollider2D>().radius = 0.2f;
+        var dude = Part<PlayerMovement>(go);
+        dude.rb = go.GetComponent<Rigidbody2D>();
+        dude.Animator = go.GetComponent<Animator>();
+        dude.BulletStates = Part<PlayerHealth>(go);
+        dude.BulletStates.Player = dude;
+        dude.BulletStates.AnimatorEnemy = dude.Animator;
+        return dude;
+    }
+
+    /// <summary>The detective: its own walk is job 9's, here it holds what the sequences set.</summary>
+    static BAM_CONTROLLER Detective(float x)
+    {
+        GameObject go = Body("BAM_0", x, 1, 2);
+        go.tag = "Player";
+        go.AddComponent<CircleCollider2D>();
+        var bam = Part<BAM_CONTROLLER>(go);
+        bam.enabled = false;
+        return bam;
+    }
+
+    /// <summary>A body as a character has it: a Rigidbody2D without gravity, a box, a sprite and an animator.</summary>
+    static GameObject Body(string name, float x, float w, float h, bool trigger = false)
+    {
+        var go = new GameObject(name);
+        go.transform.position = new Vector3(x, 0);
+        go.AddComponent<Rigidbody2D>().gravityScale = 0;
+        var box = go.AddComponent<BoxCollider2D>();
+        box.size = new Vector2(w, h);
+        box.isTrigger = trigger;
+        go.AddComponent<SpriteRenderer>();
+        go.AddComponent<Animator>();
+        return go;
+    }
+
+    static GameObject Zone(string name, float x, float w, string tag = "Untagged")
+    {
+        var go = new GameObject(name) { tag = tag };
+        go.transform.position = new Vector3(x, 0);
+        var box = go.AddComponent<BoxCollider2D>();
+        box.size = new Vector2(w, 2);
+        box.isTrigger = true;
+        return go;
+    }
+
+    static GameObject Prefab(string name, string tag = "Untagged")
+    {
+        var holder = new GameObject("Prefabs");
+        holder.SetActive(false);
+        var go = new GameObject(name) { tag = tag };
+        go.transform.SetParent(holder.transform);
+        return go;
+    }
+
+    static GameObject Black()
+    {
+        var go = new GameObject("Elevator_Black");
+        go.AddComponent<Image>().color = new Color(0, 0, 0, 0);
+        return go;
+    }
+
+    static CinemachineVirtualCamera Cam() => new GameObject("CM vcam").AddComponent<CinemachineVirtualCamera>();
+
+    static Dialog Line(string sentence) => new Dialog { name = new[] { "" }, sentences = new[] { sentence } };
+
+    static void Press()
+    {
+        Input.SetKey(KeyCode.E, true);
+        Host.Frame();
+        Input.SetKey(KeyCode.E, false);
+        Host.Frame();
+    }
+
+    /// <summary>A partner script that here only holds the flags it would set: it does not run.</summary>
+    static T Off<T>() where T : MonoBehaviour
+    {
+        T c = Part<T>(typeof(T).Name);
+        c.enabled = false;
+        return c;
+    }
+
+    /// <summary>The component, its engine-typed fields each given a plain object as a scene's are; partners are set by hand.</summary>
+    static T Part<T>(string name) where T : Component => Part<T>(new GameObject(name));
+
+    static T Part<T>(GameObject go) where T : Component
+    {
+        T c = Add<T>(go);
+        foreach (var f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
+        {
+            Type t = f.FieldType;
+            if (f.GetValue(c) != null || t.Assembly != typeof(GameObject).Assembly) continue;
+            if (t == typeof(GameObject)) f.SetValue(c, new GameObject(f.Name));
+            else if (t == typeof(Transform)) f.SetValue(c, new GameObject(f.Name).transform);
+            else if (t == typeof(Material)) f.SetValue(c, new Material());
+            else if (t.IsSubclassOf(typeof(Component))) f.SetValue(c, new GameObject(f.Name).AddComponent(t));
+        }
+        return c;
+    }
+}
