@@ -214,21 +214,24 @@ public class EnemyTests : World
     }
 
     [Fact]
-    public void MonsterSpawnerSpawnsOnceAndOnlyWhileTheGasIsOn()
+    public void EachMonsterSpawnerSpawnsOnceTheFirstWithTheGasOnTheSecondWithItOff()
     {
         BAM_CONTROLLER bam = Detective(-5);
         var spawner = Part<MONSTER_INST_UNIVERSE>(Zone("MONSTER_INST", 0, 2));
         spawner._CONTROLLER = bam;
         spawner.MONSTER = Prefab("Shell");
+        var noGas = Part<MONSTER__INST_UNIVERSE_2>(Zone("MONSTER_INST_2", 0, 2));
+        noGas._CONTROLLER = bam;
+        noGas.MONSTER = spawner.MONSTER;
 
-        foreach (bool gas in new[] { false, true, true })
+        foreach ((bool gas, int shells) in new[] { (false, 1), (false, 1), (true, 2), (true, 2) })
         {
             bam.GAS_IS_ON = gas;
             bam.transform.position = new Vector3(0, 0);
             Host.Run(0.1f);
             bam.transform.position = new Vector3(-5, 0);
             Host.Run(0.1f);
-            Assert.Equal(gas ? 1 : 0, Shells());
+            Assert.Equal(shells, Shells());
         }
     }
 
