@@ -1,5 +1,5 @@
 // Stand-in for the engine's player loop: the world of objects, the lifecycle messages called by
-// name, coroutines, invokes, fixed steps, destruction at the end of the frame and scene loads.
+// name, coroutines, fixed steps, destruction at the end of the frame and scene loads.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,7 +17,6 @@ namespace UnityEngine
         internal static readonly List<Object> destroyQueue = new List<Object>();
         static readonly List<(Object obj, float at)> delayedDestroys = new List<(Object, float)>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        internal static readonly List<Invocation> invokes = new List<Invocation>();
 
         internal static bool inFrame, inFixed, quit;
         internal static double time, unscaledTime, fixedTime;
@@ -25,21 +24,8 @@ namespace UnityEngine
         internal static int frameCount;
         static double fixedAccumulator;
         internal static string sceneToLoad;
-        internal static LoadSceneMode loadMode;
         internal static Scene activeScene;
         internal const float FrameTime = 1f / 60f;
-
-        internal sealed class Invocation
-        {
-            internal readonly MonoBehaviour owner;
-            internal readonly string method;
-            internal double at;
-            internal readonly float repeat;
-            internal Invocation(MonoBehaviour owner, string method, double at, float repeat)
-            {
-                this.owner = owner; this.method = method; this.at = at; this.repeat = repeat;
-            }
-        }
 
         // ---- messages ----
         static readonly Dictionary<(Type, string), MethodInfo[]> methodCache = new Dictionary<(Type, string), MethodInfo[]>();
@@ -61,24 +47,13 @@ namespace UnityEngine
             MethodInfo[] methods = Methods(target.GetType(), name);
             if (methods.Length == 0) return false;
             MethodInfo m = methods.FirstOrDefault(x => x.GetParameters().Length == (hasArg ? 1 : 0)) ?? methods[0];
-            object result = Invoke(mb, m, arg);
-            if (result is IEnumerator routine) StartCoroutine(mb, routine, null);
-            return true;
-        }
-
-        internal static object Invoke(MonoBehaviour target, string name, object arg, bool hasArg)
-        {
-            MethodInfo[] methods = Methods(target.GetType(), name);
-            if (methods.Length == 0) { Debug.LogError($"Trying to Invoke method: {target.GetType().Name}.{name} couldn't be called."); return null; }
-            return Invoke(target, methods.FirstOrDefault(x => x.GetParameters().Length == (hasArg ? 1 : 0)) ?? methods[0], arg);
-        }
-
-        static object Invoke(MonoBehaviour target, MethodInfo m, object arg)
-        {
             ParameterInfo[] ps = m.GetParameters();
             object[] args = ps.Length == 0 ? null : new[] { arg ?? (ps[0].ParameterType.IsValueType ? Activator.CreateInstance(ps[0].ParameterType) : null) };
-            try { return m.Invoke(target, args); }
-            catch (TargetInvocationException e) { Debug.LogException(e.InnerException); return null; }
+            object result = null;
+            try { result = m.Invoke(mb, args); }
+            catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+            if (result is IEnumerator routine) StartCoroutine(mb, routine);
+            return true;
         }
 
         // ---- lifecycle ----
@@ -90,30 +65,13 @@ namespace UnityEngine
             else pending.Add(b);
         }
 
-        internal static void Activate(Behaviour b)
+        /// <summary>Awake, once, when the behaviour's object is first active.</summary>
+        static void Activate(Behaviour b)
         {
-            if (b.destroyed) return;
-            if (!b.awakened)
-            {
-                b.awakened = true;
-                pending.Remove(b);
-                Call(b, "Awake");
-            }
-            Enable(b);
-        }
-
-        internal static void Enable(Behaviour b)
-        {
-            if (b.destroyed || !b.enabledFlag || b.enableCalled || !b.owner.activeInHierarchy) return;
-            b.enableCalled = true;
-            Call(b, "OnEnable");
-        }
-
-        internal static void Disable(Behaviour b)
-        {
-            if (!b.enableCalled) return;
-            b.enableCalled = false;
-            Call(b, "OnDisable");
+            if (b.destroyed || b.awakened) return;
+            b.awakened = true;
+            pending.Remove(b);
+            Call(b, "Awake");
         }
 
         /// <summary>Wakes a copy made by Instantiate at once.</summary>
@@ -132,11 +90,7 @@ namespace UnityEngine
             {
                 bool now = subtree[i].owner.activeInHierarchy;
                 if (!was[i] && now) Activate(subtree[i]);
-                else if (was[i] && !now)
-                {
-                    Disable(subtree[i]);
-                    StopCoroutines(subtree[i]);
-                }
+                else if (was[i] && !now) StopCoroutines(subtree[i]);
             }
         }
 
@@ -164,7 +118,7 @@ namespace UnityEngine
         }
 
         // ---- coroutines ----
-        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine == null) return null;
             if (!owner.owner.activeInHierarchy)
@@ -172,77 +126,38 @@ namespace UnityEngine
                 Debug.LogError($"Coroutine couldn't be started because the the game object '{owner.name}' is inactive!");
                 return null;
             }
-            var co = new Coroutine { owner = owner, routine = routine, methodName = methodName };
-            co.stack.Push(routine);
+            var co = new Coroutine { owner = owner, routine = routine };
             coroutines.Add(co);
             Step(co);
             return co;
         }
 
+        /// <summary>Runs the coroutine to its next yield: a WaitForSeconds or, for anything else, the next frame.</summary>
         static void Step(Coroutine co)
         {
-            while (!co.done)
-            {
-                if (co.stack.Count == 0) { Finish(co); return; }
-                IEnumerator top = co.stack.Peek();
-                bool more;
-                try { more = top.MoveNext(); }
-                catch (Exception e) { Debug.LogException(e); Finish(co); return; }
-                if (co.done) return;
-                if (!more) { co.stack.Pop(); continue; }
-                object y = top.Current;
-                if (y is IEnumerator nested) { co.stack.Push(nested); continue; }
-                co.waitingOn = y;
-                co.yieldFrame = frameCount;
-                if (y is WaitForSeconds w) co.resumeAt = (float)time + w.seconds;
-                return;
-            }
-        }
-
-        static void Finish(Coroutine co)
-        {
-            co.Stop();
-            foreach (var waiting in coroutines.ToArray())
-                if (!waiting.done && waiting.waitingOn == co) Step(waiting);
+            bool more;
+            try { more = co.routine.MoveNext(); }
+            catch (Exception e) { Debug.LogException(e); more = false; }
+            if (co.done) return;
+            co.done = !more;
+            co.yieldFrame = frameCount;
+            co.resumeAt = more && co.routine.Current is WaitForSeconds w ? time + w.seconds : 0;
         }
 
         internal static void StopCoroutines(Behaviour owner)
         {
-            foreach (var c in coroutines) if (c.owner == (object)owner) c.Stop();
+            foreach (var c in coroutines) if (c.owner == (object)owner) c.done = true;
         }
 
-        static void Resume(Func<Coroutine, bool> ready)
+        static void ResumeCoroutines()
         {
             foreach (var co in coroutines.ToArray())
             {
                 if (co.done) continue;
-                if (co.owner.destroyed || !co.owner.owner.activeInHierarchy) { co.Stop(); continue; }
-                if (ready(co)) Step(co);
+                if (co.owner.destroyed || !co.owner.owner.activeInHierarchy) { co.done = true; continue; }
+                if (frameCount > co.yieldFrame && time >= co.resumeAt - 1e-5) Step(co);
             }
             coroutines.RemoveAll(c => c.done);
-        }
-
-        static bool ReadyAfterUpdate(Coroutine co)
-        {
-            switch (co.waitingOn)
-            {
-                case WaitForFixedUpdate _:
-                case WaitForEndOfFrame _: return false;
-                case WaitForSeconds _: return frameCount > co.yieldFrame && time >= co.resumeAt - 1e-5;
-                case Coroutine other: return other.done;
-                default: return frameCount > co.yieldFrame;
-            }
-        }
-
-        static void RunInvokes()
-        {
-            foreach (var inv in invokes.ToArray())
-            {
-                if (inv.owner.destroyed) { invokes.Remove(inv); continue; }
-                if (time < inv.at - 1e-5) continue;
-                if (inv.repeat > 0) inv.at += inv.repeat; else invokes.Remove(inv);
-                if (inv.owner.owner.activeInHierarchy) Invoke(inv.owner, inv.method, null, false);
-            }
         }
 
         // ---- destruction ----
@@ -272,10 +187,7 @@ namespace UnityEngine
         {
             if (c is Behaviour b)
             {
-                Disable(b);
-                if (b.awakened) Call(b, "OnDestroy");
                 StopCoroutines(b);
-                invokes.RemoveAll(i => i.owner == (object)b);
                 behaviours.Remove(b);
                 pending.Remove(b);
             }
@@ -314,15 +226,11 @@ namespace UnityEngine
                 inFixed = true;
                 Send("FixedUpdate");
                 Physics2D.Step(fixedDeltaTime);
-                Resume(co => co.waitingOn is WaitForFixedUpdate);
                 inFixed = false;
             }
 
             Send("Update");
-            Resume(ReadyAfterUpdate);
-            RunInvokes();
-            Send("LateUpdate");
-            Resume(co => co.waitingOn is WaitForEndOfFrame);
+            ResumeCoroutines();
             ProcessDestroys();
             inFrame = false;
             if (sceneToLoad != null) LoadScene();
@@ -332,13 +240,10 @@ namespace UnityEngine
         {
             string name = sceneToLoad;
             sceneToLoad = null;
-            if (loadMode == LoadSceneMode.Single)
-            {
-                foreach (var go in objects.ToArray())
-                    if (go.transform.parent == null && !go.keptOnLoad) DestroyNow(go);
-                activeScene = new Scene(name);
-            }
-            SceneManager.OnLoaded(new Scene(name), loadMode);
+            foreach (var go in objects.ToArray())
+                if (go.transform.parent == null && !go.keptOnLoad) DestroyNow(go);
+            activeScene = new Scene(name);
+            SceneManager.OnLoaded(activeScene, LoadSceneMode.Single);
         }
 
         internal static void Reset()
@@ -349,7 +254,7 @@ namespace UnityEngine
                 go.destroyed = true;
             }
             objects.Clear(); behaviours.Clear(); pending.Clear(); destroyQueue.Clear(); delayedDestroys.Clear();
-            coroutines.Clear(); invokes.Clear();
+            coroutines.Clear();
             inFrame = inFixed = quit = false;
             time = unscaledTime = fixedTime = fixedAccumulator = 0;
             deltaTime = 0; fixedDeltaTime = 0.02f; timeScale = 1f; frameCount = 0;

@@ -18,9 +18,7 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key) => held.Contains(Key(key));
         public static bool GetKeyDown(KeyCode key) => down.Contains(Key(key));
         public static bool GetKeyUp(KeyCode key) => up.Contains(Key(key));
-        public static bool GetKey(string name) => GetKey(ToKeyCode(name));
         public static bool GetKeyDown(string name) => GetKeyDown(ToKeyCode(name));
-        public static bool GetKeyUp(string name) => GetKeyUp(ToKeyCode(name));
 
         public static bool GetButton(string name) => held.Contains(Button(name));
         public static bool GetButtonDown(string name) => down.Contains(Button(name));

@@ -21,7 +21,6 @@ namespace UnityEngine
         public float gravityScale { get; set; } = 1f;
         public float mass { get; set; } = 1f;
         public float drag { get; set; }
-        public bool simulated { get; set; } = true;
         public RigidbodyType2D bodyType { get => m_BodyType; set { m_BodyType = value; if (value == RigidbodyType2D.Static) m_Velocity = Vector2.zero; } }
         public bool isKinematic { get => bodyType == RigidbodyType2D.Kinematic; set => bodyType = value ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic; }
         public Vector2 position { get => transform.position; set => transform.position = new Vector3(value.x, value.y, transform.position.z); }
@@ -54,11 +53,7 @@ namespace UnityEngine
         /// <summary>The body this collider moves with: on its object or the nearest parent.</summary>
         public Rigidbody2D attachedRigidbody
         {
-            get
-            {
-                Rigidbody2D rb = GetComponentInParent<Rigidbody2D>();
-                return rb != null && rb.simulated ? rb : null;
-            }
+            get => GetComponentInParent<Rigidbody2D>();
         }
 
         internal virtual Vector2 LocalSize => Vector2.one;
@@ -118,21 +113,13 @@ namespace UnityEngine
     public class Collision2D
     {
         public Collider2D collider { get; internal set; }
-        public Collider2D otherCollider { get; internal set; }
-        public Rigidbody2D rigidbody => collider.attachedRigidbody;
         public GameObject gameObject => collider.gameObject;
-        public Transform transform => collider.transform;
-        public Vector2 relativeVelocity { get; internal set; }
     }
 
     public struct RaycastHit2D
     {
+        internal float distance;
         public Collider2D collider { get; internal set; }
-        public Vector2 point { get; internal set; }
-        public Vector2 normal { get; internal set; }
-        public float distance { get; internal set; }
-        public Transform transform => collider != null ? collider.transform : null;
-        public Rigidbody2D rigidbody => collider != null ? collider.attachedRigidbody : null;
         public static implicit operator bool(RaycastHit2D hit) => hit.collider != null;
     }
 
@@ -173,7 +160,7 @@ namespace UnityEngine
         internal static void Step(float dt)
         {
             Rigidbody2D[] bodies = Engine.objects.Where(o => o.activeInHierarchy)
-                .SelectMany(o => o.components.OfType<Rigidbody2D>()).Where(b => b.simulated).ToArray();
+                .SelectMany(o => o.components.OfType<Rigidbody2D>()).ToArray();
             foreach (var body in bodies) body.Integrate(dt);
 
             Collider2D[] colliders = LiveColliders();
@@ -200,7 +187,7 @@ namespace UnityEngine
             var before = contacts;
             contacts = now;
             foreach (var pair in before) if (!now.ContainsKey(pair.Key)) Notify(pair.Value, "Exit");
-            foreach (var pair in now) Notify(pair.Value, before.ContainsKey(pair.Key) ? "Stay" : "Enter");
+            foreach (var pair in now) if (!before.ContainsKey(pair.Key)) Notify(pair.Value, "Enter");
         }
 
         static void PushOut(Rigidbody2D body, Collider2D mine, Collider2D other)
@@ -235,11 +222,7 @@ namespace UnityEngine
         static void Deliver(Collider2D self, Collider2D other, bool trigger, string phase)
         {
             if (self.destroyed || !self.owner.activeInHierarchy) return;
-            object arg = trigger ? other : (object)new Collision2D
-            {
-                collider = other, otherCollider = self,
-                relativeVelocity = (other.attachedRigidbody?.velocity ?? Vector2.zero) - (self.attachedRigidbody?.velocity ?? Vector2.zero)
-            };
+            object arg = trigger ? other : (object)new Collision2D { collider = other };
             string message = (trigger ? "OnTrigger" : "OnCollision") + phase + "2D";
             var receivers = new List<GameObject> { self.owner };
             Rigidbody2D body = self.attachedRigidbody;
@@ -249,7 +232,6 @@ namespace UnityEngine
                     if (!mb.destroyed) Engine.Call(mb, message, arg, true);
         }
 
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) => Raycast(origin, direction, float.PositiveInfinity);
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask = DefaultRaycastLayers) =>
             RaycastAll(origin, direction, distance, layerMask).FirstOrDefault();
 
@@ -263,7 +245,6 @@ namespace UnityEngine
                 if ((layerMask & 1 << c.owner.layer) == 0) continue;
                 Bounds b = c.bounds;
                 float enter = 0, exit = distance;
-                Vector2 normal = Vector2.zero;
                 bool hit = true;
                 for (int axis = 0; axis < 2 && hit; axis++)
                 {
@@ -272,15 +253,11 @@ namespace UnityEngine
                     if (Math.Abs(dir) < 1e-8f) { hit = o >= min && o <= max; continue; }
                     float t1 = (min - o) / dir, t2 = (max - o) / dir;
                     if (t1 > t2) (t1, t2) = (t2, t1);
-                    if (t1 > enter)
-                    {
-                        enter = t1;
-                        normal = axis == 0 ? new Vector2(-Math.Sign(dir), 0) : new Vector2(0, -Math.Sign(dir));
-                    }
+                    enter = Math.Max(enter, t1);
                     exit = Math.Min(exit, t2);
                     hit = enter <= exit;
                 }
-                if (hit) hits.Add(new RaycastHit2D { collider = c, distance = enter, point = origin + d * enter, normal = normal });
+                if (hit) hits.Add(new RaycastHit2D { collider = c, distance = enter });
             }
             return hits.OrderBy(h => h.distance).ToArray();
         }

@@ -71,15 +71,9 @@ namespace UnityEngine
         public float yMax => y + height;
     }
 
-    public struct Keyframe
-    {
-        public float time, value;
-        public Keyframe(float time, float value) { this.time = time; this.value = value; }
-    }
-
     public class AnimationCurve
     {
-        readonly List<Keyframe> keys = new List<Keyframe>();
+        readonly List<(float time, float value)> keys = new List<(float, float)>();
 
         /// <summary>Adds a key in time order; a key already at that time is kept and -1 returned.</summary>
         public int AddKey(float time, float value)
@@ -87,7 +81,7 @@ namespace UnityEngine
             if (keys.Any(k => k.time == time)) return -1;
             int i = keys.FindIndex(k => k.time > time);
             if (i < 0) i = keys.Count;
-            keys.Insert(i, new Keyframe(time, value));
+            keys.Insert(i, (time, value));
             return i;
         }
 
@@ -99,7 +93,7 @@ namespace UnityEngine
             for (int i = 1; i < keys.Count; i++)
                 if (time <= keys[i].time)
                 {
-                    Keyframe a = keys[i - 1], b = keys[i];
+                    var (a, b) = (keys[i - 1], keys[i]);
                     return a.value + (b.value - a.value) * (time - a.time) / (b.time - a.time);
                 }
             return keys[keys.Count - 1].value;
@@ -109,7 +103,7 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         float startSpeed = 5f;
-        bool emissionEnabled = true, forceEnabled;
+        bool forceEnabled;
         MinMaxCurve forceX, forceY;
         bool playing = true;
 
@@ -124,7 +118,6 @@ namespace UnityEngine
         public void Clear() => particleCount = 0;
 
         public MainModule main => new MainModule(this);
-        public EmissionModule emission => new EmissionModule(this);
         public ForceOverLifetimeModule forceOverLifetime => new ForceOverLifetimeModule(this);
 
         public struct MainModule
@@ -132,13 +125,6 @@ namespace UnityEngine
             readonly ParticleSystem system;
             internal MainModule(ParticleSystem system) { this.system = system; }
             public MinMaxCurve startSpeed { get => system.startSpeed; set => system.startSpeed = value.Evaluate(0f); }
-        }
-
-        public struct EmissionModule
-        {
-            readonly ParticleSystem system;
-            internal EmissionModule(ParticleSystem system) { this.system = system; }
-            public bool enabled { get => system.emissionEnabled; set => system.emissionEnabled = value; }
         }
 
         public struct ForceOverLifetimeModule
@@ -153,8 +139,8 @@ namespace UnityEngine
         public struct MinMaxCurve
         {
             public float constant;
-            public float curveMultiplier;
-            public AnimationCurve curve;
+            internal float curveMultiplier;
+            internal AnimationCurve curve;
 
             public MinMaxCurve(float constant) { this.constant = constant; curveMultiplier = 0; curve = null; }
             public MinMaxCurve(float multiplier, AnimationCurve curve) { constant = 0; curveMultiplier = multiplier; this.curve = curve; }

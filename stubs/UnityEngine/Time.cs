@@ -9,9 +9,5 @@ namespace UnityEngine
         public static float fixedTime => (float)Engine.fixedTime;
         public static float fixedDeltaTime { get => Engine.fixedDeltaTime; set => Engine.fixedDeltaTime = value; }
         public static float timeScale { get => Engine.timeScale; set => Engine.timeScale = value; }
-        public static float unscaledDeltaTime => Engine.FrameTime;
-        public static float unscaledTime => (float)Engine.unscaledTime;
-        public static float realtimeSinceStartup => (float)Engine.unscaledTime;
-        public static int frameCount => Engine.frameCount;
     }
 }

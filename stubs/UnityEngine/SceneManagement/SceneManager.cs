@@ -5,7 +5,7 @@ using UnityEngine.Events;
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single, Additive }
+    public enum LoadSceneMode { Single }
 
     public struct Scene
     {
@@ -19,12 +19,8 @@ namespace UnityEngine.SceneManagement
 
         public static Scene GetActiveScene() => Engine.activeScene;
 
-        public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
-        public static void LoadScene(string sceneName, LoadSceneMode mode)
-        {
-            Engine.sceneToLoad = sceneName;
-            Engine.loadMode = mode;
-        }
+        public static void LoadScene(string sceneName) => Engine.sceneToLoad = sceneName;
+        public static void LoadScene(string sceneName, LoadSceneMode mode) => LoadScene(sceneName);
 
         internal static void OnLoaded(Scene scene, LoadSceneMode mode)
         {
