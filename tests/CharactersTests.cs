@@ -228,14 +228,6 @@ public class CharactersTests : World
     static Vector3 Aim(float degrees) =>
         new Vector3(960 + 300 * Mathf.Cos(degrees * Mathf.Deg2Rad), 540 + 300 * Mathf.Sin(degrees * Mathf.Deg2Rad), 0);
 
-    static void Press(string button)
-    {
-        Input.SetButton(button, true);
-        Host.Frame();
-        Input.SetButton(button, false);
-        Host.Frame();
-    }
-
     /// <summary>For buttons read in FixedUpdate: press for a frame that runs a physics step.</summary>
     static void Tap(string button)
     {

@@ -16,7 +16,7 @@ public class ConversationTests : World
         travis.playerMovement = dude;
         WalkTo(dude, 0);
 
-        PressE();
+        Press();
         Assert.True(talk.Panel.activeSelf);
         Assert.Equal("Travis", talk.NameText.text);
         Assert.Equal("He", talk.DialogText.text);
@@ -29,11 +29,11 @@ public class ConversationTests : World
         Host.Run(0.5f);
         Assert.False(dude.CanMove);
         Assert.Equal(0f, dude.transform.position.x);
-        PressE();
+        Press();
         Host.Run(0.5f);
         Assert.Equal(("Dude", "Hi there.", 1), (talk.NameText.text, talk.DialogText.text, talk.SentCount));
 
-        PressE();
+        Press();
         Assert.False(talk.Panel.activeSelf);
         Assert.True(talk.EndConversation);
         Assert.Equal(0, talk.SentCount);
@@ -96,14 +96,14 @@ public class ConversationTests : World
         Assert.Equal("Dude", talk.NameText.text);
         Assert.False(dude.CanMove);
         Assert.True(dude.Animator.GetBool("TalkF"));
-        PressE();
+        Press();
         Assert.Empty(GameObject.FindGameObjectsWithTag("Knock"));
-        PressE();
+        Press();
         Host.Run(0.5f);
         Assert.Single(GameObject.FindGameObjectsWithTag("Knock"));
         Assert.True(cell.KnockSound.isPlaying);
 
-        PressE();
+        Press();
         Assert.False(talk.Panel.activeSelf);
         Assert.True(dude.CanMove);
         Assert.Equal(85f, dude.MoveSpeed);
@@ -159,23 +159,23 @@ public class ConversationTests : World
         taker.playerMovement = dude;
         WalkTo(dude, 0);
 
-        PressE();
+        Press();
         Assert.True(talk.Panel.activeSelf);
         Assert.False(dude.CanMove);
-        PressE();
+        Press();
         Assert.False(talk.Panel.activeSelf);
         Host.Run(0.4f);
         Assert.True(dude.CanMove);
         Assert.False(dude.Animator.GetBool("Talk"));
 
-        PressE();
+        Press();
         Host.Run(0.4f);
         Assert.False(talk.Panel.activeSelf);
         Assert.True(dude.CanMove);
 
         WalkTo(dude, -10);
         WalkTo(dude, 0);
-        PressE();
+        Press();
         Assert.True(talk.Panel.activeSelf);
         Assert.Equal(("Dude", "A "), (talk.NameText.text, talk.DialogText.text));
         Assert.False(dude.CanMove);
@@ -194,11 +194,11 @@ public class ConversationTests : World
         WalkTo(dude, 0);
         Assert.Equal("Chen", talk.NameText.text);
 
-        PressE();
-        PressE();
+        Press();
+        Press();
         Assert.True(talk.Panel.activeSelf);
         Assert.Equal(1, talk.SentCount);
-        PressE();
+        Press();
         Assert.False(talk.Panel.activeSelf);
         Assert.True(talk.EndConversation);
         Assert.True(china.TalkENDED);
@@ -262,13 +262,5 @@ public class ConversationTests : World
     {
         dude.transform.position = new Vector3(x, 0, 0);
         Host.Run(0.1f);
-    }
-
-    static void PressE()
-    {
-        Input.SetKey(KeyCode.E, true);
-        Host.Frame();
-        Input.SetKey(KeyCode.E, false);
-        Host.Frame();
     }
 }

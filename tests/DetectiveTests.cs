@@ -373,14 +373,6 @@ public class DetectiveTests : World
         Host.Run(0.1f);
     }
 
-    static void Press(KeyCode key)
-    {
-        Input.SetKey(key, true);
-        Host.Frame();
-        Input.SetKey(key, false);
-        Host.Frame();
-    }
-
     static void Tap(string button) => Tap(p => Input.SetButton(button, p));
 
     /// <summary>The detective reads his buttons in FixedUpdate: press for a frame that runs a physics step.</summary>

@@ -302,14 +302,6 @@ public class DevicesAndPickupsTests : World
 
     // ---- the scene's parts ----
 
-    static void Press(KeyCode key)
-    {
-        Input.SetKey(key, true);
-        Host.Frame();
-        Input.SetKey(key, false);
-        Host.Frame();
-    }
-
     static void Walk(MonoBehaviour player, float x)
     {
         player.transform.position = new Vector3(x, player.transform.position.y);
@@ -346,37 +338,5 @@ public class DevicesAndPickupsTests : World
         talk.Panel = Off("Panel");
         talk.TextWrite = talk.gameObject.AddComponent<AudioSource>();
         return talk;
-    }
-
-    /// <summary>A player as its prefab holds it: a body, an animator, and the parts its controller names.</summary>
-    static T Hero<T>(string name) where T : MonoBehaviour
-    {
-        var go = new GameObject(name) { tag = "Player" };
-        go.AddComponent<Rigidbody2D>().gravityScale = 0;
-        go.AddComponent<BoxCollider2D>();
-        go.AddComponent<CircleCollider2D>();
-        go.AddComponent<SpriteRenderer>();
-        go.AddComponent<Animator>();
-        T c = go.AddComponent<T>();
-        foreach (var f in typeof(T).GetFields())
-        {
-            if (f.FieldType == typeof(Rigidbody2D) || f.FieldType == typeof(Animator)) f.SetValue(c, go.GetComponent(f.FieldType));
-            else if (f.FieldType == typeof(AudioSource) || f.FieldType == typeof(ParticleSystem)) f.SetValue(c, go.AddComponent(f.FieldType));
-            else if (f.FieldType == typeof(GameObject)) f.SetValue(c, new GameObject(f.Name));
-            else if (f.FieldType == typeof(GAS_SMIKE_CONTROLLER))
-            {
-                var smoke = new GameObject(f.Name);
-                smoke.AddComponent<ParticleSystem>();
-                f.SetValue(c, smoke.AddComponent<GAS_SMIKE_CONTROLLER>());
-            }
-        }
-        if (c is PlayerMovement p)
-        {
-            p.Player = go;
-            p.BulletStates = Add<PlayerHealth>(go);
-            p.BulletStates.Player = p;
-            p.BulletStates.PlayerMaterial = new Material();
-        }
-        return c;
     }
 }

@@ -454,14 +454,6 @@ public class ElevatorsAndDoorsTests : World
 
     // ---- the scene's parts ----
 
-    static void Press(KeyCode key)
-    {
-        Input.SetKey(key, true);
-        Host.Frame();
-        Input.SetKey(key, false);
-        Host.Frame();
-    }
-
     static Image Black()
     {
         Image image = new GameObject("Elevator_Black").AddComponent<Image>();
@@ -497,41 +489,6 @@ public class ElevatorsAndDoorsTests : World
     {
         T c = Add<T>(typeof(T).Name);
         c.enabled = false;
-        return c;
-    }
-
-    /// <summary>A player as its prefab holds it: a body, an animator, and the parts its controller names.</summary>
-    static T Hero<T>(string name, float x) where T : MonoBehaviour => (T)Hero(typeof(T), name, x);
-
-    static MonoBehaviour Hero(Type type, string name, float x)
-    {
-        GameObject go = At(name, x, 0);
-        go.tag = "Player";
-        go.AddComponent<Rigidbody2D>().gravityScale = 0;
-        go.AddComponent<BoxCollider2D>();
-        go.AddComponent<CircleCollider2D>();
-        go.AddComponent<SpriteRenderer>();
-        go.AddComponent<Animator>();
-        var c = (MonoBehaviour)go.AddComponent(type);
-        foreach (var f in type.GetFields())
-        {
-            if (f.FieldType == typeof(Rigidbody2D) || f.FieldType == typeof(Animator)) f.SetValue(c, go.GetComponent(f.FieldType));
-            else if (f.FieldType == typeof(AudioSource) || f.FieldType == typeof(ParticleSystem)) f.SetValue(c, go.AddComponent(f.FieldType));
-            else if (f.FieldType == typeof(GameObject)) f.SetValue(c, new GameObject(f.Name));
-            else if (f.FieldType == typeof(GAS_SMIKE_CONTROLLER))
-            {
-                var smoke = new GameObject(f.Name);
-                smoke.AddComponent<ParticleSystem>();
-                f.SetValue(c, smoke.AddComponent<GAS_SMIKE_CONTROLLER>());
-            }
-        }
-        if (c is PlayerMovement p)
-        {
-            p.Player = go;
-            p.BulletStates = Add<PlayerHealth>(go);
-            p.BulletStates.Player = p;
-            p.BulletStates.PlayerMaterial = new Material();
-        }
         return c;
     }
 

@@ -341,30 +341,4 @@ public class EnemyTests : World
     }
 
     static int Shells() => GameObject.FindGameObjectsWithTag("Shell").Length;
-
-    static void Press()
-    {
-        Input.SetKey(KeyCode.E, true);
-        Host.Frame();
-        Input.SetKey(KeyCode.E, false);
-        Host.Frame();
-    }
-
-    /// <summary>The component, its engine-typed fields each given a plain object as a scene's are; partners are set by hand.</summary>
-    static T Part<T>(string name) where T : Component => Part<T>(new GameObject(name));
-
-    static T Part<T>(GameObject go) where T : Component
-    {
-        T c = Add<T>(go);
-        foreach (var f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
-        {
-            Type t = f.FieldType;
-            if (f.GetValue(c) != null || t.Assembly != typeof(GameObject).Assembly) continue;
-            if (t == typeof(GameObject)) f.SetValue(c, new GameObject(f.Name));
-            else if (t == typeof(Transform)) f.SetValue(c, new GameObject(f.Name).transform);
-            else if (t == typeof(Material)) f.SetValue(c, new Material());
-            else if (t.IsSubclassOf(typeof(Component))) f.SetValue(c, new GameObject(f.Name).AddComponent(t));
-        }
-        return c;
-    }
 }

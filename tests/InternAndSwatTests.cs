@@ -156,12 +156,4 @@ public class InternAndSwatTests : World
     }
 
     static int Count(string name) => Object.FindObjectsOfType<Transform>().Count(t => t.name == name);
-
-    static void Press(string button)
-    {
-        Input.SetButton(button, true);
-        Host.Frame();
-        Input.SetButton(button, false);
-        Host.Frame();
-    }
 }

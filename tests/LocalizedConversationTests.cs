@@ -16,13 +16,13 @@ public class LocalizedConversationTests : World
         cave.BATTERY_THROW = Hidden("BATTERY_THROW");
         Host.Frame();
 
-        PressE();
+        Press();
         Host.Run(1f);
         Assert.Equal(("Stranger", "Down here, it is dark."), (talk.NameText.text, talk.DialogText.text));
-        PressE();
+        Press();
         Host.Run(1f);
         Assert.Equal("Catch the battery.", talk.DialogText.text);
-        PressE();
+        Press();
         Host.Run(0.4f);
         Assert.True(cave.BATTERY_THROW.activeSelf);
     }
@@ -55,10 +55,10 @@ public class LocalizedConversationTests : World
         Assert.True(broken.BUTTON.activeSelf);
         Assert.False(broken.TALKER.activeSelf);
 
-        PressE();
+        Press();
         Host.Run(0.5f);
         Assert.Equal("T_NO_ROW", talk.DialogText.text);
-        PressE();
+        Press();
         Host.Run(0.4f);
         Assert.True(broken.SITTING_AND_THROW.activeSelf);
         Assert.False(broken.SITTING_AND_PUSH.activeSelf || broken.BROKEN_PANEL.activeSelf || broken.PANEL_LIGHT.activeSelf || broken.BUTTON.activeSelf);
@@ -85,14 +85,14 @@ public class LocalizedConversationTests : World
         blue.Triggered = true;
         Host.Frame();
         Assert.True(body.GetBool("UP") && blue.GET_UP.isPlaying && blue.LIGHT.activeSelf);
-        PressE();
+        Press();
         Host.Run(0.5f);
         Assert.Equal(("Blue Jacket", "Who is there?"), (talk.NameText.text, talk.DialogText.text));
         Assert.True(blue.HEY.isPlaying);
-        PressE();
+        Press();
         Host.Run(0.5f);
         Assert.Equal("Help me up.", talk.DialogText.text);
-        PressE();
+        Press();
         Host.Run(0.4f);
         Assert.True(blue.OPENED_EYES.activeSelf);
         Assert.False(blue.BUTTON.activeSelf || blue.LIGHT.activeSelf);
@@ -118,29 +118,29 @@ public class LocalizedConversationTests : World
         Add<NAMES_Localazer>("NAMES_Localazer").BLUE_JACKET_UP_ = well;
         Host.Frame();
 
-        PressE();
+        Press();
         Assert.False(talk.Panel.activeSelf);
         well.Starttalk = true; // as BLUE_JAKET_UP's Breathe event sets it
-        PressE();
+        Press();
         Assert.Equal("Blue Jacket", talk.NameText.text);
         Assert.True(well.KOLODEC_UP_VIEW.activeSelf);
         Assert.False(well.BLUEJACKET_0.activeSelf);
-        PressE();
+        Press();
         Assert.Equal(("Dude", 6), (talk.NameText.text, talk.SentCount));
         Assert.True(well.SITTING_IN_CAVE.activeSelf);
         Assert.False(well.KOLODEC_UP_VIEW.activeSelf);
-        PressE();
+        Press();
         Assert.True(well.SITTING_IN_CAVE.activeSelf);
-        PressE();
+        Press();
         Assert.True(well.KOLODEC_UP_VIEW.activeSelf);
         Assert.False(well.SITTING_IN_CAVE.activeSelf);
-        PressE();
-        PressE();
+        Press();
+        Press();
         Host.Run(0.5f);
         Assert.Equal("He said \"push\".", talk.DialogText.text);
 
-        PressE();
-        PressE();
+        Press();
+        Press();
         Host.Run(0.4f);
         Assert.True(well.PUSHER.activeSelf);
         Assert.False(well.KOLODEC_UP_VIEW.activeSelf || well.BLUEJACKET_1.activeSelf || well.SITTING_IN_CAVE.activeSelf);
@@ -162,17 +162,17 @@ public class LocalizedConversationTests : World
         Host.Frame();
         Assert.True(red.ProblemLight.activeSelf);
 
-        PressE();
+        Press();
         Assert.False(talk.Panel.activeSelf);
         red.SendMessage("Breathe");
         Assert.True(red.BUTTON.activeSelf);
-        PressE();
+        Press();
         Host.Run(0.5f);
         Assert.Equal(("Red Dude", "You again."), (talk.NameText.text, talk.DialogText.text));
-        PressE();
+        Press();
         Assert.True(body.GetBool("Turn"));
-        PressE();
-        PressE();
+        Press();
+        Press();
         Host.Run(0.4f);
         Assert.True(body.GetBool("Go_Away"));
         Assert.False(red.BUTTON.activeSelf);
@@ -198,17 +198,17 @@ public class LocalizedConversationTests : World
         Host.Frame();
         Assert.True(stranger.RED_DUDE == null);
 
-        PressE();
+        Press();
         Assert.False(talk.Panel.activeSelf);
         stranger.SendMessage("Breathe");
         Assert.True(body.GetBool("BREATHE") && stranger.BUTTON.activeSelf);
-        PressE();
+        Press();
         Host.Run(0.5f);
         Assert.Equal(("Stranger", "I saw you fall."), (talk.NameText.text, talk.DialogText.text));
-        PressE();
+        Press();
         Host.Run(0.5f);
         Assert.Equal(("Dude", "Jump."), (talk.NameText.text, talk.DialogText.text));
-        PressE();
+        Press();
         Host.Run(0.4f);
         Assert.True(stranger.Stranger_JUMP.activeSelf);
         Assert.False(stranger.BUTTON.activeSelf);
@@ -287,13 +287,5 @@ public class LocalizedConversationTests : World
     {
         dialog.name = names;
         dialog.sentences = sentences;
-    }
-
-    static void PressE()
-    {
-        Input.SetKey(KeyCode.E, true);
-        Host.Frame();
-        Input.SetKey(KeyCode.E, false);
-        Host.Frame();
     }
 }

@@ -19,14 +19,6 @@ public class PauseTests : World
         return pause;
     }
 
-    static void PressEscape()
-    {
-        Input.SetKey(KeyCode.Escape, true);
-        Host.Frame();
-        Input.SetKey(KeyCode.Escape, false);
-        Host.Frame();
-    }
-
     float SoundVolume()
     {
         mixer.GetFloat("SoundVolume", out float value);
@@ -43,7 +35,7 @@ public class PauseTests : World
         Add<Show_MENU>("Show_MENU").MENU = panel;
         Host.Run(4f);
 
-        PressEscape();
+        Press(KeyCode.Escape);
         Assert.True(pause.PouseMenuUI.activeSelf);
         Assert.Equal(0f, Time.timeScale);
         Assert.Equal(-80f, SoundVolume());
@@ -52,7 +44,7 @@ public class PauseTests : World
         Assert.Equal(y, body.transform.position.y);
         Assert.False(panel.activeSelf);
 
-        PressEscape();
+        Press(KeyCode.Escape);
         Assert.False(pause.PouseMenuUI.activeSelf);
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(0f, SoundVolume());
@@ -73,7 +65,7 @@ public class PauseTests : World
         options.UPEAR = pause.SettingsMENU;
         Host.Frame();
 
-        PressEscape();
+        Press(KeyCode.Escape);
         options.PlayClickSound();
         audioMenu.SetVolume(-10f);
         Assert.True(pause.SettingsMENU.activeSelf);
@@ -85,7 +77,7 @@ public class PauseTests : World
         mixer.GetFloat("volume", out float volume);
         Assert.Equal(-10f, volume);
 
-        PressEscape();
+        Press(KeyCode.Escape);
         Assert.True(pause.PouseMenuUI.activeSelf);
         Assert.Equal(0f, Time.timeScale);
         Assert.False(Host.QuitRequested);

@@ -70,7 +70,7 @@ public class PlayerTests : World
         Assert.Equal(2.5f, dude.E_BUT.transform.position.x, 2);
         Assert.Equal(2f, dude.E_BUT.transform.position.y, 1);
 
-        PressE();
+        Press();
         Assert.True(dude.isHidding);
         Assert.False(dude.CanMove);
         Assert.Equal(4.3f, dude.transform.position.x, 3);
@@ -93,7 +93,7 @@ public class PlayerTests : World
         Assert.False(dude.GetComponent<BoxCollider2D>().enabled);
         Assert.True(dude.Animator.GetBool("isHidding"));
 
-        PressE();
+        Press();
         Assert.False(dude.isHidding);
         Assert.True(dude.CanMove);
         Assert.Equal(RigidbodyType2D.Dynamic, dude.rb.bodyType);
@@ -138,7 +138,7 @@ public class PlayerTests : World
         PlayerMovement dude = Dude();
         Zone("EnterZone", 0);
         Host.Run(0.1f);
-        PressE();
+        Press();
         Assert.True(dude.Animator.GetBool("isIN"));
         Assert.True(dude.WeiWeEnteringEnterZone);
         Assert.False(dude.WeinEnterZone);
@@ -193,7 +193,7 @@ public class PlayerTests : World
         Input.SetButton("Fire2", false);
         Host.Frame();
 
-        PressE();
+        Press();
         Assert.False(dude.CanMove);
         Assert.False(dude.E_BUT.activeSelf);
         Host.Run(0.3f);
@@ -426,21 +426,5 @@ public class PlayerTests : World
         respawn.Elevator_Black.AddComponent<Image>().color = new Color(0, 0, 0, 0);
         respawn.DEADLIGTH = new GameObject("DEADLIGTH");
         return move;
-    }
-
-    static void Press(string button)
-    {
-        Input.SetButton(button, true);
-        Host.Frame();
-        Input.SetButton(button, false);
-        Host.Frame();
-    }
-
-    static void PressE()
-    {
-        Input.SetKey(KeyCode.E, true);
-        Host.Frame();
-        Input.SetKey(KeyCode.E, false);
-        Host.Frame();
     }
 }

@@ -20,12 +20,12 @@ public class SceneFlowTests : World
         Host.Frame();
         Assert.True(talk.BUTTON.activeSelf);
 
-        PressE();
+        Press();
         Assert.True(talk.dialogManager.Panel.activeSelf);
         Assert.Equal("COP", talk.dialogManager.NameText.text);
         Assert.False(talk.playerMovement.CanMove);
-        PressE();
-        PressE();
+        Press();
+        Press();
         Assert.True(talk.dialogManager.EndConversation);
         Assert.False(finner.sceneisend);
 
@@ -46,9 +46,9 @@ public class SceneFlowTests : World
         Host.Frame();
         player.position = Vector2.zero;
         Host.Frame();
-        PressE();
-        PressE();
-        PressE();
+        Press();
+        Press();
+        Press();
         player.position = new Vector2(-5, 0);
         Host.Run(3f);
         Assert.False(finner.sceneisend);
@@ -220,7 +220,7 @@ public class SceneFlowTests : World
                 ender.BUTTON = new GameObject("E_BUTTON");
                 ender.Player = player;
                 ender.playerMovement = Disabled<WALKER_CONTROLLER>(player);
-                return PressE;
+                return () => Press();
             case nameof(Exit_Scene):
                 var street = Add<Street_Manager>("Street_Manager");
                 street.china_Dude_TALK = Disabled<China_Dude_TALK>(new GameObject("CHINA_DUDE"));
@@ -287,14 +287,6 @@ public class SceneFlowTests : World
         talk.playerMovement = stazher;
         talk.finner = finner;
         return talk;
-    }
-
-    static void PressE()
-    {
-        Input.SetKey(KeyCode.E, true);
-        Host.Frame();
-        Input.SetKey(KeyCode.E, false);
-        Host.Frame();
     }
 
     static T Disabled<T>(GameObject go) where T : Behaviour

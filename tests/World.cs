@@ -51,6 +51,77 @@ public abstract class World : IDisposable
         return c;
     }
 
+    /// <summary>The component, its engine-typed fields each given a plain object as a scene's are; partners are set by hand.</summary>
+    protected static T Part<T>(string name) where T : Component => Part<T>(new GameObject(name));
+
+    protected static T Part<T>(GameObject go) where T : Component
+    {
+        T c = Add<T>(go);
+        foreach (var f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
+        {
+            Type t = f.FieldType;
+            if (f.GetValue(c) != null || t.Assembly != typeof(GameObject).Assembly) continue;
+            if (t == typeof(GameObject)) f.SetValue(c, new GameObject(f.Name));
+            else if (t == typeof(Transform)) f.SetValue(c, new GameObject(f.Name).transform);
+            else if (t == typeof(Material)) f.SetValue(c, new Material());
+            else if (t.IsSubclassOf(typeof(Component))) f.SetValue(c, new GameObject(f.Name).AddComponent(t));
+        }
+        return c;
+    }
+
+    /// <summary>A player as its prefab holds it: a body, an animator, and the parts its controller names.</summary>
+    protected static T Hero<T>(string name, float x = 0) where T : MonoBehaviour => (T)Hero(typeof(T), name, x);
+
+    protected static MonoBehaviour Hero(Type type, string name, float x = 0)
+    {
+        var go = new GameObject(name) { tag = "Player" };
+        go.transform.position = new Vector3(x, 0);
+        go.AddComponent<Rigidbody2D>().gravityScale = 0;
+        go.AddComponent<BoxCollider2D>();
+        go.AddComponent<CircleCollider2D>();
+        go.AddComponent<SpriteRenderer>();
+        go.AddComponent<Animator>();
+        var c = (MonoBehaviour)go.AddComponent(type);
+        foreach (var f in type.GetFields())
+        {
+            if (f.FieldType == typeof(Rigidbody2D) || f.FieldType == typeof(Animator)) f.SetValue(c, go.GetComponent(f.FieldType));
+            else if (f.FieldType == typeof(AudioSource) || f.FieldType == typeof(ParticleSystem)) f.SetValue(c, go.AddComponent(f.FieldType));
+            else if (f.FieldType == typeof(GameObject)) f.SetValue(c, new GameObject(f.Name));
+            else if (f.FieldType == typeof(GAS_SMIKE_CONTROLLER))
+            {
+                var smoke = new GameObject(f.Name);
+                smoke.AddComponent<ParticleSystem>();
+                f.SetValue(c, smoke.AddComponent<GAS_SMIKE_CONTROLLER>());
+            }
+        }
+        if (c is PlayerMovement p)
+        {
+            p.Player = go;
+            p.BulletStates = Add<PlayerHealth>(go);
+            p.BulletStates.Player = p;
+            p.BulletStates.PlayerMaterial = new Material();
+        }
+        return c;
+    }
+
+    /// <summary>Presses a key for one frame and lets it go the next, as a player's tap does.</summary>
+    protected static void Press(KeyCode key = KeyCode.E)
+    {
+        Input.SetKey(key, true);
+        Host.Frame();
+        Input.SetKey(key, false);
+        Host.Frame();
+    }
+
+    /// <summary>The same tap on a button.</summary>
+    protected static void Press(string button)
+    {
+        Input.SetButton(button, true);
+        Host.Frame();
+        Input.SetButton(button, false);
+        Host.Frame();
+    }
+
     /// <summary>A clip of that many seconds.</summary>
     protected static AudioClip Clip(float seconds) => AudioClip.Create("clip", (int)(44100 * seconds), 1, 44100, false);
 
