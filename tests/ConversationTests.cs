@@ -7,7 +7,7 @@ public class ConversationTests : World
     [Fact]
     public void PressingENearTravisTypesEachLineWithItsNameWhileThePlayerStaysFrozen()
     {
-        DialogManager talk = Manager();
+        DialogManager talk = Dialogs();
         PlayerMovement dude = Dude(-10);
         var travis = Talker<TRAVIS_Talk>("TRAVIS");
         Say(travis.dialog, new[] { "Travis", "Dude" }, "Hey.", "Hi there.");
@@ -45,7 +45,7 @@ public class ConversationTests : World
     [Fact]
     public void APageTurnedMidTypingStartsTheLineAfreshAndANewDialogDropsTheLinesLeft()
     {
-        DialogManager talk = Manager();
+        DialogManager talk = Dialogs();
         Host.Frame();
         talk.StartDialog(new Dialog { name = new[] { "A", "B", "C" }, sentences = new[] { "A long first line.", "Second.", "Third." } });
         Host.Frame();
@@ -73,7 +73,7 @@ public class ConversationTests : World
     [Fact]
     public void WalkingIntoTheCellTalkStartsItWithoutAKeyKnocksOnceAndDoesNotReplay()
     {
-        DialogManager talk = Manager();
+        DialogManager talk = Dialogs();
         PlayerMovement dude = Dude(-10);
         var cell = Talker<CELL_04_TALK>("CELL_04_TALK");
         Say(cell.dialog, new[] { "Dude", "Voice", "Dude" }, "Hello?", "Knock knock.", "Who is it?");
@@ -118,7 +118,7 @@ public class ConversationTests : World
     [Fact]
     public void PickingUpThePhoneTalksALineEvery200PhysicsStepsThenHangsUp()
     {
-        DialogManager talk = Manager();
+        DialogManager talk = Dialogs();
         PlayerMovement dude = Dude(-10);
         new GameObject("PickPhone").AddComponent<BoxCollider2D>().isTrigger = true;
         var intro = Add<IntroTalk>("IntroTalk");
@@ -150,7 +150,7 @@ public class ConversationTests : World
     [Fact]
     public void EAfterTheEndDoesNotTalkAgainUntilThePlayerComesBack()
     {
-        DialogManager talk = Manager();
+        DialogManager talk = Dialogs();
         PlayerMovement dude = Dude(-10);
         var taker = Talker<TakeChecker>("TakeChecker");
         Say(taker.dialog, new[] { "Dude" }, "A key.");
@@ -184,7 +184,7 @@ public class ConversationTests : World
     [Fact]
     public void ADialogWithFewerNamesThanSentencesStillEndsAfterItsLastSentence()
     {
-        DialogManager talk = Manager();
+        DialogManager talk = Dialogs();
         PlayerMovement dude = Dude(-10);
         var china = Talker<China_Dude_TALK>("China_Dude");
         Say(china.dialog, new[] { "Chen" }, "One.", "Two.", "Three.");
@@ -203,18 +203,6 @@ public class ConversationTests : World
         Assert.True(talk.EndConversation);
         Assert.True(china.TalkENDED);
         Assert.False(dude.Animator.GetBool("Talk"));
-    }
-
-    /// <summary>The dialog canvas: the manager, its closed panel, the two texts and the typing sound.</summary>
-    static DialogManager Manager()
-    {
-        DialogManager talk = Add<DialogManager>("DialogManager");
-        talk.Panel = new GameObject("Panel");
-        talk.Panel.SetActive(false);
-        talk.NameText = Add<Text>("NameText");
-        talk.DialogText = Add<Text>("DialogText");
-        talk.TextWrite = talk.gameObject.AddComponent<AudioSource>();
-        return talk;
     }
 
     /// <summary>The player "DUDE" standing at x, no gravity.</summary>

@@ -8,7 +8,7 @@ public class DevicesAndPickupsTests : World
     [Fact]
     public void BothPanelButtonsStartTheBrokenPanelTalkWhichEndsInTheThrow()
     {
-        DialogManager talk = Talk();
+        DialogManager talk = Dialogs();
         var red = Add<Pannel_Button>("Pannel_Button");
         red.Button_sound = red.gameObject.AddComponent<AudioSource>();
         red.Button_fixed = red.gameObject.AddComponent<AudioSource>();
@@ -220,7 +220,7 @@ public class DevicesAndPickupsTests : World
     public void TheCardTalkFreezesThePlayerAndFreesItAtSixtyFiveAndCanBeHeardAgain()
     {
         BAM_CONTROLLER bam = Hero<BAM_CONTROLLER>("BAM");
-        DialogManager talk = Talk();
+        DialogManager talk = Dialogs();
         var card = Add<TAKE_CARD>(Trigger("TAKE_CARD"));
         card.dialog = new Dialog { name = new[] { "BAM" }, sentences = new[] { "A card." } };
         card.dialogManager = talk;
@@ -330,13 +330,4 @@ public class DevicesAndPickupsTests : World
         return c;
     }
 
-    static DialogManager Talk()
-    {
-        var talk = Add<DialogManager>("DialogManager");
-        talk.NameText = new GameObject("Name").AddComponent<Text>();
-        talk.DialogText = new GameObject("Text").AddComponent<Text>();
-        talk.Panel = Off("Panel");
-        talk.TextWrite = talk.gameObject.AddComponent<AudioSource>();
-        return talk;
-    }
 }

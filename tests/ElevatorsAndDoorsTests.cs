@@ -283,7 +283,7 @@ public class ElevatorsAndDoorsTests : World
     {
         PlayerMovement dude = Hero<PlayerMovement>("DUDE", 0);
         Trigger("TalkZone", 0, 2);
-        DialogManager talk = Talk();
+        DialogManager talk = Dialogs();
         var shop = Add<DialogSystem>("Shop");
         var left = Add<LeftDoor24>(At("LeftDoor", -1, 0));
         var right = Add<RightDoor24>(At("RightDoor", 1, 0));
@@ -519,16 +519,6 @@ public class ElevatorsAndDoorsTests : World
             Set(other, "OTher_Jumper", j.gameObject);
         }
         return j;
-    }
-
-    static DialogManager Talk()
-    {
-        var talk = Add<DialogManager>("DialogManager");
-        talk.NameText = new GameObject("Name").AddComponent<Text>();
-        talk.DialogText = new GameObject("Text").AddComponent<Text>();
-        talk.Panel = Off("Panel");
-        talk.TextWrite = talk.gameObject.AddComponent<AudioSource>();
-        return talk;
     }
 
     static RoomDOORS Room(float x, PlayerMovement dude, Image black)

@@ -9,7 +9,7 @@ public class LocalizedConversationTests : World
     [Fact]
     public void TheCaveTalkerShowsTheTableTextOfItsKeys()
     {
-        DialogManager talk = Manager();
+        DialogManager talk = Dialogs();
         var cave = Add<CAVE_TALKER>("CAVE_TALKER");
         Say(cave.dialog, new[] { "T_CAVE_NAME", "T_CAVE_NAME" }, "T_CAVE_1", "T_CAVE_2");
         cave.dialogManager = talk;
@@ -30,7 +30,7 @@ public class LocalizedConversationTests : World
     [Fact]
     public void TheBrokenPanelTalkStartsOnceBothPanelsArePressedAndShowsAnUnknownKeyAsItIs()
     {
-        DialogManager talk = Manager();
+        DialogManager talk = Dialogs();
         var broken = Add<BROKEN_TEXT>("BROKEN_TEXT");
         Say(broken.dialog, new[] { "T_DUDE_NAME", "T_DUDE_NAME" }, "T_PANEL_1", "T_NO_ROW");
         broken.dialogManager = talk;
@@ -67,7 +67,7 @@ public class LocalizedConversationTests : World
     [Fact]
     public void TheBlueJacketGetsUpTalksInTheTableTextThenOpensHisEyesAndBreathes()
     {
-        DialogManager talk = Manager();
+        DialogManager talk = Dialogs();
         var blue = Add<BLUE_JAKET_UP>("BLUE_JAKET_UP");
         Animator body = blue.gameObject.AddComponent<Animator>();
         Say(blue.dialog, new[] { "T_BLUE_NAME", "T_BLUE_NAME" }, "T_BLUE_1", "T_BLUE_2");
@@ -104,7 +104,7 @@ public class LocalizedConversationTests : World
     [Fact]
     public void TheSecondBlueJacketTalkKeepsItsTwiceLocalizedNamesAndSwitchesViewsBySentenceCount()
     {
-        DialogManager talk = Manager();
+        DialogManager talk = Dialogs();
         var well = Add<BLUE_JACKET_UP_2>("BLUE_JACKET_UP_2");
         Say(well.dialog, new[] { "T_BLUE_NAME", "T_DUDE_NAME", "T_BLUE_NAME", "T_DUDE_NAME", "T_BLUE_NAME", "T_BLUE_NAME", "T_DUDE_NAME" },
             "T_WELL_1", "T_WELL_2", "T_WELL_3", "T_WELL_4", "T_WELL_5", "T_WELL_6", "T_WELL_7");
@@ -149,7 +149,7 @@ public class LocalizedConversationTests : World
     [Fact]
     public void TheRedDudeTalksAfterHisBreatheTurnsOnTheSecondLastLineAndWalksOffToHisMusic()
     {
-        DialogManager talk = Manager();
+        DialogManager talk = Dialogs();
         var red = Add<RED_DUDE_TALK>("RED_DUDE");
         Animator body = red.gameObject.AddComponent<Animator>();
         SpriteRenderer look = red.gameObject.AddComponent<SpriteRenderer>();
@@ -186,7 +186,7 @@ public class LocalizedConversationTests : World
     [Fact]
     public void TheStrangerRemovesTheRedDudeTalksInTheTableTextAndFadesTheMusicForTheJump()
     {
-        DialogManager talk = Manager();
+        DialogManager talk = Dialogs();
         var stranger = Add<STRANGER_SHOW>("STRANGER");
         Animator body = stranger.gameObject.AddComponent<Animator>();
         Say(stranger.dialog, new[] { "T_CAVE_NAME", "T_DUDE_NAME" }, "T_STRANGER_1", "T_STRANGER_2");
@@ -219,7 +219,7 @@ public class LocalizedConversationTests : World
     [Fact]
     public void TheDescendingCarStopsAtTheFinishAndTalksItsLinesAfter350ThenEvery200PhysicsSteps()
     {
-        DialogManager talk = Manager();
+        DialogManager talk = Dialogs();
         var car = new GameObject("MOVING_UP");
         car.transform.position = new Vector3(0, 10, 0);
         Rigidbody2D rb = car.AddComponent<Rigidbody2D>();
@@ -252,16 +252,6 @@ public class LocalizedConversationTests : World
         Assert.Equal("Go.", talk.DialogText.text);
         Host.Run(4.1f);
         Assert.True(talk.EndConversation);
-    }
-
-    static DialogManager Manager()
-    {
-        DialogManager talk = Add<DialogManager>("DialogManager");
-        talk.Panel = Hidden("Panel");
-        talk.NameText = Add<Text>("NameText");
-        talk.DialogText = Add<Text>("DialogText");
-        talk.TextWrite = talk.gameObject.AddComponent<AudioSource>();
-        return talk;
     }
 
     /// <summary>The manhole level's music hub, every source playing at full volume.</summary>

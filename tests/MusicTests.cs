@@ -219,16 +219,6 @@ public class MusicTests : World
         return source;
     }
 
-    static DialogManager Dialogs()
-    {
-        var manager = Add<DialogManager>("DialogManager");
-        manager.NameText = Add<Text>("Name");
-        manager.DialogText = Add<Text>("Text");
-        manager.Panel = new GameObject("Panel");
-        manager.TextWrite = Add<AudioSource>("TextWrite");
-        return manager;
-    }
-
     static T Disabled<T>(string name) where T : Behaviour
     {
         T c = Add<T>(name);

@@ -104,6 +104,18 @@ public abstract class World : IDisposable
         return c;
     }
 
+    /// <summary>The scene's DialogManager: its name and line texts, its hidden panel and its typing sound.</summary>
+    protected static DialogManager Dialogs()
+    {
+        DialogManager talk = Add<DialogManager>("DialogManager");
+        talk.NameText = Add<UnityEngine.UI.Text>("NameText");
+        talk.DialogText = Add<UnityEngine.UI.Text>("DialogText");
+        talk.Panel = new GameObject("Panel");
+        talk.Panel.SetActive(false);
+        talk.TextWrite = talk.gameObject.AddComponent<AudioSource>();
+        return talk;
+    }
+
     /// <summary>Presses a key for one frame and lets it go the next, as a player's tap does.</summary>
     protected static void Press(KeyCode key = KeyCode.E)
     {
