@@ -12,6 +12,11 @@ static class Program
     static int Main(string[] args)
     {
         string button = args.Length > 0 ? args[0] : "Play";
+        if (button != "Play" && button != "Resume" && button != "Quit")
+        {
+            Console.WriteLine("Buttons: Play, Resume, Quit");
+            return 2;
+        }
         MainMenu menu = null;
         MenuSound sound = null;
         SceneManager.sceneLoaded += (scene, mode) => { if (scene.name == "MENU") menu = MenuScene.Build(out sound); };
@@ -19,14 +24,11 @@ static class Program
         Host.Frame();
         Host.Run(2.5f);
         Console.WriteLine($"Menu shown, music at {menu.Horror_Music.volume:F2}; pressing {button}");
-
-        sound.PlayHoverSound();
         switch (button)
         {
             case "Play": menu.PlayGame(); break;
             case "Resume": menu.ResumeGame(); break;
             case "Quit": menu.Quit(); break;
-            default: Console.WriteLine("Buttons: Play, Resume, Quit"); return 2;
         }
         Image black = menu.Elevator_Black.GetComponent<Image>();
         AudioSource music = menu.Horror_Music;

@@ -14,7 +14,10 @@ public class BLINKER : MonoBehaviour
      
      void Start ()
      {
-         LightSource = transform.GetComponent<Light2D>();
+         if (LightSource == null)
+         {
+             LightSource = transform.GetComponent<Light2D>();
+         }
 
          
 

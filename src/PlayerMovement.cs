@@ -369,8 +369,8 @@ public class PlayerMovement : MonoBehaviour
 
 
 
-        // Above MaxSpeed, the horizontal velocity is set back to MaxSpeed in the sign of the current
-        // velocity, so the force cannot push the player past it.
+        // Above MaxSpeed, the horizontal velocity is set back to MaxSpeed in the sign of the
+        // current velocity, so the force cannot push the player past it.
         if (Mathf.Abs(rb.velocity.x) > MaxSpeed)
         {
             rb.velocity = new Vector2(Mathf.Sign(rb.velocity.x) * MaxSpeed, rb.velocity.y);

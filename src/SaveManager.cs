@@ -21,11 +21,20 @@ public class SaveManager : MonoBehaviour
         else
         {
             instance = this;
-            // Each scene loaded other than the main menu becomes the saved scene.
-            SceneManager.sceneLoaded += (scene, mode) => { if (scene.name != "MENU") { CurentScene = scene.name; Save(); } };
+            SceneManager.sceneLoaded += OnSceneLoaded;
         }
         DontDestroyOnLoad(this.gameObject);
         Load();
+    }
+
+    void OnSceneLoaded(Scene scene, LoadSceneMode mode)
+    {
+        // Each scene loaded other than the main menu becomes the saved scene.
+        if (scene.name != "MENU")
+        {
+            CurentScene = scene.name;
+            Save();
+        }
     }
 
     public void Load()
@@ -42,8 +51,6 @@ public class SaveManager : MonoBehaviour
             PlayerData_Storage data = (PlayerData_Storage)bf.Deserialize(file);
 
             CurentScene = data.CurentScene;
-
-            file.Close();
         }
     }
 

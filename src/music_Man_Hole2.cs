@@ -36,7 +36,8 @@ public class music_Man_Hole2 : MonoBehaviour
         {
             BACK2_MUSIC.volume -= 0.7f * Time.deltaTime;
         }
-        // The snap fades the same way, then stops and gets volume 1 back so a later Play is audible.
+        // The snap fades the same way, then stops and gets volume 1 back so a later Play is
+        // audible.
         if (StopSnap == true)
         {
             if (INTRO_SNAP.volume > 0)

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class spider_klo : MonoBehaviour
 {
-    public bool FacingRight = true;
+    private bool FacingRight = true;
 
     public void Flip()
     {

@@ -12,11 +12,17 @@ public class EffectsTests : World
     {
         var lamp = new GameObject("LAMP");
         var light = Add<Light2D>(lamp);
-        var blinker = Add<BLINKER>(lamp);
-        blinker.phase = 0;
-        blinker.frequency = 1;
-        blinker.minIntensity = 0;
-        blinker.maxIntensity = 1;
+        var bulb = new GameObject("BULB"); // a street lamp's light on a child, set in the inspector
+        bulb.transform.SetParent(new GameObject("STREET_LAMP").transform);
+        var street = Add<BLINKER>(bulb.transform.parent.gameObject);
+        street.LightSource = Add<Light2D>(bulb);
+        foreach (var blinker in new[] { Add<BLINKER>(lamp), street })
+        {
+            blinker.phase = 0;
+            blinker.frequency = 1;
+            blinker.minIntensity = 0;
+            blinker.maxIntensity = 1;
+        }
         var neon = new GameObject("NEON");
         var neonLight = Add<Light2D>(neon);
         Add<LightChange>(neon);
@@ -33,6 +39,7 @@ public class EffectsTests : World
         Assert.Equal(1f, light.intensity, 0.001f);  // sin at a quarter of a cycle
         Host.Run(0.5f);
         Assert.Equal(-1f, light.intensity, 0.001f); // at three quarters
+        Assert.Equal(-1f, street.LightSource.intensity, 0.001f);
         Assert.All(seen, v => Assert.InRange(v, 0.53f, 2.65f));
         Assert.True(seen.Distinct().Count() > 10);
     }

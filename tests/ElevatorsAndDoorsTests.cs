@@ -150,7 +150,7 @@ public class ElevatorsAndDoorsTests : World
         Host.Run(0.3f);
         Assert.True(services.parkManager.TimeToFIN);
         Assert.Equal(30f, spider.transform.position.x);
-        Assert.False(spider.GetComponent<spider_klo>().FacingRight);
+        Assert.True(spider.transform.right.x < -0.99f);
     }
 
     [Theory]

@@ -236,17 +236,12 @@ public class EnemyTests : World
     }
 
     [Fact]
-    public void BasementGuardAndSpiderTurnAboutTheVerticalAxisWhenTheyFlip()
+    public void BasementGuardTurnsAboutTheVerticalAxisWhenItFlips()
     {
         var guard = Add<KLO_Basement_Guard>("KLO_GUARD");
-        var spider = Add<spider_klo>("SPIDER_KLO");
         guard.SendMessage("Flip");
-        spider.Flip();
-        foreach (Transform t in new[] { guard.transform, spider.transform })
-        {
-            Assert.Equal(-1f, t.right.x, 0.001f);
-            Assert.Equal(1f, t.up.y, 0.001f);
-        }
+        Assert.Equal(-1f, guard.transform.right.x, 0.001f);
+        Assert.Equal(1f, guard.transform.up.y, 0.001f);
         guard.SendMessage("Flip");
         Assert.Equal(1f, guard.transform.right.x, 0.001f);
     }

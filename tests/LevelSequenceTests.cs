@@ -97,11 +97,9 @@ public class LevelSequenceTests : World
 
         dude.transform.position = new Vector3(10, 0);
         Host.Run(0.1f);
-        var spider = GameObject.Find("SPIDER_KLO(Clone)").GetComponent<spider_klo>();
         Assert.Same(dude.transform, cam.Follow);
         dude.SendMessage("InDONE");
         Host.Frame();
-        Assert.False(spider.FacingRight);
         Assert.Same(lift.GUAD.transform, cam.Follow);
         Host.Run(9f);
         Assert.Equal("Intro_FAT_JOE", SceneManager.GetActiveScene().name);

@@ -123,7 +123,7 @@ namespace UnityEngine
             if (routine == null) return null;
             if (!owner.owner.activeInHierarchy)
             {
-                Debug.LogError($"Coroutine couldn't be started because the the game object '{owner.name}' is inactive!");
+                Debug.LogError($"StartCoroutine on '{owner.name}' refused: the object is not active.");
                 return null;
             }
             var co = new Coroutine { owner = owner, routine = routine };
@@ -174,7 +174,7 @@ namespace UnityEngine
                 go.transform.parent?.children.Remove(go.transform);
                 objects.Remove(go);
             }
-            else if (obj is Transform) Debug.LogError("Can't destroy Transform component.");
+            else if (obj is Transform) Debug.LogError("A Transform goes only with its object; destroy the object instead.");
             else if (obj is Component c)
             {
                 DestroyComponent(c);

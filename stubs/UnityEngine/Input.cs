@@ -39,7 +39,7 @@ namespace UnityEngine
         static KeyCode ToKeyCode(string name)
         {
             if (Enum.TryParse(name.Replace(" ", ""), true, out KeyCode k)) return k;
-            throw new ArgumentException($"Input Key named: {name} is unknown");
+            throw new ArgumentException($"No key is called \"{name}\".");
         }
 
         internal static void BeginFrame()

@@ -1,10 +1,9 @@
 // Stand-in for the render pipeline's 2D light (UnityEngine.Experimental.Rendering.Universal.Light2D):
-// its intensity and colour as data.
+// its intensity as data.
 namespace UnityEngine.Experimental.Rendering.Universal
 {
     public class Light2D : Behaviour
     {
         public float intensity { get; set; } = 1f;
-        public Color color { get; set; } = Color.white;
     }
 }

@@ -11,11 +11,9 @@ namespace UnityEngine
         public const float Rad2Deg = 180f / PI;
 
         public static float Abs(float f) => Math.Abs(f);
-        public static int Abs(int i) => Math.Abs(i);
         /// <summary>1 for zero and positive values, as the engine gives.</summary>
         public static float Sign(float f) => f >= 0f ? 1f : -1f;
         public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
-        public static int Clamp(int v, int min, int max) => v < min ? min : v > max ? max : v;
         public static float Clamp01(float v) => Clamp(v, 0f, 1f);
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
         public static float Sin(float f) => (float)Math.Sin(f);
@@ -32,6 +30,5 @@ namespace UnityEngine
         /// <summary>A float between min and max, both included.</summary>
         public static float Range(float min, float max) => min + (float)generator.NextDouble() * (max - min);
         /// <summary>An int from min up to but not including max.</summary>
-        public static int Range(int min, int max) => max <= min ? min : generator.Next(min, max);
     }
 }

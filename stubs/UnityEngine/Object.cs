@@ -26,7 +26,6 @@ namespace UnityEngine
         }
 
         public static bool operator !=(Object x, Object y) => !(x == y);
-        public static implicit operator bool(Object o) => o != null;
         public override bool Equals(object other) => other is Object o ? this == o : other == null && destroyed;
         public override int GetHashCode() => id;
         public override string ToString() => $"{name} ({GetType().Name})";
@@ -69,7 +68,7 @@ namespace UnityEngine
         /// </summary>
         static Object Clone(Object original, Vector3 position, Quaternion rotation)
         {
-            if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
+            if (original == null) throw new ArgumentException("Instantiate was given no original to copy.");
             GameObject source = original is Component oc ? oc.gameObject : (GameObject)original;
             var map = new Dictionary<Object, Object>();
             GameObject copy = CopyTree(source, map);

@@ -75,8 +75,6 @@ namespace UnityEngine
                 return new Bounds((min + max) * 0.5f, max - min);
             }
         }
-
-        internal bool Live => !destroyed && enabledFlag && owner.activeInHierarchy;
     }
 
     public class BoxCollider2D : Collider2D
@@ -89,12 +87,6 @@ namespace UnityEngine
     {
         public float radius { get; set; } = 0.5f;
         internal override Vector2 LocalSize => new Vector2(radius * 2, radius * 2);
-    }
-
-    public class CapsuleCollider2D : Collider2D
-    {
-        public Vector2 size { get; set; } = new Vector2(0.5f, 1f);
-        internal override Vector2 LocalSize => size;
     }
 
     public class PolygonCollider2D : Collider2D

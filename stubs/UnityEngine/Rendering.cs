@@ -40,7 +40,7 @@ namespace UnityEngine
     {
         public float orthographicSize { get; set; } = 5f;
 
-        /// <summary>The first enabled camera tagged "MainCamera".</summary>
+        /// <summary>The first camera tagged "MainCamera".</summary>
         public static Camera main => Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.CompareTag("MainCamera"));
 
         /// <summary>Orthographic projection onto a screen of Screen.width by Screen.height pixels.</summary>
@@ -62,8 +62,6 @@ namespace UnityEngine
     public struct Rect
     {
         public float x, y, width, height;
-
-        public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 
         public float xMin => x;
         public float yMin => y;
@@ -104,7 +102,7 @@ namespace UnityEngine
     {
         float startSpeed = 5f;
         bool forceEnabled;
-        MinMaxCurve forceX, forceY;
+        MinMaxCurve forceX;
         bool playing = true;
 
         public bool isPlaying => playing;
@@ -131,9 +129,8 @@ namespace UnityEngine
         {
             readonly ParticleSystem system;
             internal ForceOverLifetimeModule(ParticleSystem system) { this.system = system; }
-            public bool enabled { get => system.forceEnabled; set => system.forceEnabled = value; }
+            public bool enabled { set => system.forceEnabled = value; }
             public MinMaxCurve x { get => system.forceX; set => system.forceX = value; }
-            public MinMaxCurve y { get => system.forceY; set => system.forceY = value; }
         }
 
         public struct MinMaxCurve

@@ -7,7 +7,7 @@ namespace UnityEngine
         public static float deltaTime => Engine.inFixed ? Engine.fixedDeltaTime : Engine.deltaTime;
         public static float time => (float)Engine.time;
         public static float fixedTime => (float)Engine.fixedTime;
-        public static float fixedDeltaTime { get => Engine.fixedDeltaTime; set => Engine.fixedDeltaTime = value; }
+        public static float fixedDeltaTime => Engine.fixedDeltaTime;
         public static float timeScale { get => Engine.timeScale; set => Engine.timeScale = value; }
     }
 }
