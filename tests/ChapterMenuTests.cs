@@ -6,19 +6,12 @@ using Xunit;
 
 public class ChapterMenuTests : World
 {
-    static GameObject Black()
-    {
-        var black = new GameObject("Elevator_Black");
-        black.AddComponent<Image>().color = new Color(0, 0, 0, 0);
-        return black;
-    }
-
     [Fact]
     public void UnsolvedPlayHidesTheButtonsFadesAndLoadsInvestigation()
     {
         Load("UNSOLVED_MENU");
         Unsolver_MENU menu = Add<Unsolver_MENU>("Menu");
-        menu.Elevator_Black = Black();
+        menu.Elevator_Black = Black().gameObject;
         menu.Back_Music = menu.gameObject.AddComponent<AudioSource>();
         menu.Back_Music.volume = 0f;
         menu.Start_Sound = menu.gameObject.AddComponent<AudioSource>();
@@ -69,7 +62,7 @@ public class ChapterMenuTests : World
     {
         Load("END");
         END_SCRIPT end = Add<END_SCRIPT>("END_SCRIPT");
-        end.Elevator_Black = Black();
+        end.Elevator_Black = Black().gameObject;
         end.Elevator_Black.SetActive(false);
         end.Horror_Music = end.gameObject.AddComponent<AudioSource>();
         end.Horror_Music.volume = 0f;

@@ -203,39 +203,7 @@ public class CharactersTests : World
         return c;
     }
 
-    static GameObject Child(string name, GameObject parent, Vector3 at = default)
-    {
-        var go = new GameObject(name);
-        go.transform.SetParent(parent.transform, false);
-        go.transform.localPosition = at;
-        return go;
-    }
-
-    static GameObject Prefab(string name)
-    {
-        var parent = new GameObject("Prefabs");
-        parent.SetActive(false);
-        return Child(name, parent);
-    }
-
-    static void Sounds(MonoBehaviour m)
-    {
-        foreach (var f in m.GetType().GetFields().Where(f => f.FieldType == typeof(AudioSource)))
-            f.SetValue(m, m.gameObject.AddComponent<AudioSource>());
-    }
-
     /// <summary>The mouse 300 pixels from the middle of the screen at that angle.</summary>
     static Vector3 Aim(float degrees) =>
         new Vector3(960 + 300 * Mathf.Cos(degrees * Mathf.Deg2Rad), 540 + 300 * Mathf.Sin(degrees * Mathf.Deg2Rad), 0);
-
-    /// <summary>For buttons read in FixedUpdate: press for a frame that runs a physics step.</summary>
-    static void Tap(string button)
-    {
-        for (float t = -1; t != Time.fixedTime;)
-        {
-            t = Time.fixedTime;
-            Host.Frame();
-        }
-        Press(button);
-    }
 }

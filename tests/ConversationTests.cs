@@ -8,7 +8,7 @@ public class ConversationTests : World
     public void PressingENearTravisTypesEachLineWithItsNameWhileThePlayerStaysFrozen()
     {
         DialogManager talk = Dialogs();
-        PlayerMovement dude = Dude(-10);
+        PlayerMovement dude = Hero<PlayerMovement>("DUDE", -10);
         var travis = Talker<TRAVIS_Talk>("TRAVIS");
         Say(travis.dialog, new[] { "Travis", "Dude" }, "Hey.", "Hi there.");
         travis.dialogManager = talk;
@@ -74,7 +74,7 @@ public class ConversationTests : World
     public void WalkingIntoTheCellTalkStartsItWithoutAKeyKnocksOnceAndDoesNotReplay()
     {
         DialogManager talk = Dialogs();
-        PlayerMovement dude = Dude(-10);
+        PlayerMovement dude = Hero<PlayerMovement>("DUDE", -10);
         var cell = Talker<CELL_04_TALK>("CELL_04_TALK");
         Say(cell.dialog, new[] { "Dude", "Voice", "Dude" }, "Hello?", "Knock knock.", "Who is it?");
         cell.dialogManager = talk;
@@ -119,7 +119,7 @@ public class ConversationTests : World
     public void PickingUpThePhoneTalksALineEvery200PhysicsStepsThenHangsUp()
     {
         DialogManager talk = Dialogs();
-        PlayerMovement dude = Dude(-10);
+        PlayerMovement dude = Hero<PlayerMovement>("DUDE", -10);
         new GameObject("PickPhone").AddComponent<BoxCollider2D>().isTrigger = true;
         var intro = Add<IntroTalk>("IntroTalk");
         Say(intro.dialog, new[] { "Dude", "Joe" }, "Hello?", "It's Joe.");
@@ -151,7 +151,7 @@ public class ConversationTests : World
     public void EAfterTheEndDoesNotTalkAgainUntilThePlayerComesBack()
     {
         DialogManager talk = Dialogs();
-        PlayerMovement dude = Dude(-10);
+        PlayerMovement dude = Hero<PlayerMovement>("DUDE", -10);
         var taker = Talker<TakeChecker>("TakeChecker");
         Say(taker.dialog, new[] { "Dude" }, "A key.");
         taker.dialogManager = talk;
@@ -185,7 +185,7 @@ public class ConversationTests : World
     public void ADialogWithFewerNamesThanSentencesStillEndsAfterItsLastSentence()
     {
         DialogManager talk = Dialogs();
-        PlayerMovement dude = Dude(-10);
+        PlayerMovement dude = Hero<PlayerMovement>("DUDE", -10);
         var china = Talker<China_Dude_TALK>("China_Dude");
         Say(china.dialog, new[] { "Chen" }, "One.", "Two.", "Three.");
         china.dialogManager = talk;
@@ -203,31 +203,6 @@ public class ConversationTests : World
         Assert.True(talk.EndConversation);
         Assert.True(china.TalkENDED);
         Assert.False(dude.Animator.GetBool("Talk"));
-    }
-
-    /// <summary>The player "DUDE" standing at x, no gravity.</summary>
-    static PlayerMovement Dude(float x)
-    {
-        var go = new GameObject("DUDE");
-        go.transform.position = new Vector3(x, 0, 0);
-        Rigidbody2D rb = go.AddComponent<Rigidbody2D>();
-        rb.gravityScale = 0;
-        go.AddComponent<BoxCollider2D>();
-        go.AddComponent<SpriteRenderer>();
-        PlayerMovement dude = Add<PlayerMovement>(go);
-        dude.rb = rb;
-        dude.Player = go;
-        dude.Animator = go.AddComponent<Animator>();
-        dude.E_BUT = new GameObject("E_BUT");
-        dude.GUN_BOY = new GameObject("GUN_BOY");
-        dude.GUN_BOY.SetActive(false);
-        dude.Step = go.AddComponent<AudioSource>();
-        dude.Hide = go.AddComponent<AudioSource>();
-        PlayerHealth health = Add<PlayerHealth>(go);
-        health.Player = dude;
-        health.PlayerMaterial = new Material();
-        dude.BulletStates = health;
-        return dude;
     }
 
     /// <summary>A character at the origin with its talk zone, a 2 by 2 trigger.</summary>

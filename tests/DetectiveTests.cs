@@ -108,7 +108,7 @@ public class DetectiveTests : World
         bam.HaveGUN = true;
         RESPAWN_BAM_3 respawn = Respawn3(bam, Vector3.zero);
 
-        var taker = Add<GAS_TAKER>(Trigger("GAS_TAKER", 5));
+        var taker = Add<GAS_TAKER>(Zone("GAS_TAKER", 5));
         taker.BUTTON = new GameObject("E");
         taker.Player = bam.gameObject;
         taker.playerMovement = bam;
@@ -116,7 +116,7 @@ public class DetectiveTests : World
         taker.GAS = taker.gameObject.AddComponent<ParticleSystem>();
         taker.BAM_RESPAWN = respawn;
 
-        var charger = Add<GAS_CHARGER>(Trigger("GAS_CHARGER", 10));
+        var charger = Add<GAS_CHARGER>(Zone("GAS_CHARGER", 10));
         charger.BUTTON = new GameObject("E");
         charger.BUTTON.SetActive(false);
         charger.Player = bam.gameObject;
@@ -176,7 +176,7 @@ public class DetectiveTests : World
     {
         BAM_CONTROLLER bam = Detective();
         bam.HaveGUN = true;
-        bam.Hidding_Zone = Trigger("Hidding_Zone", 3);
+        bam.Hidding_Zone = Zone("Hidding_Zone", 3);
         bam.Hidding_Zone.tag = "Hidding_Zone";
         Input.SetAxis("Horizontal", -1);
         Host.Run(0.1f);
@@ -209,7 +209,7 @@ public class DetectiveTests : World
     public void EarlierAreasPutThePlayerBackAtTheirCheckpointWithFreshDemons()
     {
         BAM_CONTROLLER bam = Detective();
-        var first = Add<RESPAWN_BAM_1>(Trigger("RESPAWN_POINT_1", 10));
+        var first = Add<RESPAWN_BAM_1>(Zone("RESPAWN_POINT_1", 10));
         first.Elevator_Black = bam.Elevator_Black;
         first.Player = bam;
         first.Hipster_Point = new GameObject("Hipster_Point").transform;
@@ -217,7 +217,7 @@ public class DetectiveTests : World
 
         var area2 = new GameObject("AREA_2");
         area2.SetActive(false);
-        var second = Add<RESPAWN_BAM_2>(Trigger("RESPAWN_POINT_2", 40));
+        var second = Add<RESPAWN_BAM_2>(Zone("RESPAWN_POINT_2", 40));
         second.transform.SetParent(area2.transform);
         second.Elevator_Black = bam.Elevator_Black;
         second.Player = bam;
@@ -332,62 +332,10 @@ public class DetectiveTests : World
         Host.Run(5.4f);
     }
 
-    /// <summary>An object under an inactive parent, as a prefab that Instantiate copies.</summary>
-    static GameObject Prefab(string name, string tag = "Untagged")
-    {
-        var parent = new GameObject("Prefabs");
-        parent.SetActive(false);
-        GameObject go = Child(name, parent);
-        go.tag = tag;
-        return go;
-    }
-
-    static GameObject Child(string name, GameObject parent, Vector3 at = default)
-    {
-        var go = new GameObject(name);
-        go.transform.SetParent(parent.transform, false);
-        go.transform.localPosition = at;
-        return go;
-    }
-
-    static GameObject Trigger(string name, float x)
-    {
-        var go = new GameObject(name);
-        go.transform.position = new Vector3(x, 0, 0);
-        go.AddComponent<BoxCollider2D>().isTrigger = true;
-        return go;
-    }
-
-    static void Sounds(MonoBehaviour m)
-    {
-        foreach (var f in m.GetType().GetFields().Where(f => f.FieldType == typeof(AudioSource)))
-            f.SetValue(m, m.gameObject.AddComponent<AudioSource>());
-    }
-
-    static int Count(string name) => UnityEngine.Object.FindObjectsOfType<Transform>().Count(t => t.name == name);
-
     static void MoveTo(BAM_CONTROLLER bam, float x)
     {
         bam.transform.position = new Vector3(x, 0, 0);
         bam.rb.velocity = Vector2.zero;
         Host.Run(0.1f);
-    }
-
-    static void Tap(string button) => Tap(p => Input.SetButton(button, p));
-
-    /// <summary>The detective reads his buttons in FixedUpdate: press for a frame that runs a physics step.</summary>
-    static void Tap(Action<bool> press)
-    {
-        Host.Frame();
-        Host.Frame();
-        for (float t = -1; t != Time.fixedTime;)
-        {
-            t = Time.fixedTime;
-            Host.Frame();
-        }
-        press(true);
-        Host.Frame();
-        press(false);
-        Host.Frame();
     }
 }

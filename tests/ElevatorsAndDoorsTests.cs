@@ -64,7 +64,7 @@ public class ElevatorsAndDoorsTests : World
     public void ElevatorRisesToItsStopPointAndTheBellRingsOnce()
     {
         PlayerMovement dude = Hero<PlayerMovement>("DUDE", 0);
-        Trigger("ElevatorCheck", 0, 4);
+        Zone("ElevatorCheck", 0, 4, 4);
         var lift = new GameObject("Elevator");
         var rb = lift.AddComponent<Rigidbody2D>();
         rb.bodyType = RigidbodyType2D.Kinematic;
@@ -72,8 +72,8 @@ public class ElevatorsAndDoorsTests : World
         action.ElevatorRb = rb;
         action.Player = dude;
         action.StopPoint = At("StopPoint", 0, 1);
-        action.ElevatorClose = Off("ElevatorClose");
-        action.ElevatorLeftClose = Off("ElevatorLeftClose");
+        action.ElevatorClose = Hidden("ElevatorClose");
+        action.ElevatorLeftClose = Hidden("ElevatorLeftClose");
         action.ElevatorIndicator = new GameObject("Indicator");
         Animator indicator = action.ElevatorIndicator.AddComponent<Animator>();
         action.ElevatorZaslon = new GameObject("Zaslon");
@@ -114,7 +114,7 @@ public class ElevatorsAndDoorsTests : World
     {
         PlayerMovement dude = Hero<PlayerMovement>("DUDE", 0);
         var spiderPrefab = new GameObject("SPIDER_KLO");
-        spiderPrefab.transform.SetParent(Off("Prefabs").transform);
+        spiderPrefab.transform.SetParent(Hidden("Prefabs").transform);
         Add<spider_klo>(spiderPrefab);
         GameObject spider = UnityEngine.Object.Instantiate(spiderPrefab, new Vector3(3, 2), Quaternion.identity);
 
@@ -282,7 +282,7 @@ public class ElevatorsAndDoorsTests : World
     public void TheShopDoorsOpenOnEDuringTheTalkTheShopTalkRunsOnceAndTheDoorsClose()
     {
         PlayerMovement dude = Hero<PlayerMovement>("DUDE", 0);
-        Trigger("TalkZone", 0, 2);
+        Zone("TalkZone", 0, 2, 2);
         DialogManager talk = Dialogs();
         var shop = Add<DialogSystem>("Shop");
         var left = Add<LeftDoor24>(At("LeftDoor", -1, 0));
@@ -331,14 +331,14 @@ public class ElevatorsAndDoorsTests : World
     public void ARoomDoorZoomsInOnceShowsTheRoomAndTheRoomReleasesThePlayer(Type type)
     {
         STAZHER_CONTROLLER swat = Hero<STAZHER_CONTROLLER>("STAZHER", 0);
-        var door = (MonoBehaviour)Trigger("Door", 0, 2).AddComponent(type);
+        var door = (MonoBehaviour)Zone("Door", 0, 2, 2).AddComponent(type);
         var cam = new GameObject("CM").AddComponent<CinemachineVirtualCamera>();
         cam.m_Lens.FieldOfView = 132;
         Set(door, "CAMERA", cam.gameObject);
         Set(door, "Player", swat.gameObject);
         Set(door, "playerMovement", swat);
-        Set(door, "BUTTON", Off("BUTTON"));
-        Set(door, "ROOM", Off("ROOM"));
+        Set(door, "BUTTON", Hidden("BUTTON"));
+        Set(door, "ROOM", Hidden("ROOM"));
         Set(door, "DOOR", door.gameObject.AddComponent<AudioSource>());
         Set(door, "DOOR_SOUND", Clip(1));
         Host.Frame();
@@ -368,11 +368,11 @@ public class ElevatorsAndDoorsTests : World
     public void BloodDoorsOpenOnceOnERaisingTheGuardAndStopAtTheirMark()
     {
         PlayerMovement dude = Hero<PlayerMovement>("DUDE", 0);
-        var doors = Add<Blood_Doors>(Trigger("BloodDoors", 0, 2));
+        var doors = Add<Blood_Doors>(Zone("BloodDoors", 0, 2, 2));
         doors.LeftDoor = Door(At("L", -0.5f, 0));
         doors.RightDoor = Door(At("R", 0.5f, 0));
         doors.EndDorPoint_L = At("EndL", 0, 0);
-        doors.BloodGuardG = Off("BloodGuard");
+        doors.BloodGuardG = Hidden("BloodGuard");
         doors.BloodGuard = Door(doors.BloodGuardG);
         doors.DoorsSound = doors.gameObject.AddComponent<AudioSource>();
         doors.DoorsSound.clip = Clip(0.5f);
@@ -394,11 +394,11 @@ public class ElevatorsAndDoorsTests : World
     public void ToiletDoorFreezesThePlayerUntilTheZoomItsClipStartsComesBack()
     {
         BAM_CONTROLLER bam = Hero<BAM_CONTROLLER>("BAM", 0);
-        var door = Add<Toilet_Door>(Trigger("ToiletDoor", 0, 2));
+        var door = Add<Toilet_Door>(Zone("ToiletDoor", 0, 2, 2));
         Animator anim = door.gameObject.AddComponent<Animator>();
         var cam = new GameObject("CM").AddComponent<CinemachineVirtualCamera>();
         door.CAMERA = cam.gameObject;
-        door.BUTTON = Off("BUTTON");
+        door.BUTTON = Hidden("BUTTON");
         door.Player = bam.gameObject;
         door.playerMovement = bam;
         door.DOOR = door.gameObject.AddComponent<AudioSource>();
@@ -454,44 +454,6 @@ public class ElevatorsAndDoorsTests : World
 
     // ---- the scene's parts ----
 
-    static Image Black()
-    {
-        Image image = new GameObject("Elevator_Black").AddComponent<Image>();
-        image.color = new Color(0, 0, 0, 0);
-        return image;
-    }
-
-    static GameObject At(string name, float x, float y)
-    {
-        var go = new GameObject(name);
-        go.transform.position = new Vector3(x, y);
-        return go;
-    }
-
-    static GameObject Off(string name)
-    {
-        var go = new GameObject(name);
-        go.SetActive(false);
-        return go;
-    }
-
-    static GameObject Trigger(string name, float x, float size)
-    {
-        GameObject go = At(name, x, 0);
-        var box = go.AddComponent<BoxCollider2D>();
-        box.isTrigger = true;
-        box.size = new Vector2(size, size);
-        return go;
-    }
-
-    /// <summary>A part of the scene that this test does not run: its fields are read, nothing more.</summary>
-    static T Idle<T>() where T : MonoBehaviour
-    {
-        T c = Add<T>(typeof(T).Name);
-        c.enabled = false;
-        return c;
-    }
-
     static T Get<T>(object o, string field) => (T)o.GetType().GetField(field).GetValue(o);
 
     static void Set(object o, string field, object value) => o.GetType().GetField(field).SetValue(o, value);
@@ -502,7 +464,7 @@ public class ElevatorsAndDoorsTests : World
     /// </summary>
     static MonoBehaviour Jumper(Type type, float x, MonoBehaviour player, Image black)
     {
-        var j = (MonoBehaviour)Trigger(type.Name, x, 2).AddComponent(type);
+        var j = (MonoBehaviour)Zone(type.Name, x, 2, 2).AddComponent(type);
         Set(j, "isActive", true);
         Set(j, "Elevator_Black", black.gameObject);
         Set(j, "PlayerDUDE", player.gameObject);
@@ -523,7 +485,7 @@ public class ElevatorsAndDoorsTests : World
 
     static RoomDOORS Room(float x, PlayerMovement dude, Image black)
     {
-        RoomDOORS d = Add<RoomDOORS>(Trigger("Door" + x, x, 2));
+        RoomDOORS d = Add<RoomDOORS>(Zone("Door" + x, x, 2, 2));
         d.Elevator_Black = black.gameObject;
         d.PlayerDUDE = dude.gameObject;
         d.Player = dude;
@@ -533,7 +495,7 @@ public class ElevatorsAndDoorsTests : World
 
     static ElevatorDoors Lift(float x, PlayerMovement dude, Image black)
     {
-        ElevatorDoors d = Add<ElevatorDoors>(Trigger("Lift" + x, x, 2));
+        ElevatorDoors d = Add<ElevatorDoors>(Zone("Lift" + x, x, 2, 2));
         d.LeftDoor = Door(x - 0.5f);
         d.RightDoor = Door(x + 0.5f);
         d.EndDorPoint_L = At("EndL", x, 0);

@@ -145,15 +145,4 @@ public class InternAndSwatTests : World
         go.AddComponent<Animator>();
         return Add<T>(go);
     }
-
-    static GameObject Prefab(string name)
-    {
-        var parent = new GameObject("Prefabs");
-        parent.SetActive(false);
-        var go = new GameObject(name);
-        go.transform.SetParent(parent.transform);
-        return go;
-    }
-
-    static int Count(string name) => Object.FindObjectsOfType<Transform>().Count(t => t.name == name);
 }

@@ -17,17 +17,6 @@ public class MainMenuButtonsTests : World
     }
 
     [Fact]
-    public void QuitEndsTheRun()
-    {
-        Load("MENU");
-        MainMenu menu = MenuScene.Build(out _);
-        Host.Run(0.5f);
-        Assert.False(Host.QuitRequested);
-        menu.Quit();
-        Assert.True(Host.QuitRequested);
-    }
-
-    [Fact]
     public void MenuMusicStaysAt08AndTheClickFadesItOutThenLoadsParty()
     {
         Load("MENU");

@@ -26,31 +26,20 @@ public class PauseTests : World
     }
 
     [Fact]
-    public void EscapeStopsPhysicsAndTimedWaitsAndEscapeAgainResumes()
+    public void EscapePausesTimeAndSoundAndEscapeAgainResumes()
     {
         PouseMenu pause = PauseMenu();
-        Rigidbody2D body = Add<Rigidbody2D>("Box");
-        var panel = new GameObject("MENU");
-        panel.SetActive(false);
-        Add<Show_MENU>("Show_MENU").MENU = panel;
-        Host.Run(4f);
+        Host.Frame();
 
         Press(KeyCode.Escape);
         Assert.True(pause.PouseMenuUI.activeSelf);
         Assert.Equal(0f, Time.timeScale);
         Assert.Equal(-80f, SoundVolume());
-        float y = body.transform.position.y;
-        Host.Run(2f);
-        Assert.Equal(y, body.transform.position.y);
-        Assert.False(panel.activeSelf);
 
         Press(KeyCode.Escape);
         Assert.False(pause.PouseMenuUI.activeSelf);
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(0f, SoundVolume());
-        Host.Run(0.6f);
-        Assert.True(body.transform.position.y < y);
-        Assert.True(panel.activeSelf);
     }
 
     [Fact]

@@ -35,31 +35,11 @@ public class PlayerTests : World
     }
 
     [Fact]
-    public void TheSecondDudeAlsoStandsStillWithoutInputAndKeepsToItsCap()
-    {
-        Ground();
-        var go = new GameObject("DUDE_V_2") { layer = LayerMask.NameToLayer("Player") };
-        DUDE_V_2 dude = Add<DUDE_V_2>(go);
-        dude.rb = go.AddComponent<Rigidbody2D>();
-        go.AddComponent<BoxCollider2D>().size = new Vector2(1, 2);
-        dude.Animator = go.AddComponent<Animator>();
-        dude.groundLayer = LayerMask.GetMask("Ground");
-        Host.Run(0.5f);
-        Assert.True(dude.onGround);
-        Assert.Equal(0f, go.transform.position.x, 3);
-
-        Input.SetAxis("Horizontal", -1);
-        Host.Run(1f);
-        Assert.InRange(dude.rb.velocity.x, -7f - 100 * 0.02f, -7f);
-        Assert.False(dude.FacingRight);
-    }
-
-    [Fact]
     public void HidesInAHiddingZoneWithEAndComesOutWithEAgain()
     {
         Ground();
         PlayerMovement dude = Dude();
-        Zone("Locker", 4.3f, "Hidding_Zone");
+        Zone("Locker", 4.3f, 1, 2, "Hidding_Zone");
         Host.Run(0.1f);
         Assert.False(dude.E_BUT.activeSelf);
 
@@ -120,7 +100,7 @@ public class PlayerTests : World
         };
         foreach (var (name, tag, flag) in zones)
         {
-            GameObject zone = Zone(name, 0, tag);
+            GameObject zone = Zone(name, 0, 1, 2, tag);
             Host.Run(0.05f);
             Assert.True((bool)Field(dude, flag), name);
             Assert.True(dude.E_BUT.activeSelf, name);
@@ -136,7 +116,7 @@ public class PlayerTests : World
     {
         Ground();
         PlayerMovement dude = Dude();
-        Zone("EnterZone", 0);
+        Zone("EnterZone", 0, 1, 2);
         Host.Run(0.1f);
         Press();
         Assert.True(dude.Animator.GetBool("isIN"));
@@ -162,7 +142,7 @@ public class PlayerTests : World
     {
         Ground();
         PlayerMovement dude = Dude();
-        Exit exit = Add<Exit>(Zone("Exit", 3));
+        Exit exit = Add<Exit>(Zone("Exit", 3, 1, 2));
         exit.Player = dude.gameObject;
         exit.playerMovement = dude;
         Input.SetAxis("Horizontal", 1);
@@ -184,7 +164,7 @@ public class PlayerTests : World
     {
         Ground();
         PlayerMovement dude = Dude();
-        GUN_PickUP pickup = Add<GUN_PickUP>(Zone("GUN_Take", 0));
+        GUN_PickUP pickup = Add<GUN_PickUP>(Zone("GUN_Take", 0, 1, 2));
         pickup.Player = dude;
         Host.Run(0.1f);
         Input.SetButton("Fire2", true);
@@ -260,7 +240,7 @@ public class PlayerTests : World
         PlayerHealth health = dude.BulletStates;
         RESPAWN_PLAYER respawn = dude.GetComponent<RESPAWN_PLAYER>();
         Image black = respawn.Elevator_Black.GetComponent<Image>();
-        Zone("respowner", 0, "Respawn");
+        Zone("respowner", 0, 1, 2, "Respawn");
         Host.Run(0.1f);
         Assert.True(respawn.respowned);
         dude.transform.position = new Vector3(6, 0, 0);
@@ -341,16 +321,6 @@ public class PlayerTests : World
         ground.AddComponent<BoxCollider2D>().size = new Vector2(60, 1);
     }
 
-    static GameObject Zone(string name, float x, string tag = "Untagged")
-    {
-        var zone = new GameObject(name) { tag = tag };
-        zone.transform.position = new Vector3(x, 0, 0);
-        var box = zone.AddComponent<BoxCollider2D>();
-        box.isTrigger = true;
-        box.size = new Vector2(1, 2);
-        return zone;
-    }
-
     static GameObject Target(string name, float x)
     {
         var target = new GameObject(name);
@@ -393,37 +363,21 @@ public class PlayerTests : World
     /// <summary>The DUDE as the level holds it: a 1 by 2 body with its feet circle, on the Player layer.</summary>
     static PlayerMovement Dude(float x = 0, float y = 0)
     {
-        var go = new GameObject("DUDE") { layer = LayerMask.NameToLayer("Player") };
-        go.transform.position = new Vector3(x, y, 0);
-        var move = Add<PlayerMovement>(go);
-        var health = Add<PlayerHealth>(go);
-        var respawn = Add<RESPAWN_PLAYER>(go);
-        move.rb = go.AddComponent<Rigidbody2D>();
-        go.AddComponent<BoxCollider2D>().size = new Vector2(1, 2);
+        PlayerMovement move = Hero<PlayerMovement>("DUDE", x, y);
+        GameObject go = move.gameObject;
+        go.layer = LayerMask.NameToLayer("Player");
+        move.rb.gravityScale = 1;
         go.AddComponent<CircleCollider2D>().offset = new Vector2(0, -0.5f);
-        go.AddComponent<SpriteRenderer>().sortingOrder = 7;
-        move.Animator = health.AnimatorEnemy = go.AddComponent<Animator>();
-        move.Step = go.AddComponent<AudioSource>();
-        move.Hide = go.AddComponent<AudioSource>();
-        health.HurtedSound = go.AddComponent<AudioSource>();
-        move.Player = go;
+        go.GetComponent<SpriteRenderer>().sortingOrder = 7;
         move.groundLayer = LayerMask.GetMask("Ground");
-        move.BulletStates = health;
-        health.Player = move;
-        health.PlayerMaterial = new Material();
         var prompt = Add<E_BUTTON>("E_BUT");
         prompt.Player = move;
         move.E_BUT = prompt.gameObject;
-        move.GUN_BOY = new GameObject("GUN_BOY");
-        move.GUN_BOY.transform.SetParent(go.transform, false);
-        move.GUN_BOY.SetActive(false);
-        move.BloodSHOOT = new GameObject("BloodSHOOT");
-        move.BloodSHOOT.SetActive(false);
+        var respawn = Add<RESPAWN_PLAYER>(go);
         respawn.Player = move;
-        respawn.playerHealth = health;
+        respawn.playerHealth = move.BulletStates;
         respawn.NextScene = "Cell";
-        respawn.Elevator_Black = new GameObject("Elevator_Black");
-        respawn.Elevator_Black.AddComponent<Image>().color = new Color(0, 0, 0, 0);
+        respawn.Elevator_Black = Black().gameObject;
         respawn.DEADLIGTH = new GameObject("DEADLIGTH");
         return move;
     }

@@ -20,7 +20,7 @@ public class RouletteTests : World
     /// </summary>
     public RouletteTests()
     {
-        dude = Dude(-5);
+        dude = Hero<PlayerMovement>("DUDE", -5);
         talks = Part<DialogManager>("DialogManager");
         int layer = LayerMask.NameToLayer("Rulette");
         var drumObject = new GameObject("RULETTE");
@@ -170,22 +170,4 @@ public class RouletteTests : World
         typeof(T).GetField("RULLETTE").SetValue(text, drum);
         return text;
     }
-
-    static PlayerMovement Dude(float x)
-    {
-        var go = new GameObject("DUDE");
-        go.transform.position = new Vector3(x, 0);
-        go.AddComponent<Rigidbody2D>().gravityScale = 0;
-        go.AddComponent<BoxCollider2D>();
-        go.AddComponent<CircleCollider2D>();
-        go.AddComponent<SpriteRenderer>();
-        var dude = Part<PlayerMovement>(go);
-        dude.rb = go.GetComponent<Rigidbody2D>();
-        dude.Animator = go.AddComponent<Animator>();
-        dude.BulletStates = Part<PlayerHealth>(go);
-        dude.BulletStates.Player = dude;
-        return dude;
-    }
-
-    static Dialog Line(string sentence) => new Dialog { name = new[] { "" }, sentences = new[] { sentence } };
 }

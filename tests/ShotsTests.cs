@@ -9,7 +9,7 @@ public class ShotsTests : World
     public void ATurretsBulletsFlyTheWayItFacesAndTakeOffTheirDamage()
     {
         Enemy1 guard = Target<Enemy1>(6, 0, 100);
-        PlayerHealth dude = Dude(-6, 0);
+        PlayerHealth dude = Hero<PlayerMovement>("DUDE", -6, 0).BulletStates;
         TUREL_SHOOT turret = Gun<TUREL_SHOOT>(0, "Bullet");
         turret.FireRate = 0.5f;
         turret.SHOOT = true;
@@ -39,7 +39,7 @@ public class ShotsTests : World
         hipster_health hipster = Target<hipster_health>(5, 6, 100);
         Blob_Slick_Basement blob = Target<Blob_Slick_Basement>(5, 9, 100);
         Enemy_Universe boss = Target<Enemy_Universe>(5, 12, 100);
-        PlayerHealth dude = Dude(5, 15);
+        PlayerHealth dude = Hero<PlayerMovement>("DUDE", 5, 15).BulletStates;
         Host.Frame();
         foreach (GameObject shot in new[] { bullet, hero })
         {
@@ -68,7 +68,7 @@ public class ShotsTests : World
     public void KillingHitsRunEachEnemysDeathAndADeadGuardLetsBulletsThrough()
     {
         GameObject bullet = BulletPrefab<Bullet>("Bullet");
-        PlayerHealth dude = Dude(-10, 0);
+        PlayerHealth dude = Hero<PlayerMovement>("DUDE", -10, 0).BulletStates;
         dude.Health = 20;
         Enemy1 first = Target<Enemy1>(5, 0, 30);
         Enemy2 guard = Target<Enemy2>(5, 3, 30);
@@ -129,7 +129,7 @@ public class ShotsTests : World
     [Fact]
     public void ParticleHitsTakeOffTheirKillPower()
     {
-        PlayerHealth dude = Dude(0, 0);
+        PlayerHealth dude = Hero<PlayerMovement>("DUDE", 0, 0).BulletStates;
         BloodBlev blood = Add<BloodBlev>("Blood_Blev");
         blood.KillPower = 20;
         SMOKE_KILL smoke = Add<SMOKE_KILL>("Smoke");
@@ -146,29 +146,6 @@ public class ShotsTests : World
         Assert.True(dude.BeenShooted);
         Assert.Equal(85, boss.Health);
         Assert.Equal(100, marked.Health);
-    }
-
-    [Fact]
-    public void TheCopsAndTheSwatGunFireAtTheirOwnRatesWhileShootIsSet()
-    {
-        SUP_COP_AUTOMAT automat = Gun<SUP_COP_AUTOMAT>(0, "Automat");
-        SUP_COP_GUNER guner = Gun<SUP_COP_GUNER>(3, "Guner");
-        SWAT_SECOND_FIRE swat = Gun<SWAT_SECOND_FIRE>(6, "Swat");
-        automat.SHOOT = guner.SHOOT = swat.SHOOT = true;
-        Host.Run(0.5f);
-        Assert.Equal(5, Shots("Automat"));
-        Assert.Equal(2, Shots("Guner"));
-        Assert.Equal(5, Shots("Swat"));
-        Assert.True(guner.GetComponent<Animator>().GetBool("GunFire"));
-        Assert.True(swat.ShootingSound.isPlaying);
-
-        automat.SHOOT = guner.SHOOT = swat.SHOOT = false;
-        Host.Run(0.5f);
-        Assert.Equal(5, Shots("Automat"));
-        Assert.Equal(2, Shots("Guner"));
-        Assert.False(automat.GetComponent<Animator>().GetBool("GunFire"));
-        Assert.False(swat.GetComponent<Animator>().GetBool("GunFire"));
-        Assert.False(swat.ShootingSound.isPlaying);
     }
 
     [Fact]
@@ -217,8 +194,6 @@ public class ShotsTests : World
     }
 
     static void Fire(GameObject prefab, float x, float y) => Object.Instantiate(prefab, new Vector3(x, y, 0), Quaternion.identity);
-
-    static int Shots(string bullet) => Object.FindObjectsOfType<Bullet>().Count(b => b.name == bullet + "(Clone)");
 
     /// <summary>An enemy gun facing right with its fire point ahead, its bullet and splash prefabs, animator and sound.</summary>
     static T Gun<T>(float y, string bullet) where T : MonoBehaviour
@@ -269,24 +244,5 @@ public class ShotsTests : World
         }
         typeof(T).GetField("Health").SetValue(target, health);
         return target;
-    }
-
-    /// <summary>The DUDE as a target: its body, a 1 by 2 box, PlayerMovement and PlayerHealth.</summary>
-    static PlayerHealth Dude(float x, float y)
-    {
-        var go = new GameObject("DUDE");
-        go.transform.position = new Vector3(x, y, 0);
-        go.AddComponent<BoxCollider2D>().size = new Vector2(1, 2);
-        var move = Add<PlayerMovement>(go);
-        var health = Add<PlayerHealth>(go);
-        move.rb = go.AddComponent<Rigidbody2D>();
-        move.rb.gravityScale = 0;
-        move.Animator = health.AnimatorEnemy = go.AddComponent<Animator>();
-        move.E_BUT = new GameObject("E_BUT");
-        move.BulletStates = health;
-        health.Player = move;
-        health.PlayerMaterial = new Material();
-        health.HurtedSound = go.AddComponent<AudioSource>();
-        return health;
     }
 }

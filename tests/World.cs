@@ -2,9 +2,11 @@
 // objects of its scene as the scene would hold them.
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -70,15 +72,14 @@ public abstract class World : IDisposable
     }
 
     /// <summary>A player as its prefab holds it: a body, an animator, and the parts its controller names.</summary>
-    protected static T Hero<T>(string name, float x = 0) where T : MonoBehaviour => (T)Hero(typeof(T), name, x);
+    protected static T Hero<T>(string name, float x = 0, float y = 0) where T : MonoBehaviour => (T)Hero(typeof(T), name, x, y);
 
-    protected static MonoBehaviour Hero(Type type, string name, float x = 0)
+    protected static MonoBehaviour Hero(Type type, string name, float x = 0, float y = 0)
     {
         var go = new GameObject(name) { tag = "Player" };
-        go.transform.position = new Vector3(x, 0);
+        go.transform.position = new Vector3(x, y);
         go.AddComponent<Rigidbody2D>().gravityScale = 0;
-        go.AddComponent<BoxCollider2D>();
-        go.AddComponent<CircleCollider2D>();
+        go.AddComponent<BoxCollider2D>().size = new Vector2(1, 2);
         go.AddComponent<SpriteRenderer>();
         go.AddComponent<Animator>();
         var c = (MonoBehaviour)go.AddComponent(type);
@@ -100,9 +101,98 @@ public abstract class World : IDisposable
             p.BulletStates = Add<PlayerHealth>(go);
             p.BulletStates.Player = p;
             p.BulletStates.PlayerMaterial = new Material();
+            p.BulletStates.AnimatorEnemy = p.Animator;
+            p.BulletStates.HurtedSound = go.AddComponent<AudioSource>();
+            p.GUN_BOY.transform.SetParent(go.transform, false);
+            p.GUN_BOY.SetActive(false);
+            p.BloodSHOOT.SetActive(false);
         }
         return c;
     }
+
+    /// <summary>An inactive object, as a scene holds what it shows later.</summary>
+    protected static GameObject Hidden(string name)
+    {
+        var go = new GameObject(name);
+        go.SetActive(false);
+        return go;
+    }
+
+    /// <summary>An object at x, y.</summary>
+    protected static GameObject At(string name, float x, float y = 0)
+    {
+        var go = new GameObject(name);
+        go.transform.position = new Vector3(x, y);
+        return go;
+    }
+
+    /// <summary>A trigger zone at x: a box of w by h.</summary>
+    protected static GameObject Zone(string name, float x, float w = 1, float h = 1, string tag = "Untagged")
+    {
+        GameObject go = At(name, x);
+        go.tag = tag;
+        var box = go.AddComponent<BoxCollider2D>();
+        box.size = new Vector2(w, h);
+        box.isTrigger = true;
+        return go;
+    }
+
+    /// <summary>A solid body at x, without gravity: a Rigidbody2D and a box of w by h.</summary>
+    protected static Rigidbody2D Body(string name, float x, float w = 1, float h = 1, string tag = "Untagged")
+    {
+        GameObject go = At(name, x);
+        go.tag = tag;
+        go.AddComponent<BoxCollider2D>().size = new Vector2(w, h);
+        var rb = go.AddComponent<Rigidbody2D>();
+        rb.gravityScale = 0;
+        return rb;
+    }
+
+    /// <summary>An object under a parent, at that local position.</summary>
+    protected static GameObject Child(string name, GameObject parent, Vector3 at = default)
+    {
+        var go = new GameObject(name);
+        go.transform.SetParent(parent.transform, false);
+        go.transform.localPosition = at;
+        return go;
+    }
+
+    /// <summary>An object under an inactive parent, as a prefab that Instantiate copies: the prefab never runs, its clones do.</summary>
+    protected static GameObject Prefab(string name, string tag = "Untagged")
+    {
+        GameObject go = Child(name, Hidden("Prefabs"));
+        go.tag = tag;
+        return go;
+    }
+
+    /// <summary>The scene's black screen, clear until a script fades it.</summary>
+    protected static Image Black()
+    {
+        Image image = new GameObject("Elevator_Black").AddComponent<Image>();
+        image.color = new Color(0, 0, 0, 0);
+        return image;
+    }
+
+    /// <summary>A part of the scene that this test does not run: its fields are read and set, nothing more.</summary>
+    protected static T Idle<T>(string name = null) where T : Behaviour
+    {
+        T c = Add<T>(name ?? typeof(T).Name);
+        c.enabled = false;
+        return c;
+    }
+
+    /// <summary>Each sound field of the script gets a source of its own on the script's object.</summary>
+    protected static void Sounds(MonoBehaviour m)
+    {
+        foreach (var f in m.GetType().GetFields().Where(f => f.FieldType == typeof(AudioSource)))
+            f.SetValue(m, m.gameObject.AddComponent<AudioSource>());
+    }
+
+    /// <summary>How many objects of that name there are.</summary>
+    protected static int Count(string name) => UnityEngine.Object.FindObjectsOfType<Transform>().Count(t => t.name == name);
+
+    /// <summary>A dialog of one nameless line.</summary>
+    protected static Dialog Line(string sentence) => new Dialog { name = new[] { "" }, sentences = new[] { sentence } };
 
     /// <summary>The scene's DialogManager: its name and line texts, its hidden panel and its typing sound.</summary>
     protected static DialogManager Dialogs()
@@ -131,6 +221,24 @@ public abstract class World : IDisposable
         Input.SetButton(button, true);
         Host.Frame();
         Input.SetButton(button, false);
+        Host.Frame();
+    }
+
+    /// <summary>For buttons read in FixedUpdate: the tap comes on a frame that runs a physics step.</summary>
+    protected static void Tap(string button) => Tap(p => Input.SetButton(button, p));
+
+    protected static void Tap(Action<bool> press)
+    {
+        Host.Frame();
+        Host.Frame();
+        for (float t = -1; t != Time.fixedTime;)
+        {
+            t = Time.fixedTime;
+            Host.Frame();
+        }
+        press(true);
+        Host.Frame();
+        press(false);
         Host.Frame();
     }
 
