@@ -94,24 +94,32 @@ public class CutsceneCameraTests : World
     public void TheDoorRollerGoesOutToItsPointAndBackThenGivesCameraAndControlBack()
     {
         var cam = Vcam();
-        var player = new GameObject("BAM");
-        player.transform.position = new Vector3(5, 0, 0);
-        var bam = Add<BAM_CONTROLLER>(player);
+        Rigidbody2D player = Body("BAM", 5, "Player");
+        player.GetComponent<BoxCollider2D>().isTrigger = true; // the roller passes through the player
+        var bam = Add<BAM_CONTROLLER>(player.gameObject);
         bam.enabled = false; // the detective's own controls are job 9; here only CanMove is read
         bam.CanMove = true;
         cam.Follow = player.transform;
         Rigidbody2D body = Body("CAM_ROLLER", 0);
         var roller = Add<Cam_Roller>(body.gameObject);
         roller.CAMERA = cam.gameObject;
-        roller.Player = player;
+        roller.Player = player.gameObject;
         roller.playerMovement = bam;
         roller.ROLLER = body.gameObject;
         roller.APoint = Point("APoint", -10);
         roller.BPoint = Point("BPoint", 4);
+        var door = Add<Broken_DOOR_SHAKE>("BrokenDoor");
+        door.gameObject.AddComponent<Animator>();
+        door._Roller = roller;
+        door.wOOD = Part<WOOD_KILL_SUP>("WOOD");
+        door.wOOD.gameObject.AddComponent<Animator>();
+        door.wOOD.gameObject.AddComponent<Rigidbody2D>().gravityScale = 0;
+        var pickup = Part<MONSTER_IS_ON>(Zone("MONSTER_IS_ON", 5));
+        pickup._SHAKE = door;
         Host.Frame();
         Assert.Equal(5f, body.position.x);
 
-        roller.LetsGo = true; // as Broken_DOOR_SHAKE does when the door breaks
+        Press(); // the pickup breaks the door
         Host.Run(1.5f);
         Assert.False(roller.LetsGo);
         Assert.Equal(Vector2.zero, body.velocity);
@@ -119,8 +127,8 @@ public class CutsceneCameraTests : World
         Assert.Same(body.transform, cam.Follow);
         Assert.False(bam.CanMove);
 
-        roller.LetsGoBack = true; // as Broken_DOOR_SHAKE does when the wood runs
-        Host.Run(1.5f);
+        door.wOOD.SendMessage("END"); // its animation event; the wood runs 5 s later
+        Host.Run(6.5f);
         Assert.Equal(Vector2.zero, body.velocity);
         Assert.InRange(body.position.x, 4f, 4.5f);
         Assert.Same(player.transform, cam.Follow);

@@ -223,7 +223,6 @@ public class SceneFlowTests : World
                 return () => Press();
             case nameof(Exit_Scene):
                 var street = Add<Street_Manager>("Street_Manager");
-                street.china_Dude_TALK = Disabled<China_Dude_TALK>(new GameObject("CHINA_DUDE"));
                 street.exit_Scene = Add<Exit_Scene>("EXIT");
                 street.exit_Scene.Elevator_Black = black.gameObject;
                 street.exit_Scene.PlayerDUDE = player;
@@ -232,7 +231,15 @@ public class SceneFlowTests : World
                 var back = Add<HOME_Street_Back>("HOME_Street_Back");
                 back.exit_Scene = street.exit_Scene;
                 back.Horror_Music = music;
-                return () => street.china_Dude_TALK.TalkENDED = true; // as its talk does at the end
+                street.china_Dude_TALK = Add<China_Dude_TALK>(Zone("CHINA_DUDE", 0));
+                street.china_Dude_TALK.dialog.name = new[] { "CHINA_DUDE" };
+                street.china_Dude_TALK.dialog.sentences = new[] { "Go home." };
+                street.china_Dude_TALK.dialogManager = Dialogs();
+                street.china_Dude_TALK.Player = player;
+                street.china_Dude_TALK.playerMovement = street.exit_Scene.Player;
+                player.AddComponent<BoxCollider2D>();
+                player.AddComponent<Rigidbody2D>().gravityScale = 0; // in its zone: the talk opens at once
+                return () => Press(); // E after its one line ends the talk
             case nameof(Lab_Intro_Manager):
                 black.color = Color.black;
                 var lab = Add<Lab_Intro_Manager>(Zone("LAB", 0));
@@ -252,10 +259,15 @@ public class SceneFlowTests : World
                 };
             default:
                 var dudeMovement = Disabled<PlayerMovement>(player);
+                dudeMovement.Animator = player.GetComponent<Animator>();
                 Rigidbody2D taxi = Body("TAXI", 0);
                 Add<PEREHOD>(taxi.gameObject).rb = taxi;
                 taxi.GetComponent<PEREHOD>().playerMovement = dudeMovement;
-                return () => dudeMovement.SitingInTaxi = true; // as PlayerMovement does in the taxi
+                Zone("TaxiExit", 10);
+                player.transform.position = new Vector3(20, 0, 0);
+                player.AddComponent<BoxCollider2D>();
+                player.AddComponent<Rigidbody2D>().gravityScale = 0;
+                return () => player.transform.position = new Vector3(10, 0, 0); // into the taxi
         }
     }
 
