@@ -9,7 +9,7 @@ public class CutsceneCameraTests : World
     public void TheRollerCarriesTheCameraToItsPointWhenThePlayerWalksInAndStartsTheRollScene()
     {
         var cam = Vcam();
-        Rigidbody2D player = Body("STAZHER", -5, "Player");
+        Rigidbody2D player = Body("STAZHER", -5, tag: "Player");
         var stazher = Add<STAZHER_CONTROLLER>(player.gameObject);
         stazher.rb = player;
         stazher.Animator = player.gameObject.AddComponent<Animator>();
@@ -23,7 +23,7 @@ public class CutsceneCameraTests : World
         roller.ROLLER = body.gameObject;
         roller.Player = player.gameObject;
         roller.playerMovement = stazher;
-        roller.APoint = Point("APoint", 10);
+        roller.APoint = At("APoint", 10);
         roller.Roll_SCENE = scene;
         Host.Run(0.5f);
         Assert.Equal(0f, body.position.x);
@@ -73,8 +73,8 @@ public class CutsceneCameraTests : World
         wide.CAMERA = cam.gameObject;
         var narrow = Add<CAM_80>(Zone("CAM_80", 20));
         narrow.CAMERA = cam.gameObject;
-        Rigidbody2D guard = Body("GUARD", 0, "ENEMY");
-        Rigidbody2D player = Body("DUDE", -10, "Player");
+        Rigidbody2D guard = Body("GUARD", 0, tag: "ENEMY");
+        Rigidbody2D player = Body("DUDE", -10, tag: "Player");
         Host.Run(1f);
         Assert.Equal(80f, cam.m_Lens.FieldOfView);
 
@@ -94,7 +94,7 @@ public class CutsceneCameraTests : World
     public void TheDoorRollerGoesOutToItsPointAndBackThenGivesCameraAndControlBack()
     {
         var cam = Vcam();
-        Rigidbody2D player = Body("BAM", 5, "Player");
+        Rigidbody2D player = Body("BAM", 5, tag: "Player");
         player.GetComponent<BoxCollider2D>().isTrigger = true; // the roller passes through the player
         var bam = Add<BAM_CONTROLLER>(player.gameObject);
         bam.enabled = false; // the detective's own controls are job 9; here only CanMove is read
@@ -106,8 +106,8 @@ public class CutsceneCameraTests : World
         roller.Player = player.gameObject;
         roller.playerMovement = bam;
         roller.ROLLER = body.gameObject;
-        roller.APoint = Point("APoint", -10);
-        roller.BPoint = Point("BPoint", 4);
+        roller.APoint = At("APoint", -10);
+        roller.BPoint = At("BPoint", 4);
         var door = Add<Broken_DOOR_SHAKE>("BrokenDoor");
         door.gameObject.AddComponent<Animator>();
         door._Roller = roller;
@@ -255,36 +255,5 @@ public class CutsceneCameraTests : World
         T zoomer = Add<T>(typeof(T).Name);
         typeof(T).GetField("CAMERA").SetValue(zoomer, cam.gameObject);
         return cam;
-    }
-
-    static GameObject Hidden(string name)
-    {
-        var go = new GameObject(name);
-        go.SetActive(false);
-        return go;
-    }
-
-    static GameObject Point(string name, float x)
-    {
-        var go = new GameObject(name);
-        go.transform.position = new Vector3(x, 0, 0);
-        return go;
-    }
-
-    static GameObject Zone(string name, float x)
-    {
-        var go = Point(name, x);
-        go.AddComponent<BoxCollider2D>().isTrigger = true;
-        return go;
-    }
-
-    static Rigidbody2D Body(string name, float x, string tag = "Untagged")
-    {
-        var go = Point(name, x);
-        go.tag = tag;
-        go.AddComponent<BoxCollider2D>();
-        var rb = go.AddComponent<Rigidbody2D>();
-        rb.gravityScale = 0;
-        return rb;
     }
 }

@@ -203,30 +203,30 @@ public class SceneFlowTests : World
         switch (exit)
         {
             case nameof(FINNER):
-                Rigidbody2D stazher = Body("STAZHER", -5, "Player");
+                Rigidbody2D stazher = Body("STAZHER", -5, tag: "Player");
                 stazher.gameObject.AddComponent<SpriteRenderer>();
                 stazher.gameObject.AddComponent<Animator>();
                 var finner = Add<FINNER>(Zone("FINNER", 0));
                 finner.Elevator_Black = black.gameObject;
                 finner.Player = stazher.gameObject;
-                finner.playerMovement = Disabled<STAZHER_CONTROLLER>(stazher.gameObject);
+                finner.playerMovement = Idle<STAZHER_CONTROLLER>(stazher.gameObject);
                 finner.Horror_Music = music.gameObject;
                 return () => stazher.position = Vector2.zero;
             case nameof(ENDER):
-                Rigidbody2D walker = Body("WALKER", 0, "Player");
+                Rigidbody2D walker = Body("WALKER", 0, tag: "Player");
                 var ender = Add<ENDER>(Zone("ENDER", 0));
                 ender.Elevator_Black = black.gameObject;
                 ender.Back_Music = music.gameObject;
                 ender.BUTTON = new GameObject("E_BUTTON");
                 ender.Player = player;
-                ender.playerMovement = Disabled<WALKER_CONTROLLER>(player);
+                ender.playerMovement = Idle<WALKER_CONTROLLER>(player);
                 return () => Press();
             case nameof(Exit_Scene):
                 var street = Add<Street_Manager>("Street_Manager");
                 street.exit_Scene = Add<Exit_Scene>("EXIT");
                 street.exit_Scene.Elevator_Black = black.gameObject;
                 street.exit_Scene.PlayerDUDE = player;
-                street.exit_Scene.Player = Disabled<PlayerMovement>(player);
+                street.exit_Scene.Player = Idle<PlayerMovement>(player);
                 street.exit_Scene.NextScene = "HOME";
                 var back = Add<HOME_Street_Back>("HOME_Street_Back");
                 back.exit_Scene = street.exit_Scene;
@@ -258,7 +258,7 @@ public class SceneFlowTests : World
                     respawn.SCENE_TO_LOAD = "SWAT_2";
                 };
             default:
-                var dudeMovement = Disabled<PlayerMovement>(player);
+                var dudeMovement = Idle<PlayerMovement>(player);
                 dudeMovement.Animator = player.GetComponent<Animator>();
                 Rigidbody2D taxi = Body("TAXI", 0);
                 Add<PEREHOD>(taxi.gameObject).rb = taxi;
@@ -278,7 +278,7 @@ public class SceneFlowTests : World
         manager.DialogText = Add<Text>("Text");
         manager.Panel = Hidden("Panel");
         manager.TextWrite = Add<AudioSource>("TextWrite");
-        player = Body("STAZHER", -5, "Player");
+        player = Body("STAZHER", -5, tag: "Player");
         var stazher = Add<STAZHER_CONTROLLER>(player.gameObject);
         stazher.rb = player;
         stazher.Animator = player.gameObject.AddComponent<Animator>();
@@ -301,13 +301,6 @@ public class SceneFlowTests : World
         return talk;
     }
 
-    static T Disabled<T>(GameObject go) where T : Behaviour
-    {
-        T c = Add<T>(go);
-        c.enabled = false; // another job's script: here only its flags are read and written
-        return c;
-    }
-
     static AudioSource Playing(string name)
     {
         var source = Add<AudioSource>(name);
@@ -321,30 +314,5 @@ public class SceneFlowTests : World
         var image = Add<Image>(name);
         image.color = Color.black;
         return image.gameObject;
-    }
-
-    static GameObject Hidden(string name)
-    {
-        var go = new GameObject(name);
-        go.SetActive(false);
-        return go;
-    }
-
-    static GameObject Zone(string name, float x)
-    {
-        var go = new GameObject(name);
-        go.transform.position = new Vector3(x, 0, 0);
-        go.AddComponent<BoxCollider2D>().isTrigger = true;
-        return go;
-    }
-
-    static Rigidbody2D Body(string name, float x, string tag = "Untagged")
-    {
-        var go = Zone(name, x);
-        go.tag = tag;
-        go.GetComponent<BoxCollider2D>().isTrigger = false;
-        var rb = go.AddComponent<Rigidbody2D>();
-        rb.gravityScale = 0;
-        return rb;
     }
 }

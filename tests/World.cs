@@ -174,9 +174,11 @@ public abstract class World : IDisposable
     }
 
     /// <summary>A part of the scene that this test does not run: its fields are read and set, nothing more.</summary>
-    protected static T Idle<T>(string name = null) where T : Behaviour
+    protected static T Idle<T>() where T : Behaviour => Idle<T>(new GameObject(typeof(T).Name));
+
+    protected static T Idle<T>(GameObject go) where T : Behaviour
     {
-        T c = Add<T>(name ?? typeof(T).Name);
+        T c = Add<T>(go);
         c.enabled = false;
         return c;
     }
