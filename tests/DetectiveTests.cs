@@ -286,8 +286,7 @@ public class DetectiveTests : World
         bam.gAS_SMIKE_AIM = Add<GAS_SMIKE_CONTROLLER>(bam.GAS_AIM.gameObject);
         bam.GAS_LIGHT = Child("GAS_LIGHT", go);
         Sounds(bam);
-        bam.Elevator_Black = new GameObject("Elevator_Black");
-        bam.Elevator_Black.AddComponent<Image>().color = new Color(0, 0, 0, 0);
+        bam.Elevator_Black = Black().gameObject;
         return bam;
     }
 

@@ -67,8 +67,7 @@ public class SceneFlowTests : World
     public void EachExitLoadsItsSceneAtItsTime(string exit, string scene, float seconds)
     {
         Load("LEVEL");
-        var black = Add<Image>("Elevator_Black");
-        black.color = Color.clear;
+        Image black = Black();
         var music = Add<AudioSource>("Back_Music");
         Action start = Build(exit, black, music);
         Host.Run(2f);
