@@ -153,6 +153,9 @@ public class EnemyTests : World
     {
         PlayerMovement dude = Dude(1);
         var power = Part<FullPowerSupport>("POWER");
+        power.gameObject.AddComponent<Animator>();
+        power.Player = dude.gameObject;
+        power.PlayerMove = dude;
         var spawner = Part<deadGuardAttaker>("DEAD_GUARD_ATTAKER");
         spawner.FullPowerSupport = power;
         spawner.DEADGARDPOINT.position = new Vector3(5, 0);
@@ -187,7 +190,8 @@ public class EnemyTests : World
 
         Host.Frame();
         Assert.Null(GameObject.Find("DEAD_GUARD(Clone)"));
-        power.Taken = true;
+        power.SendMessage("take"); // the supply's animation event: the item is taken a second later
+        Host.Run(1f);
         Host.Frame();
         var clone = GameObject.Find("DEAD_GUARD(Clone)").GetComponent<ResingDEADguard>();
         Animator look = clone.DeadGuardGFX.GetComponent<Animator>();

@@ -35,6 +35,8 @@ public class LevelSequenceTests : World
         park.back_Music_And_Sounds_Parking = Off<Back_music_And_Sounds_Parking>();
         park.TakePowerSupportOBJ.AddComponent<Animator>();
         park.TakePowerSupport = Part<FullPowerSupport>(park.TakePowerSupportOBJ);
+        park.TakePowerSupport.Player = dude.gameObject;
+        park.TakePowerSupport.PlayerMove = dude;
         park.El_P3 = park.BloodDoors = park.Basement_Doors = park.ServerElevator = Part<ElevatorDoors>("Doors");
         park.Server_Elevator = Part<ElevatorDoors>("Server_Elevator");
         park.guard_Checker_ending_scrpt = Part<guard_checker>("guard_checker");
@@ -65,7 +67,8 @@ public class LevelSequenceTests : World
         Assert.False(park.gTalk2.EndTalk);
         Assert.True(park.El_P3.ElevatorIsON);
         Assert.False(park.TakeChecker.activeSelf);
-        park.TakePowerSupport.Taken = true;
+        park.TakePowerSupportOBJ.SendMessage("take"); // the supply's animation event: taken a second later
+        Host.Run(1f);
         Host.Frame();
         Assert.True(park.gTalk2.EndTalk);
         Assert.False(park.gTalk3.EndTalk);
