@@ -10,19 +10,20 @@ public class EnemyTests : World
     [Fact]
     public void PistolGuardWalksUpShootsThePlayerAndKillsHimInHisHidingSpot()
     {
-        PlayerMovement dude = Dude(10);
-        Zone("Hidding_Zone", 10, 0.6f, "Hidding_Zone");
-        var guard = Part<Prislignik_Moves_and_Fire>(Body("PRISLUGA", 0, 1, 2));
+        PlayerMovement dude = Hero<PlayerMovement>("DUDE", 10);
+        Zone("Hidding_Zone", 10, 0.6f, 2, "Hidding_Zone");
+        var guard = Part<Prislignik_Moves_and_Fire>(Body("PRISLUGA", 0, 1, 2).gameObject);
         guard.rb = guard.GetComponent<Rigidbody2D>();
         guard.gameObject.AddComponent<SpriteRenderer>();
         guard.BulletStates = Add<Enemy1>(guard.gameObject);
-        guard.StartPoint = Child(guard.gameObject, "Eyes", 0.8f).gameObject;
-        guard.FirePoint = Child(guard.gameObject, "Gun", 1f, 0.5f);
+        guard.StartPoint = Child("Eyes", guard.gameObject, new Vector3(0.8f, 0));
+        guard.FirePoint = Child("Gun", guard.gameObject, new Vector3(1f, 0.5f)).transform;
         guard.StopPoint.transform.position = new Vector3(-100, 0);
         guard.GoWalk = true;
-        var bullet = Body("Bullet", 0, 0.2f, 0.2f, true, Prefab());
-        Add<Bullet>(bullet).rb = bullet.GetComponent<Rigidbody2D>();
-        guard.Bullet = bullet;
+        Rigidbody2D bullet = Body("Bullet", 0, 0.2f, 0.2f, trigger: true);
+        bullet.transform.SetParent(Hidden("Prefabs").transform);
+        Add<Bullet>(bullet.gameObject).rb = bullet;
+        guard.Bullet = bullet.gameObject;
 
         Host.Run(2f);
         Assert.InRange(guard.transform.position.x, 2.5f, 4f);
@@ -47,13 +48,13 @@ public class EnemyTests : World
     [Fact]
     public void ShotgunGuardFiresTwoVolleysOfThreeThenReloadsForFourSeconds()
     {
-        PlayerMovement dude = Dude(-5);
-        var gun = Part<Prisl_ShootGUN>(Body("SHOTGUNNER", 0, 1, 2));
+        PlayerMovement dude = Hero<PlayerMovement>("DUDE", -5);
+        var gun = Part<Prisl_ShootGUN>(Body("SHOTGUNNER", 0, 1, 2).gameObject);
         gun.rb = gun.GetComponent<Rigidbody2D>();
         gun.BulletStates = Add<Enemy1>(gun.gameObject);
         gun.Player = dude;
-        gun.StartPoint = Child(gun.gameObject, "Eyes", -0.8f).gameObject;
-        gun.Bullet = Prefab("Shell");
+        gun.StartPoint = Child("Eyes", gun.gameObject, new Vector3(-0.8f, 0));
+        gun.Bullet = Prefab("Shell", "Shell");
 
         Host.Run(1f);
         Assert.Equal(3, Shells());
@@ -68,15 +69,15 @@ public class EnemyTests : World
     [Fact]
     public void CornerGuardRaisesItsGunShootsTwiceLowersItAndKillsThePlayerRoundTheCorner()
     {
-        PlayerMovement dude = Dude(-4);
+        PlayerMovement dude = Hero<PlayerMovement>("DUDE", -4);
         var ugla = Part<Prisluga_is_ugla>("UGLA");
         var hitBox = ugla.gameObject.AddComponent<BoxCollider2D>();
-        ugla.StartPoint = Child(ugla.gameObject, "Eyes", -0.6f).gameObject;
+        ugla.StartPoint = Child("Eyes", ugla.gameObject, new Vector3(-0.6f, 0));
         ugla.FirePointUgol.position = new Vector3(-1.5f, 0);
         ugla.Player = dude;
         ugla.PlayerDUDE = dude.gameObject;
         ugla.Player_Health = dude.BulletStates;
-        ugla.Bullet = Prefab("Shell");
+        ugla.Bullet = Prefab("Shell", "Shell");
 
         Host.Run(0.1f);
         Assert.True(ugla.IseePlayer);
@@ -103,7 +104,8 @@ public class EnemyTests : World
     [Fact]
     public void MonsterWalksUpToTheDetectiveAndKillsHimThroughItsAnimationEvents()
     {
-        BAM_CONTROLLER bam = Detective(0);
+        BAM_CONTROLLER bam = Hero<BAM_CONTROLLER>("BAM_0", 0);
+        bam.enabled = false; // its own walk is job 9's: here it holds what the monsters set
         GUARD_MONSTER monster = Monster(5);
 
         Host.Run(1.5f);
@@ -124,7 +126,7 @@ public class EnemyTests : World
     [Fact]
     public void MonsterDiesWhenItsLifeRunsOutUnlessItHasAlreadyAttacked()
     {
-        Detective(0);
+        Hero<BAM_CONTROLLER>("BAM_0", 0).enabled = false;
         GUARD_MONSTER hunter = Monster(2);
         GUARD_MONSTER far = Monster(30);
         Host.Run(0.5f);
@@ -151,7 +153,7 @@ public class EnemyTests : World
     [Fact]
     public void DeadGuardRisesWhenThePowerIsTakenPatrolsToItsFlipperAndJumpsThePlayer()
     {
-        PlayerMovement dude = Dude(1);
+        PlayerMovement dude = Hero<PlayerMovement>("DUDE", 1);
         var power = Part<FullPowerSupport>("POWER");
         power.gameObject.AddComponent<Animator>();
         power.Player = dude.gameObject;
@@ -160,16 +162,17 @@ public class EnemyTests : World
         spawner.FullPowerSupport = power;
         spawner.DEADGARDPOINT.position = new Vector3(5, 0);
         spawner.DEADHEADPOINT.position = new Vector3(-3, 0);
-        spawner.moover = Zone("Mover", 5, 12, "Mover");
+        spawner.moover = Zone("Mover", 5, 12, 2, "Mover");
         spawner.moover.SetActive(false);
-        Zone("Flipper", 11, 0.2f, "Flipper");
+        Zone("Flipper", 11, 0.2f, 2, "Flipper");
 
-        GameObject body = Body("DEAD_GUARD", 0, 1, 2, true, Prefab());
+        GameObject body = Body("DEAD_GUARD", 0, 1, 2, trigger: true).gameObject;
+        body.transform.SetParent(Hidden("Prefabs").transform);
         var guard = Part<ResingDEADguard>(body);
         guard.rb = body.GetComponent<Rigidbody2D>();
-        guard.StartPoint = Child(body, "Eyes", 0.5f).gameObject;
+        guard.StartPoint = Child("Eyes", body, new Vector3(0.5f, 0));
         guard.enemy2 = Part<Enemy2>(body);
-        guard.DeadGuardGFX = Child(body, "GFX", 0).gameObject;
+        guard.DeadGuardGFX = Child("GFX", body);
         guard.DeadGuardGFX.AddComponent<Animator>();
         var grab = guard.DeadGuardGFX.AddComponent<CircleCollider2D>();
         grab.radius = 0.3f;
@@ -180,10 +183,10 @@ public class EnemyTests : World
         gfx.MainGuard = body;
         spawner.DeadGuard = body;
 
-        GameObject head = Prefab("DEAD_HEAD");
+        GameObject head = Prefab("DEAD_HEAD", "Shell");
         var path = Add<AIPath>(head);
         path.destination = dude.transform.position;
-        var face = Part<DeadHeadGFX>(Child(head, "HEAD_GFX", 0).gameObject);
+        var face = Part<DeadHeadGFX>(Child("HEAD_GFX", head));
         face.aiPath = path;
         face.MainHead = head;
         spawner.DeadHead = head;
@@ -220,11 +223,12 @@ public class EnemyTests : World
     [Fact]
     public void EachMonsterSpawnerSpawnsOnceTheFirstWithTheGasOnTheSecondWithItOff()
     {
-        BAM_CONTROLLER bam = Detective(-5);
-        var spawner = Part<MONSTER_INST_UNIVERSE>(Zone("MONSTER_INST", 0, 2));
+        BAM_CONTROLLER bam = Hero<BAM_CONTROLLER>("BAM_0", -5);
+        bam.enabled = false; // its own walk is job 9's: here it holds what the monsters set
+        var spawner = Part<MONSTER_INST_UNIVERSE>(Zone("MONSTER_INST", 0, 2, 2));
         spawner._CONTROLLER = bam;
-        spawner.MONSTER = Prefab("Shell");
-        var noGas = Part<MONSTER__INST_UNIVERSE_2>(Zone("MONSTER_INST_2", 0, 2));
+        spawner.MONSTER = Prefab("Shell", "Shell");
+        var noGas = Part<MONSTER__INST_UNIVERSE_2>(Zone("MONSTER_INST_2", 0, 2, 2));
         noGas._CONTROLLER = bam;
         noGas.MONSTER = spawner.MONSTER;
 
@@ -250,93 +254,19 @@ public class EnemyTests : World
         Assert.Equal(1f, guard.transform.right.x, 0.001f);
     }
 
-    static PlayerMovement Dude(float x)
-    {
-        GameObject go = Body("DUDE", x, 1, 2);
-        var feet = go.AddComponent<CircleCollider2D>();
-        feet.radius = 0.2f;
-        feet.offset = new Vector2(0, -0.8f);
-        go.AddComponent<SpriteRenderer>();
-        go.AddComponent<Animator>();
-        var dude = Part<PlayerMovement>(go);
-        dude.rb = go.GetComponent<Rigidbody2D>();
-        dude.Animator = go.GetComponent<Animator>();
-        dude.BloodSHOOT.SetActive(false);
-        dude.BulletStates = Part<PlayerHealth>(go);
-        dude.BulletStates.Player = dude;
-        return dude;
-    }
-
-    /// <summary>The detective: its own walk is job 9's, here it holds what the monsters set.</summary>
-    static BAM_CONTROLLER Detective(float x)
-    {
-        GameObject go = Body("BAM_0", x, 1, 2);
-        go.tag = "Player";
-        var bam = Part<BAM_CONTROLLER>(go);
-        bam.Animator = go.AddComponent<Animator>();
-        bam.enabled = false;
-        return bam;
-    }
-
     static GUARD_MONSTER Monster(float x)
     {
-        GameObject go = Body("GUARD_MONSTER", x, 1, 2);
+        GameObject go = Body("GUARD_MONSTER", x, 1, 2).gameObject;
         go.AddComponent<Animator>();
         var monster = Part<GUARD_MONSTER>(go);
         monster.Speed = 2;
         monster.LIFE = Part<Enemy_Universe>(go);
         monster.LIFE.Health = 100;
-        GameObject claws = Zone("ATTAKER", -1.5f, 1);
+        GameObject claws = Zone("ATTAKER", -1.5f, 1, 2);
         claws.transform.SetParent(go.transform, false);
         monster.ATTAKER = Add<Attacker_Universe>(claws);
         monster.ATTAKEER = claws;
         return monster;
-    }
-
-    static GameObject Body(string name, float x, float w, float h, bool trigger = false, Transform parent = null)
-    {
-        var go = new GameObject(name);
-        go.transform.SetParent(parent, false);
-        go.transform.localPosition = new Vector3(x, 0);
-        go.AddComponent<Rigidbody2D>().gravityScale = 0;
-        var box = go.AddComponent<BoxCollider2D>();
-        box.size = new Vector2(w, h);
-        box.isTrigger = trigger;
-        return go;
-    }
-
-    static GameObject Zone(string name, float x, float w, string tag = "Untagged")
-    {
-        var go = new GameObject(name) { tag = tag };
-        go.transform.position = new Vector3(x, 0);
-        var box = go.AddComponent<BoxCollider2D>();
-        box.size = new Vector2(w, 2);
-        box.isTrigger = true;
-        return go;
-    }
-
-    static Transform Child(GameObject parent, string name, float x, float y = 0)
-    {
-        var t = new GameObject(name).transform;
-        t.SetParent(parent.transform, false);
-        t.localPosition = new Vector3(x, y);
-        return t;
-    }
-
-    /// <summary>A prefab's parent: inactive, so its prefabs never run; their clones do.</summary>
-    static Transform Prefab()
-    {
-        var holder = new GameObject("Prefabs");
-        holder.SetActive(false);
-        return holder.transform;
-    }
-
-    /// <summary>A plain prefab tagged "Shell", so that its clones can be counted.</summary>
-    static GameObject Prefab(string name)
-    {
-        var go = new GameObject(name) { tag = "Shell" };
-        go.transform.SetParent(Prefab());
-        return go;
     }
 
     static int Shells() => GameObject.FindGameObjectsWithTag("Shell").Length;

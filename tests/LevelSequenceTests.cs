@@ -13,12 +13,12 @@ public class LevelSequenceTests : World
     public void CarParkRunsTheGuardQuestTheBlackoutTheRespawnResetAndLeavesForFatJoe()
     {
         Load("PARKING");
-        PlayerMovement dude = Dude(0);
+        PlayerMovement dude = Hero<PlayerMovement>("DUDE", 0);
         var respawn = Part<RESPAWN_PLAYER>(dude.gameObject);
         respawn.Player = dude;
         respawn.playerHealth = dude.BulletStates;
-        respawn.Elevator_Black = Black();
-        Zone("respowner", 0, 1, "Respawn");
+        respawn.Elevator_Black = Black().gameObject;
+        Zone("respowner", 0, 1, 2, "Respawn");
         var park = Part<ParkManager>("ParkManager");
         park.Player = dude.gameObject;
         park.PlayerMoves = dude;
@@ -27,12 +27,12 @@ public class LevelSequenceTests : World
         var cam = Cam();
         park.CAMERA = cam.gameObject;
         park.Checker = Part<PlayerCheck>("PlayerCheck");
-        park.gTalk1 = Off<guard_talk>();
-        park.gTalk2 = Off<guard_talk_2>();
-        park.gTalk3 = Off<Guard_talk_3>();
-        park.gMoves = Off<Guard_moves>();
-        park.guardAttaker = Off<deadGuardAttaker>();
-        park.back_Music_And_Sounds_Parking = Off<Back_music_And_Sounds_Parking>();
+        park.gTalk1 = Idle<guard_talk>();
+        park.gTalk2 = Idle<guard_talk_2>();
+        park.gTalk3 = Idle<Guard_talk_3>();
+        park.gMoves = Idle<Guard_moves>();
+        park.guardAttaker = Idle<deadGuardAttaker>();
+        park.back_Music_And_Sounds_Parking = Idle<Back_music_And_Sounds_Parking>();
         park.TakePowerSupportOBJ.AddComponent<Animator>();
         park.TakePowerSupport = Part<FullPowerSupport>(park.TakePowerSupportOBJ);
         park.TakePowerSupport.Player = dude.gameObject;
@@ -41,9 +41,9 @@ public class LevelSequenceTests : World
         park.Server_Elevator = Part<ElevatorDoors>("Server_Elevator");
         park.guard_Checker_ending_scrpt = Part<guard_checker>("guard_checker");
         park.playerHeadManager1 = park.playerHeadManager2 = Part<PlayerHeadManager>("Heads");
-        park.iNSTANSHIATER_Enemy_Elevator = Part<iNSTANSHIATER_enemy_elevator>(Zone("Spawner1", 5, 1));
+        park.iNSTANSHIATER_Enemy_Elevator = Part<iNSTANSHIATER_enemy_elevator>(Zone("Spawner1", 5, 1, 2));
         park.iNSTANSHIATER_Enemy_Elevator2 = Part<iNSTANSHIATER_enemy_elevator>("Spawner2");
-        park.iNSTANSHIATER_Enemy_Elevator3 = Part<iNSTANSHIATER_enemy_elevator>(Zone("Spawner3", 10, 1));
+        park.iNSTANSHIATER_Enemy_Elevator3 = Part<iNSTANSHIATER_enemy_elevator>(Zone("Spawner3", 10, 1, 2));
         park.INSTANSIATER.SetActive(false);
         park.Guard_KLO.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Static;
         park.Guard_KLO.AddComponent<Animator>();
@@ -111,15 +111,15 @@ public class LevelSequenceTests : World
     [Fact]
     public void HouseDoorsSwapRoomsLightsBreakAndEnemiesSpawnAndResetOnRespawn()
     {
-        PlayerMovement dude = Dude(0);
+        PlayerMovement dude = Hero<PlayerMovement>("DUDE", 0);
         dude.PickUPGun = true;
-        Zone("EnterZone_Next", 0, 1);
+        Zone("EnterZone_Next", 0, 1, 2);
         var house = Part<LightsClicker>("LightsClicker");
         house.Player = house.playerMovement = dude;
-        house.Warior = Off<WoodDisapired>();
-        house.rESPAWN = Off<RESPAWN_PLAYER>();
-        house.BrLight = Part<ShootChecker>(Zone("Lamp1", 20, 1));
-        house.BrLight2 = Part<ShootChecker>(Zone("Lamp2", 30, 1));
+        house.Warior = Idle<WoodDisapired>();
+        house.rESPAWN = Idle<RESPAWN_PLAYER>();
+        house.BrLight = Part<ShootChecker>(Zone("Lamp1", 20, 1, 2));
+        house.BrLight2 = Part<ShootChecker>(Zone("Lamp2", 30, 1, 2));
         house.iNSTANSHIATER_Enemy_Elevator_SCR = Part<iNSTANSHIATER_enemy_elevator>("Spawner1");
         house.NSTANSHIATER_Enemy_Elevator_SCR2 = Part<iNSTANSHIATER_enemy_elevator>("Spawner2");
         house.Prislujnik2 = Prefab("Prislujnik2", "ENEMY");
@@ -137,7 +137,7 @@ public class LevelSequenceTests : World
         Assert.False(dude.FacingRight);
         Assert.Single(GameObject.FindGameObjectsWithTag("ENEMY"));
 
-        var shot = Body("Bullet(Clone)", 20, 0.2f, 0.2f, true);
+        var shot = Body("Bullet(Clone)", 20, 0.2f, 0.2f, trigger: true);
         Host.Frame();
         Assert.False(house.Light_1.activeSelf);
         Assert.True(house.Light_2.activeSelf);
@@ -161,15 +161,15 @@ public class LevelSequenceTests : World
     [Fact]
     public void LibraryCardWakesTheElevatorTheBrotherRisesAndFadesAndTheKeyOpensTheExit()
     {
-        PlayerMovement dude = Dude(0);
+        PlayerMovement dude = Hero<PlayerMovement>("DUDE", 0);
         DialogManager talks = Part<DialogManager>("DialogManager");
         var library = Part<LibraryManager>("LibraryManager");
         library.elevatorDoorsFirstFlour = Part<ElevatorDoors>("Elevator");
-        library.CARD = Part<TakeAndDesapear>(Zone("CARD", 0, 1));
+        library.CARD = Part<TakeAndDesapear>(Zone("CARD", 0, 1, 2));
         library.CARD.gameObject.AddComponent<SpriteRenderer>();
         library.CARD.Player = dude.gameObject;
         library.CARD.PlayerMove = dude;
-        library.dUDE_CHECK = Zone("DUDE_CHECK", 0, 1);
+        library.dUDE_CHECK = Zone("DUDE_CHECK", 0, 1, 2);
         library.dUDE_CHECK.SetActive(false);
         library.dUDE_CHECK_Script = Part<DUDE_CHECK>(library.dUDE_CHECK);
         library.dUDE_CHECK_Script.dialog = Line("Brother!");
@@ -177,8 +177,8 @@ public class LevelSequenceTests : World
         library.dUDE_CHECK_Script.Player = dude.gameObject;
         library.dUDE_CHECK_Script.playerMovement = dude;
         library.SecondBro_HHHr = Part<SecondBro_HHHr>("SecondBro");
-        library.professor_ = Off<Professor_Talk>();
-        library.EXIT = Off<RoomDOORS>();
+        library.professor_ = Idle<Professor_Talk>();
+        library.EXIT = Idle<RoomDOORS>();
 
         Host.Run(0.1f);
         Press();
@@ -206,14 +206,14 @@ public class LevelSequenceTests : World
     {
         var cam = Cam();
         var music = Part<UNSOLVED_BACK_MUSIC>("Music");
-        var demon = Part<H_DEMON>(Body("H_DEMON", 5, 1, 2, false));
+        var demon = Part<H_DEMON>(Body("H_DEMON", 5, 1, 2).gameObject);
         demon.bACK_MUSIC = music;
         var unsolved = Part<UNSILVED_MANAGER>("UNSILVED_MANAGER");
         unsolved.CAMERA = cam.gameObject;
-        unsolved.toilet_Door = Off<Toilet_Door>();
-        unsolved.fRESER_TALK_2 = Off<FRESER_TALK_2>();
-        unsolved.bAM_CONTROLLER = Off<BAM_CONTROLLER>();
-        unsolved._COP_CONTROLLER = Off<RECEPT_COP_CONTROLLER>();
+        unsolved.toilet_Door = Idle<Toilet_Door>();
+        unsolved.fRESER_TALK_2 = Idle<FRESER_TALK_2>();
+        unsolved.bAM_CONTROLLER = Idle<BAM_CONTROLLER>();
+        unsolved._COP_CONTROLLER = Idle<RECEPT_COP_CONTROLLER>();
         unsolved.bACK_MUSIC = music;
         unsolved.h_DEMON = demon;
         unsolved.MR_OHARA.AddComponent<Animator>();
@@ -244,15 +244,15 @@ public class LevelSequenceTests : World
     [Fact]
     public void StreetExitsToTheNextSceneOnceTheChineseDudesTalkHasEnded()
     {
-        PlayerMovement dude = Dude(0);
+        PlayerMovement dude = Hero<PlayerMovement>("DUDE", 0);
         DialogManager talks = Part<DialogManager>("DialogManager");
-        var china = Part<China_Dude_TALK>(Zone("China_Dude", 3, 1));
+        var china = Part<China_Dude_TALK>(Zone("China_Dude", 3, 1, 2));
         china.dialog = Line("Go home.");
         china.dialogManager = talks;
         china.Player = dude.gameObject;
         china.playerMovement = dude;
         var exit = Part<Exit_Scene>("Exit_Scene");
-        exit.Elevator_Black = Black();
+        exit.Elevator_Black = Black().gameObject;
         exit.PlayerDUDE = dude.gameObject;
         exit.Player = dude;
         exit.NextScene = "SCENE_2";
@@ -283,7 +283,7 @@ public class LevelSequenceTests : World
         street.sWAT = Part<SWAT_SECOND_FIRE>("SWAT");
         street.sWAT.gameObject.AddComponent<Animator>();
         street.TUREL_1.SHOOT = street.TUREL_2.SHOOT = street.sWAT.SHOOT = true;
-        street._STREET_TALK = Off<SWAT_STREET_TALK>();
+        street._STREET_TALK = Idle<SWAT_STREET_TALK>();
         AudioSource beat = street.BEAT_1.AddComponent<AudioSource>();
         street.BEAT_2.AddComponent<AudioSource>();
         street.GUITAR_RIFF.SetActive(false);
@@ -305,20 +305,21 @@ public class LevelSequenceTests : World
     [Fact]
     public void RedJumpSwapsTheDetectivesLayerAndScaleOnceEachWay()
     {
-        BAM_CONTROLLER bam = Detective(0);
+        BAM_CONTROLLER bam = Hero<BAM_CONTROLLER>("BAM_0", 0);
+        bam.enabled = false; // its own walk is job 9's: here it holds what the sequences set
         var jump = Part<RED_JUMP_MANAGER>("RED_JUMP_MANAGER");
         jump.Player = bam.gameObject;
         jump.ground.SetActive(false);
-        jump.IN_JUMPER = Off<SCENE_JUMPER>();
+        jump.IN_JUMPER = Idle<SCENE_JUMPER>();
         jump.IN_JUMPER.isActive = true;
         var door = jump.OUT_JUMPER = Part<SCENE_JUMPER>("RED_DOOR");
         door.isActive = door.PlayerIsHere = true;
-        door.Elevator_Black = Black();
+        door.Elevator_Black = Black().gameObject;
         door.PlayerDUDE = bam.gameObject;
         door.Player = bam;
-        door.Other_Jumper_Scr = Off<SCENE_JUMPER>();
+        door.Other_Jumper_Scr = Idle<SCENE_JUMPER>();
         door.OTher_Jumper = door.Other_Jumper_Scr.gameObject;
-        Part<BAM_RED_CHECK>(Zone("BAM_RED_CHECK", 0, 1))._MANAGER = jump;
+        Part<BAM_RED_CHECK>(Zone("BAM_RED_CHECK", 0, 1, 2))._MANAGER = jump;
 
         Host.Run(0.1f);
         Assert.True(jump.doit && jump.doit2);
@@ -340,15 +341,18 @@ public class LevelSequenceTests : World
     [Fact]
     public void MonsterCheckerShootsBothMonstersInTurnAndDropsTheLastOneAfterTheTalk()
     {
-        BAM_CONTROLLER bam = Detective(-10);
-        var check = Part<Monster_Checker>(Zone("Monster_Checker", 0, 1));
+        BAM_CONTROLLER bam = Hero<BAM_CONTROLLER>("BAM_0", -10);
+        bam.enabled = false; // its own walk is job 9's: here it holds what the sequences set
+        var check = Part<Monster_Checker>(Zone("Monster_Checker", 0, 1, 2));
         check._CONTROLLER = bam;
         check.BAM = bam.gameObject;
-        check.bACKER = Off<BACKER>();
-        check.aCKER_TALKER = Off<BACKER_TALKER>();
-        check.PlMonster_2 = Body("BLACK_MONSTER_2", 3, 1, 2, true);
+        check.bACKER = Idle<BACKER>();
+        check.aCKER_TALKER = Idle<BACKER_TALKER>();
+        check.PlMonster_2 = Body("BLACK_MONSTER_2", 3, 1, 2, trigger: true).gameObject;
+        check.PlMonster_2.AddComponent<Animator>();
         check.mONSTER_2 = Part<BLACK_MONSTER_2>(check.PlMonster_2);
-        check.PlMonster_1 = Body("BLACK_MONSTER_1", -3, 1, 2, true);
+        check.PlMonster_1 = Body("BLACK_MONSTER_1", -3, 1, 2, trigger: true).gameObject;
+        check.PlMonster_1.AddComponent<Animator>();
         check.mONSTER_1 = Part<BLACK_MONSTER_1>(check.PlMonster_1);
         check.mONSTER_1.Speed = check.mONSTER_2.Speed = 2;
         check.PlMonster_1.SetActive(false);
@@ -375,79 +379,5 @@ public class LevelSequenceTests : World
         Assert.True(check.MONSTER_FALLL.activeSelf);
     }
 
-    static PlayerMovement Dude(float x)
-    {
-        GameObject go = Body("DUDE", x, 1, 2);
-        go.AddComponent<CircleCollider2D>().radius = 0.2f;
-        var dude = Part<PlayerMovement>(go);
-        dude.rb = go.GetComponent<Rigidbody2D>();
-        dude.Animator = go.GetComponent<Animator>();
-        dude.BulletStates = Part<PlayerHealth>(go);
-        dude.BulletStates.Player = dude;
-        dude.BulletStates.AnimatorEnemy = dude.Animator;
-        return dude;
-    }
-
-    /// <summary>The detective: its own walk is job 9's, here it holds what the sequences set.</summary>
-    static BAM_CONTROLLER Detective(float x)
-    {
-        GameObject go = Body("BAM_0", x, 1, 2);
-        go.tag = "Player";
-        go.AddComponent<CircleCollider2D>();
-        var bam = Part<BAM_CONTROLLER>(go);
-        bam.enabled = false;
-        return bam;
-    }
-
-    /// <summary>A body as a character has it: a Rigidbody2D without gravity, a box, a sprite and an animator.</summary>
-    static GameObject Body(string name, float x, float w, float h, bool trigger = false)
-    {
-        var go = new GameObject(name);
-        go.transform.position = new Vector3(x, 0);
-        go.AddComponent<Rigidbody2D>().gravityScale = 0;
-        var box = go.AddComponent<BoxCollider2D>();
-        box.size = new Vector2(w, h);
-        box.isTrigger = trigger;
-        go.AddComponent<SpriteRenderer>();
-        go.AddComponent<Animator>();
-        return go;
-    }
-
-    static GameObject Zone(string name, float x, float w, string tag = "Untagged")
-    {
-        var go = new GameObject(name) { tag = tag };
-        go.transform.position = new Vector3(x, 0);
-        var box = go.AddComponent<BoxCollider2D>();
-        box.size = new Vector2(w, 2);
-        box.isTrigger = true;
-        return go;
-    }
-
-    static GameObject Prefab(string name, string tag = "Untagged")
-    {
-        var holder = new GameObject("Prefabs");
-        holder.SetActive(false);
-        var go = new GameObject(name) { tag = tag };
-        go.transform.SetParent(holder.transform);
-        return go;
-    }
-
-    static GameObject Black()
-    {
-        var go = new GameObject("Elevator_Black");
-        go.AddComponent<Image>().color = new Color(0, 0, 0, 0);
-        return go;
-    }
-
     static CinemachineVirtualCamera Cam() => new GameObject("CM vcam").AddComponent<CinemachineVirtualCamera>();
-
-    static Dialog Line(string sentence) => new Dialog { name = new[] { "" }, sentences = new[] { sentence } };
-
-    /// <summary>A partner script that here only holds the flags it would set: it does not run.</summary>
-    static T Off<T>() where T : MonoBehaviour
-    {
-        T c = Part<T>(typeof(T).Name);
-        c.enabled = false;
-        return c;
-    }
 }

@@ -367,7 +367,6 @@ public class PlayerTests : World
         GameObject go = move.gameObject;
         go.layer = LayerMask.NameToLayer("Player");
         move.rb.gravityScale = 1;
-        go.AddComponent<CircleCollider2D>().offset = new Vector2(0, -0.5f);
         go.GetComponent<SpriteRenderer>().sortingOrder = 7;
         move.groundLayer = LayerMask.GetMask("Ground");
         var prompt = Add<E_BUTTON>("E_BUT");

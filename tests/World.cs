@@ -80,6 +80,9 @@ public abstract class World : IDisposable
         go.transform.position = new Vector3(x, y);
         go.AddComponent<Rigidbody2D>().gravityScale = 0;
         go.AddComponent<BoxCollider2D>().size = new Vector2(1, 2);
+        var feet = go.AddComponent<CircleCollider2D>();
+        feet.radius = 0.2f;
+        feet.offset = new Vector2(0, -0.8f);
         go.AddComponent<SpriteRenderer>();
         go.AddComponent<Animator>();
         var c = (MonoBehaviour)go.AddComponent(type);
@@ -137,12 +140,14 @@ public abstract class World : IDisposable
         return go;
     }
 
-    /// <summary>A solid body at x, without gravity: a Rigidbody2D and a box of w by h.</summary>
-    protected static Rigidbody2D Body(string name, float x, float w = 1, float h = 1, string tag = "Untagged")
+    /// <summary>A body at x, without gravity: a Rigidbody2D and a box of w by h, solid unless it is a trigger.</summary>
+    protected static Rigidbody2D Body(string name, float x, float w = 1, float h = 1, string tag = "Untagged", bool trigger = false)
     {
         GameObject go = At(name, x);
         go.tag = tag;
-        go.AddComponent<BoxCollider2D>().size = new Vector2(w, h);
+        var box = go.AddComponent<BoxCollider2D>();
+        box.size = new Vector2(w, h);
+        box.isTrigger = trigger;
         var rb = go.AddComponent<Rigidbody2D>();
         rb.gravityScale = 0;
         return rb;
@@ -178,7 +183,7 @@ public abstract class World : IDisposable
 
     protected static T Idle<T>(GameObject go) where T : Behaviour
     {
-        T c = Add<T>(go);
+        T c = Part<T>(go);
         c.enabled = false;
         return c;
     }
