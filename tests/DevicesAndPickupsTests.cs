@@ -4,53 +4,6 @@ using Xunit;
 
 public class DevicesAndPickupsTests : World
 {
-
-    [Fact]
-    public void BothPanelButtonsStartTheBrokenPanelTalkWhichEndsInTheThrow()
-    {
-        DialogManager talk = Dialogs();
-        var red = Add<Pannel_Button>("Pannel_Button");
-        red.Button_sound = red.gameObject.AddComponent<AudioSource>();
-        red.Button_fixed = red.gameObject.AddComponent<AudioSource>();
-        var second = Add<Panel_Buttons2>("Panel_Buttons2");
-        second.Button_sound2 = second.gameObject.AddComponent<AudioSource>();
-        var broken = Add<BROKEN_TEXT>("BROKEN_TEXT");
-        broken.dialogManager = talk;
-        broken.PANEL_1 = red;
-        broken.PANEL_2 = second;
-        broken.dialog = new Dialog { name = new[] { "Names.Boy", "Names.Boy" }, sentences = new[] { "Broken.1", "Broken.2" } };
-        broken.BUTTON = Off("BUTTON");
-        broken.SITTING_AND_THROW = Off("SITTING_AND_THROW");
-        broken.BROKEN_PANEL = new GameObject("BROKEN_PANEL");
-        broken.SITTING_AND_PUSH = new GameObject("SITTING_AND_PUSH");
-        broken.PANEL_LIGHT = new GameObject("PANEL_LIGHT");
-        broken.TALKER = new GameObject("TALKER");
-        Host.Frame();
-
-        red.ButtonPlay();
-        Host.Run(0.5f);
-        Assert.True(red.Button_sound.isPlaying);
-        Assert.False(talk.Panel.activeSelf);
-        second.ButtonPlay();
-        Host.Frame();
-        Assert.True(second.Button_sound2.isPlaying);
-        Assert.True(talk.Panel.activeSelf);
-        Assert.Equal("Names.Boy", talk.NameText.text);
-        Assert.True(broken.BUTTON.activeSelf);
-        Assert.False(broken.TALKER.activeSelf);
-
-        Press(KeyCode.E);
-        Host.Run(0.2f);
-        Assert.Equal("Broken.2", talk.DialogText.text);
-        Press(KeyCode.E);
-        Host.Run(0.2f);
-        Assert.False(broken.SITTING_AND_THROW.activeSelf);
-        Host.Run(0.2f);
-        Assert.True(broken.SITTING_AND_THROW.activeSelf);
-        Assert.False(broken.SITTING_AND_PUSH.activeSelf || broken.BROKEN_PANEL.activeSelf || broken.PANEL_LIGHT.activeSelf || broken.BUTTON.activeSelf);
-        Assert.False(talk.Panel.activeSelf);
-    }
-
     [Fact]
     public void TheThrownBatteryAndTheRepairButtonMakeTheRedButtonOpenTheWayUp()
     {

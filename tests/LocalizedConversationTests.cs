@@ -51,6 +51,7 @@ public class LocalizedConversationTests : World
         Assert.False(talk.Panel.activeSelf);
         broken.PANEL_1.ButtonPlay();
         Host.Run(0.5f);
+        Assert.True(broken.PANEL_1.Button_sound.isPlaying && broken.PANEL_2.Button_sound2.isPlaying);
         Assert.Equal(("Dude", "The panel is broken."), (talk.NameText.text, talk.DialogText.text));
         Assert.True(broken.BUTTON.activeSelf);
         Assert.False(broken.TALKER.activeSelf);
@@ -59,9 +60,11 @@ public class LocalizedConversationTests : World
         Host.Run(0.5f);
         Assert.Equal("T_NO_ROW", talk.DialogText.text);
         Press();
-        Host.Run(0.4f);
+        Host.Run(0.2f);
+        Assert.False(broken.SITTING_AND_THROW.activeSelf);
+        Host.Run(0.2f);
         Assert.True(broken.SITTING_AND_THROW.activeSelf);
-        Assert.False(broken.SITTING_AND_PUSH.activeSelf || broken.BROKEN_PANEL.activeSelf || broken.PANEL_LIGHT.activeSelf || broken.BUTTON.activeSelf);
+        Assert.False(talk.Panel.activeSelf || broken.SITTING_AND_PUSH.activeSelf || broken.BROKEN_PANEL.activeSelf || broken.PANEL_LIGHT.activeSelf || broken.BUTTON.activeSelf);
     }
 
     [Fact]
@@ -116,11 +119,16 @@ public class LocalizedConversationTests : World
         well.SITTING_IN_CAVE = Hidden("SITTING_IN_CAVE");
         well.PUSHER = Hidden("PUSHER");
         Add<NAMES_Localazer>("NAMES_Localazer").BLUE_JACKET_UP_ = well;
+        var blue = Add<BLUE_JAKET_UP>("BLUE_JAKET_UP");
+        blue.gameObject.AddComponent<Animator>();
+        blue.BUTTON2 = Hidden("BUTTON2");
+        blue.TALKER = well;
+        blue.enabled = false; // its own talk is the test above's: here only its Breathe event is sent
         Host.Frame();
 
         Press();
         Assert.False(talk.Panel.activeSelf);
-        well.Starttalk = true; // as BLUE_JAKET_UP's Breathe event sets it
+        blue.SendMessage("Breathe");
         Press();
         Assert.Equal("Blue Jacket", talk.NameText.text);
         Assert.True(well.KOLODEC_UP_VIEW.activeSelf);

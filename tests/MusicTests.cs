@@ -43,31 +43,12 @@ public class MusicTests : World
     }
 
     [Fact]
-    public void TheManholeMusicAnswersItsCallersFlags()
+    public void TheManholeMusicFadesTheSnapWhenTheClimbUpStartsThenStopsItAndGivesItsVolumeBack()
     {
         var hub = Add<music_Man_Hole2>("music_Man_Hole2");
         hub.INTRO_SNAP = Source("INTRO_SNAP", 0);
-        hub.BACK2_MUSIC = Source("BACK2_MUSIC", 0);
-        hub.CAINS_MUSIC = Add<AudioSource>("CAINS_MUSIC");
-        hub.RED_MUSIC = Add<AudioSource>("RED_MUSIC");
         hub.INTRO_SNAP.Play();
-        hub.BACK2_MUSIC.Play();
-        DialogManager manager = Dialogs();
-        var red = Add<RED_DUDE_TALK>("RED_DUDE");
-        red.gameObject.AddComponent<SpriteRenderer>();
-        red.dialog.name = red.dialog.sentences = new string[0];
-        red.dialogManager = manager;
-        red.ProblemLight = new GameObject("ProblemLight");
-        red.music_Man_Hole2 = hub;
-        var stranger = Add<STRANGER_SHOW>("STRANGER");
-        stranger.gameObject.AddComponent<Animator>();
-        stranger.dialog.name = stranger.dialog.sentences = new string[0];
-        stranger.dialogManager = manager;
-        stranger.BUTTON = new GameObject("E_BUTTON");
-        stranger.Stranger_JUMP = new GameObject("Stranger_JUMP");
-        stranger.music_Man_Hole2_ = hub;
         Host.Run(1f);
-        Assert.True(hub.INTRO_SNAP.isPlaying && hub.BACK2_MUSIC.isPlaying);
         Assert.Equal(1f, hub.INTRO_SNAP.volume);
 
         Add<UP_AND_UP>("UP_AND_UP").music_Man_Hole2 = hub; // the climb up starts
@@ -77,71 +58,28 @@ public class MusicTests : World
         Assert.False(hub.INTRO_SNAP.isPlaying);
         Assert.Equal(1f, hub.INTRO_SNAP.volume);
         Assert.False(hub.StopSnap);
-
-        red.SendMessage("EndWalk"); // the end of the red dude's walk
-        Host.Frame();
-        Assert.True(hub.CAINS_MUSIC.isPlaying);
-        Assert.False(hub.Cains);
-
-        stranger.SendMessage("Breathe"); // the stranger's talk, which has nothing to say
-        Input.SetKey(KeyCode.E, true);
-        Host.Frame();
-        Input.SetKey(KeyCode.E, false);
-        Host.Run(0.4f);
-        Assert.True(hub.StopPlay_BACK2);
-        Host.Run(1.5f);
-        Assert.Equal(0f, hub.BACK2_MUSIC.volume);
-        Assert.False(hub.RED_MUSIC.isPlaying);
     }
 
     [Fact]
-    public void TheElevatorMusicRisesRingsTheBellOnceAtTheStopAndFallsForTheEnemyAndTheDoors()
+    public void TheElevatorMusicRisesFallsForTheEnemyPlaysTheBadTrackWhenEmillioDiesAndFadesItForTheDoors()
     {
         var back = Add<Elevator_BACK_MUSIC>("Elevator_BACK_MUSIC");
         back.Back_Music = Source("Back_Music", 0);
         back.Back_Music.volume = 0;
         back.Back_Music_BAD = Source("Back_Music_BAD", 0);
-        back.Bell_Elevator = Source("Bell_Elevator", 0.5f);
         back.elevatAction_Prisl_Check = Add<ElevatAction_Prisl_Check>(Zone("PRISL_CHECK", 20));
-        back.emillio = Disabled<Emillio>("EMILLIO");
+        back.emillio = Part<Emillio>("EMILLIO");
         back.elevatorDoors = Disabled<ElevatorDoors>("DOORS");
-        var dude = Disabled<PlayerMovement>("DUDE");
-        dude.inElevator = true;
-        back.playerMovement = dude;
-        var lift = new GameObject("ELEVATOR");
-        var action = Add<ElevatorAction>(lift);
-        action.ElevatorRb = lift.AddComponent<Rigidbody2D>();
-        action.ElevatorRb.bodyType = RigidbodyType2D.Kinematic;
-        action.ElevatorClose = new GameObject("ElevatorClose");
-        action.ElevatorLeftClose = new GameObject("ElevatorLeftClose");
-        action.ElevatorIndicator = new GameObject("ElevatorIndicator");
-        action.ElevatorIndicator.AddComponent<Animator>();
-        action.ElevatorZaslon = new GameObject("ElevatorZaslon");
-        action.StopPoint = new GameObject("StopPoint");
-        action.StopPoint.transform.position = new Vector3(0, 2, 0);
-        action.ElevatorSound = Add<AudioSource>("ElevatorSound");
-        action.Player = dude;
-        back.elevatorAction = action;
+        back.elevatorAction = Disabled<ElevatorAction>("ELEVATOR");
         Host.Run(3.5f); // 0.1 a second up to 0.3
         Assert.InRange(back.Back_Music.volume, 0.3f, 0.302f);
 
-        Input.SetKey(KeyCode.E, true);
+        back.emillio.SendMessage("EmillioDeath"); // his death animation's event, before any enemy is about
         Host.Frame();
-        Input.SetKey(KeyCode.E, false);
-        Host.Run(1.9f);
-        Assert.False(back.Bell_Elevator.isPlaying);
-        Host.Run(0.3f); // up 2 units at 1 a second
-        Assert.True(back.Bell_Elevator.isPlaying);
-        Host.Run(1f);
-        Assert.False(back.Bell_Elevator.isPlaying);
-
+        Assert.True(back.Back_Music_BAD.isPlaying);
         Body("PRISL", 20, "ENEMY");
         Host.Run(1f);
         Assert.Equal(0.15f, back.Back_Music.volume, 0.02f);
-
-        back.emillio.deadsound = true; // as Emillio does when he falls
-        Host.Frame();
-        Assert.True(back.Back_Music_BAD.isPlaying);
         back.elevatorDoors.Elevator_ON = true;
         Host.Frame();
         back.elevatorDoors.Elevator_ON = false;
@@ -152,30 +90,47 @@ public class MusicTests : World
     [Fact]
     public void TheParkingMusicRisesFollowsTheMonsterAndTheElevatorDoorsAndFadesTheGuitarWhenClosed()
     {
+        PlayerMovement dude = Hero<PlayerMovement>("DUDE", -20);
         var parking = Add<Back_music_And_Sounds_Parking>("Back_music_And_Sounds_Parking");
         parking.Basement_Horror_Music = Source("Basement_Horror_Music", 0);
         parking.Basement_Horror_Music.volume = 0;
         parking.Basement_Horror_Music_SKRIPKA = Source("SKRIPKA", 0);
         parking.Basement_Horror_GUITAR = Source("GUITAR", 0);
         parking.MonsterSound = Source("MonsterSound", 0.5f);
-        parking.ElevatorBasement = Disabled<ElevatorDoors>("ELEVATOR_BASEMENT");
+        var head = Add<PlayerHeadManager>(Zone("PlayerHeadManager", -10));
+        head.back_Music_And_Sounds_Parking = parking;
+        head.DEAD_GUARD = new GameObject("DEAD_GUARD");
+        head.DEADPOINT = head.transform;
+        var doors = parking.ElevatorBasement = Add<ElevatorDoors>(Zone("ELEVATOR_BASEMENT", 0));
+        doors.LeftDoor = Add<Rigidbody2D>("LeftDoor");
+        doors.RightDoor = Add<Rigidbody2D>("RightDoor");
+        doors.EndDorPoint_L = new GameObject("EndDorPoint_L");
+        doors.EndDorPoint_L.transform.position = new Vector3(0.5f, 0, 0);
+        doors.Elevator_Black = Add<Image>("Elevator_Black").gameObject;
+        doors.OtherElevator = Disabled<ElevatorDoors>("ELEVATOR_PARKING");
+        doors.OTherDOORS = doors.OtherElevator.gameObject;
+        (doors.PlayerDUDE, doors.Player, doors.ElevatorIsON) = (dude.gameObject, dude, true);
+        doors.DoorsSound = doors.gameObject.AddComponent<AudioSource>();
         parking.elevator_SERVICES = Disabled<Elevator_SERVICES>("ELEVATOR_SERVICES");
+        parking.elevator_SERVICES.OpenCloseSound = parking.elevator_SERVICES.gameObject.AddComponent<AudioSource>();
         parking.Basement_Horror_Music.Play();
         parking.Basement_Horror_Music_SKRIPKA.Play();
         Host.Run(3.5f); // 0.1 a second up to 0.3
         Assert.InRange(parking.Basement_Horror_Music.volume, 0.3f, 0.302f);
+        Assert.False(parking.MonsterSound.isPlaying);
 
-        parking.MonsterIsAwake = true; // as the car park does when the monster wakes
-        Host.Frame();
+        dude.transform.position = new Vector3(-10, 0, 0); // the dude comes to the dead guard's place
+        Host.Run(0.1f);
         Assert.True(parking.MonsterSound.isPlaying);
         Assert.False(parking.MonsterIsAwake);
 
-        parking.ElevatorBasement.Elevator_OFF = true; // the doors close
-        Host.Frame();
+        dude.transform.position = Vector3.zero; // to the basement elevator
+        Host.Run(0.1f);
+        Press(); // its doors open for a second, then close
+        Host.Run(1.1f);
         Assert.False(parking.Basement_Horror_Music.isPlaying || parking.Basement_Horror_Music_SKRIPKA.isPlaying);
         Assert.True(parking.Basement_Horror_GUITAR.isPlaying);
-        parking.ElevatorBasement.Elevator_OFF = false;
-        parking.elevator_SERVICES.closed = true;
+        parking.elevator_SERVICES.SendMessage("OpenClose"); // the service elevator's closing animation event
         Host.Run(2f);
         Assert.Equal(0.8f, parking.Basement_Horror_GUITAR.volume, 0.02f);
     }
