@@ -7,15 +7,15 @@ public class DevicesAndPickupsTests : World
     [Fact]
     public void TheThrownBatteryAndTheRepairButtonMakeTheRedButtonOpenTheWayUp()
     {
-        GameObject panel = new GameObject("PANEL"), fixedPanel = Off("FIXED_PANEL"), upAndPush = Off("UP_AND_PUSH_2");
+        GameObject panel = new GameObject("PANEL"), fixedPanel = Hidden("FIXED_PANEL"), upAndPush = Hidden("UP_AND_PUSH_2");
         var thrower = Add<Battery_Thrower>("Battery_Thrower");
-        thrower.Battery = Off("Battery");
+        thrower.Battery = Hidden("Battery");
         thrower.Battary_THROW = new GameObject("Battary_THROW");
         (thrower.PANEL, thrower.FIXED_PANEL, thrower.UP_AND_PUSH_2) = (panel, fixedPanel, upAndPush);
         var red = Add<Pannel_Button>("Pannel_Button");
         red.Button_sound = red.gameObject.AddComponent<AudioSource>();
         red.Button_fixed = red.gameObject.AddComponent<AudioSource>();
-        red.UP = Off("UP");
+        red.UP = Hidden("UP");
         (red.PANEL, red.UP_AND_PUSH_2) = (panel, upAndPush);
         var repair = Add<Panel_Buttons_3>("Panel_Buttons_3");
         repair.Button_sound2 = repair.gameObject.AddComponent<AudioSource>();
@@ -55,7 +55,7 @@ public class DevicesAndPickupsTests : World
     public void AFullPowerSupportOpensOnEAndHandsItsItemOverOnceThroughItsEvents()
     {
         PlayerMovement dude = Hero<PlayerMovement>("DUDE");
-        var supply = Add<FullPowerSupport>(Trigger("PowerSupport"));
+        var supply = Add<FullPowerSupport>(Zone("PowerSupport", 0));
         Animator anim = supply.gameObject.AddComponent<Animator>();
         supply.PlayerMove = dude;
         supply.Player = dude.gameObject;
@@ -89,7 +89,7 @@ public class DevicesAndPickupsTests : World
     public void AnEmptyPowerSupportOpensOnEAndClosesWhenThePlayerLeaves()
     {
         PlayerMovement dude = Hero<PlayerMovement>("DUDE");
-        var supply = Add<EmptyPwerSupport>(Trigger("PowerSupport"));
+        var supply = Add<EmptyPwerSupport>(Zone("PowerSupport", 0));
         Animator anim = supply.gameObject.AddComponent<Animator>();
         supply.PlayerMove = dude;
         supply.OpenCloseSound = supply.gameObject.AddComponent<AudioSource>();
@@ -107,17 +107,17 @@ public class DevicesAndPickupsTests : World
     public void ThePowerKeyIsHandedOverByItsTakeEventAndPowerInHandShowsAndClosesThePower()
     {
         BAM_CONTROLLER bam = Hero<BAM_CONTROLLER>("BAM");
-        var key = Add<Power_KEY>(Trigger("Power_KEY"));
+        var key = Add<Power_KEY>(Zone("Power_KEY", 0));
         Animator anim = key.gameObject.AddComponent<Animator>();
         key.PlayerMove = bam;
         key.Player = bam.gameObject;
-        key.BUTTON = Off("BUTTON");
-        key.KEY_SCENE = Off("KEY_SCENE");
-        key.KEY_UI = Off("KEY_UI");
+        key.BUTTON = Hidden("BUTTON");
+        key.KEY_SCENE = Hidden("KEY_SCENE");
+        key.KEY_UI = Hidden("KEY_UI");
         key.OpenCloseSound = key.gameObject.AddComponent<AudioSource>();
         key.TakeSound = key.gameObject.AddComponent<AudioSource>();
         var hand = Add<Power_in_Hand>("Power_in_Hand");
-        hand.Power = Off("Power");
+        hand.Power = Hidden("Power");
         hand.PowerOpened = new GameObject("PowerOpened");
         Animator opened = hand.PowerOpened.AddComponent<Animator>();
         Host.Run(0.1f);
@@ -144,7 +144,7 @@ public class DevicesAndPickupsTests : World
     public void TakeAndDisappearHidesTheThingAfterTwoSecondsAndFreesThePlayerSoonAfter()
     {
         PlayerMovement dude = Hero<PlayerMovement>("DUDE");
-        var thing = Add<TakeAndDesapear>(Trigger("Card"));
+        var thing = Add<TakeAndDesapear>(Zone("Card", 0));
         SpriteRenderer sprite = thing.gameObject.AddComponent<SpriteRenderer>();
         thing.PlayerMove = dude;
         thing.Player = dude.gameObject;
@@ -174,10 +174,10 @@ public class DevicesAndPickupsTests : World
     {
         BAM_CONTROLLER bam = Hero<BAM_CONTROLLER>("BAM");
         DialogManager talk = Dialogs();
-        var card = Add<TAKE_CARD>(Trigger("TAKE_CARD"));
+        var card = Add<TAKE_CARD>(Zone("TAKE_CARD", 0));
         card.dialog = new Dialog { name = new[] { "BAM" }, sentences = new[] { "A card." } };
         card.dialogManager = talk;
-        card.BUTTON = Off("BUTTON");
+        card.BUTTON = Hidden("BUTTON");
         card.Player = bam.gameObject;
         card.playerMovement = bam;
         Host.Run(0.1f);
@@ -203,8 +203,8 @@ public class DevicesAndPickupsTests : World
     public void TheMonsterPickupPlaysItsSoundsAndShakesTheDoorOnce()
     {
         BAM_CONTROLLER bam = Hero<BAM_CONTROLLER>("BAM");
-        var pickup = Add<MONSTER_IS_ON>(Trigger("MONSTER_IS_ON"));
-        pickup.BUTTON = Off("BUTTON");
+        var pickup = Add<MONSTER_IS_ON>(Zone("MONSTER_IS_ON", 0));
+        pickup.BUTTON = Hidden("BUTTON");
         pickup.PICKUP = pickup.gameObject.AddComponent<AudioSource>();
         pickup.YOURTURN = pickup.gameObject.AddComponent<AudioSource>();
         pickup._SHAKE = Add<Broken_DOOR_SHAKE>("BrokenDoor");
@@ -230,8 +230,8 @@ public class DevicesAndPickupsTests : World
     public void TheSinkLiftsThePlayerForWashingAndPutsItBackAfterThreeAndAHalfSeconds()
     {
         BAM_CONTROLLER bam = Hero<BAM_CONTROLLER>("BAM");
-        var sink = Add<Toilet_Rakovina>(Trigger("Toilet_Rakovina"));
-        sink.BUTTON = Off("BUTTON");
+        var sink = Add<Toilet_Rakovina>(Zone("Toilet_Rakovina", 0));
+        sink.BUTTON = Hidden("BUTTON");
         sink.Player = bam.gameObject;
         sink.playerMovement = bam;
         sink.ToiletSound = sink.gameObject.AddComponent<AudioSource>();
@@ -260,27 +260,4 @@ public class DevicesAndPickupsTests : World
         player.transform.position = new Vector3(x, player.transform.position.y);
         Host.Run(0.05f);
     }
-
-    static GameObject Off(string name)
-    {
-        var go = new GameObject(name);
-        go.SetActive(false);
-        return go;
-    }
-
-    static GameObject Trigger(string name)
-    {
-        var go = new GameObject(name);
-        go.AddComponent<BoxCollider2D>().isTrigger = true;
-        return go;
-    }
-
-    /// <summary>A part of the scene that this test does not run: its fields are read, nothing more.</summary>
-    static T Idle<T>() where T : MonoBehaviour
-    {
-        T c = Add<T>(typeof(T).Name);
-        c.enabled = false;
-        return c;
-    }
-
 }

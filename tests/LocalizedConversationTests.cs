@@ -274,13 +274,6 @@ public class LocalizedConversationTests : World
         return music;
     }
 
-    static GameObject Hidden(string name)
-    {
-        var go = new GameObject(name);
-        go.SetActive(false);
-        return go;
-    }
-
     static void Say(Dialog dialog, string[] names, params string[] sentences)
     {
         dialog.name = names;

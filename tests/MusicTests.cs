@@ -69,15 +69,15 @@ public class MusicTests : World
         back.Back_Music_BAD = Source("Back_Music_BAD", 0);
         back.elevatAction_Prisl_Check = Add<ElevatAction_Prisl_Check>(Zone("PRISL_CHECK", 20));
         back.emillio = Part<Emillio>("EMILLIO");
-        back.elevatorDoors = Disabled<ElevatorDoors>("DOORS");
-        back.elevatorAction = Disabled<ElevatorAction>("ELEVATOR");
+        back.elevatorDoors = Idle<ElevatorDoors>(new GameObject("DOORS"));
+        back.elevatorAction = Idle<ElevatorAction>(new GameObject("ELEVATOR"));
         Host.Run(3.5f); // 0.1 a second up to 0.3
         Assert.InRange(back.Back_Music.volume, 0.3f, 0.302f);
 
         back.emillio.SendMessage("EmillioDeath"); // his death animation's event, before any enemy is about
         Host.Frame();
         Assert.True(back.Back_Music_BAD.isPlaying);
-        Body("PRISL", 20, "ENEMY");
+        Body("PRISL", 20, tag: "ENEMY");
         Host.Run(1f);
         Assert.Equal(0.15f, back.Back_Music.volume, 0.02f);
         back.elevatorDoors.Elevator_ON = true;
@@ -107,11 +107,11 @@ public class MusicTests : World
         doors.EndDorPoint_L = new GameObject("EndDorPoint_L");
         doors.EndDorPoint_L.transform.position = new Vector3(0.5f, 0, 0);
         doors.Elevator_Black = Add<Image>("Elevator_Black").gameObject;
-        doors.OtherElevator = Disabled<ElevatorDoors>("ELEVATOR_PARKING");
+        doors.OtherElevator = Idle<ElevatorDoors>(new GameObject("ELEVATOR_PARKING"));
         doors.OTherDOORS = doors.OtherElevator.gameObject;
         (doors.PlayerDUDE, doors.Player, doors.ElevatorIsON) = (dude.gameObject, dude, true);
         doors.DoorsSound = doors.gameObject.AddComponent<AudioSource>();
-        parking.elevator_SERVICES = Disabled<Elevator_SERVICES>("ELEVATOR_SERVICES");
+        parking.elevator_SERVICES = Idle<Elevator_SERVICES>(new GameObject("ELEVATOR_SERVICES"));
         parking.elevator_SERVICES.OpenCloseSound = parking.elevator_SERVICES.gameObject.AddComponent<AudioSource>();
         parking.Basement_Horror_Music.Play();
         parking.Basement_Horror_Music_SKRIPKA.Play();
@@ -172,28 +172,5 @@ public class MusicTests : World
         var source = Add<AudioSource>(name);
         if (seconds > 0) source.clip = Clip(seconds);
         return source;
-    }
-
-    static T Disabled<T>(string name) where T : Behaviour
-    {
-        T c = Add<T>(name);
-        c.enabled = false; // another job's script: here only its flags are read and written
-        return c;
-    }
-
-    static GameObject Zone(string name, float x)
-    {
-        var go = new GameObject(name);
-        go.transform.position = new Vector3(x, 0, 0);
-        go.AddComponent<BoxCollider2D>().isTrigger = true;
-        return go;
-    }
-
-    static void Body(string name, float x, string tag)
-    {
-        var go = new GameObject(name) { tag = tag };
-        go.transform.position = new Vector3(x, 0, 0);
-        go.AddComponent<BoxCollider2D>();
-        go.AddComponent<Rigidbody2D>().gravityScale = 0;
     }
 }
