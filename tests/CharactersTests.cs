@@ -178,31 +178,6 @@ public class CharactersTests : World
 
     // ---- the scene ----
 
-    /// <summary>
-    /// A character as its scene holds it: a body (no gravity: no ground here; some drag), an
-    /// animator and sprite, every body, animator and sound field pointed at its own, free to move,
-    /// and a walking force where the inspector gives it.
-    /// </summary>
-    static T Character<T>() where T : MonoBehaviour
-    {
-        var go = new GameObject(typeof(T).Name);
-        var rb = go.AddComponent<Rigidbody2D>();
-        rb.gravityScale = 0;
-        rb.drag = 10;
-        var animator = go.AddComponent<Animator>();
-        go.AddComponent<SpriteRenderer>();
-        T c = Add<T>(go);
-        foreach (var f in typeof(T).GetFields())
-        {
-            if (f.FieldType == typeof(Rigidbody2D)) f.SetValue(c, rb);
-            else if (f.FieldType == typeof(Animator)) f.SetValue(c, animator);
-            else if (f.FieldType == typeof(AudioSource)) f.SetValue(c, go.AddComponent<AudioSource>());
-            else if (f.Name == "CanMove") f.SetValue(c, true);
-            else if (f.Name == "MoveSpeed" && (float)f.GetValue(c) == 0) f.SetValue(c, 65f);
-        }
-        return c;
-    }
-
     /// <summary>The mouse 300 pixels from the middle of the screen at that angle.</summary>
     static Vector3 Aim(float degrees) =>
         new Vector3(960 + 300 * Mathf.Cos(degrees * Mathf.Deg2Rad), 540 + 300 * Mathf.Sin(degrees * Mathf.Deg2Rad), 0);

@@ -76,19 +76,13 @@ public class InternAndSwatTests : World
     [Fact]
     public void SwatClimbsTheCommanderLeadsAndTheSquadFollows()
     {
-        var climber = Body<SWAT_CLIMB_CONTROLLER>();
-        climber.rb = climber.GetComponent<Rigidbody2D>();
-        climber.CanMove = true;
-        climber.STEP = climber.gameObject.AddComponent<AudioSource>();
-        var commander = Body<COMMANDER_CONTROLLER>();
-        commander.Animator = commander.GetComponent<Animator>();
+        var climber = Character<SWAT_CLIMB_CONTROLLER>();
+        var commander = Character<COMMANDER_CONTROLLER>(0);
         commander.Speed = 3;
-        var second = Body<SWAT_SECOND_MOVE>();
-        second.rb = second.GetComponent<Rigidbody2D>();
+        var second = Character<SWAT_SECOND_MOVE>(0);
         second.speed = 3;
         second.Commander = commander;
-        var swat = Body<SWAT_CONTROLL>();
-        swat.rb = swat.GetComponent<Rigidbody2D>();
+        var swat = Character<SWAT_CONTROLL>(0);
         swat.speed = 2;
 
         Input.SetAxis("Horizontal", 1);
@@ -121,28 +115,12 @@ public class InternAndSwatTests : World
 
     static STAZHER_CONTROLLER Intern()
     {
-        STAZHER_CONTROLLER s = Body<STAZHER_CONTROLLER>();
-        s.rb = s.GetComponent<Rigidbody2D>();
-        s.rb.drag = 10;
-        s.Animator = s.GetComponent<Animator>();
+        STAZHER_CONTROLLER s = Character<STAZHER_CONTROLLER>();
         s.MoveSpeed = 100;
-        s.CanMove = true;
         s.FirePoint = new GameObject("FirePoint").transform;
         s.FirePoint.SetParent(s.transform, false);
         s.Bullet = Prefab("Bullet");
         s.SplashShoot = Prefab("SplashShoot");
-        s.STEP = s.gameObject.AddComponent<AudioSource>();
-        s.GunShootSound = s.gameObject.AddComponent<AudioSource>();
-        s.reloadGUN = s.gameObject.AddComponent<AudioSource>();
         return s;
-    }
-
-    /// <summary>A character with its body (no gravity: no ground here) and animator.</summary>
-    static T Body<T>() where T : MonoBehaviour
-    {
-        var go = new GameObject(typeof(T).Name);
-        go.AddComponent<Rigidbody2D>().gravityScale = 0;
-        go.AddComponent<Animator>();
-        return Add<T>(go);
     }
 }

@@ -113,6 +113,31 @@ public abstract class World : IDisposable
         return c;
     }
 
+    /// <summary>
+    /// A character as its scene holds it: a body (no gravity: no ground here; the drag given), an
+    /// animator and sprite, every body, animator and sound field pointed at its own, free to move,
+    /// and a walking force where the inspector gives it.
+    /// </summary>
+    protected static T Character<T>(float drag = 10) where T : MonoBehaviour
+    {
+        var go = new GameObject(typeof(T).Name);
+        var rb = go.AddComponent<Rigidbody2D>();
+        rb.gravityScale = 0;
+        rb.drag = drag;
+        var animator = go.AddComponent<Animator>();
+        go.AddComponent<SpriteRenderer>();
+        T c = Add<T>(go);
+        foreach (var f in typeof(T).GetFields())
+        {
+            if (f.FieldType == typeof(Rigidbody2D)) f.SetValue(c, rb);
+            else if (f.FieldType == typeof(Animator)) f.SetValue(c, animator);
+            else if (f.FieldType == typeof(AudioSource)) f.SetValue(c, go.AddComponent<AudioSource>());
+            else if (f.Name == "CanMove") f.SetValue(c, true);
+            else if (f.Name == "MoveSpeed" && (float)f.GetValue(c) == 0) f.SetValue(c, 65f);
+        }
+        return c;
+    }
+
     /// <summary>An inactive object, as a scene holds what it shows later.</summary>
     protected static GameObject Hidden(string name)
     {
