@@ -106,7 +106,7 @@ public class MusicTests : World
         doors.RightDoor = Add<Rigidbody2D>("RightDoor");
         doors.EndDorPoint_L = new GameObject("EndDorPoint_L");
         doors.EndDorPoint_L.transform.position = new Vector3(0.5f, 0, 0);
-        doors.Elevator_Black = Add<Image>("Elevator_Black").gameObject;
+        doors.Elevator_Black = Black().gameObject;
         doors.OtherElevator = Idle<ElevatorDoors>(new GameObject("ELEVATOR_PARKING"));
         doors.OTherDOORS = doors.OtherElevator.gameObject;
         (doors.PlayerDUDE, doors.Player, doors.ElevatorIsON) = (dude.gameObject, dude, true);
@@ -149,7 +149,7 @@ public class MusicTests : World
         var opener = Add<OPENER>("OPENER");
         var openerMusic = opener.gameObject.AddComponent<AudioSource>();
         openerMusic.volume = 0;
-        opener.Elevator_Black = Add<Image>("Elevator_Black").gameObject;
+        opener.Elevator_Black = Black().gameObject;
         Host.Run(8f);
         Assert.InRange(fadeIn.Horror_Music.volume, 0.3f, 0.304f);
         Assert.Equal(0f, muter.Main_MUSIC.GetComponent<AudioSource>().volume);

@@ -283,7 +283,7 @@ public class SceneFlowTests : World
         stazher.Animator = player.gameObject.AddComponent<Animator>();
         stazher.CanMove = true;
         finner = Add<FINNER_UNIVERSAL>("FINNER");
-        finner.Elevator_Black = Add<Image>("Elevator_Black").gameObject;
+        finner.Elevator_Black = Black().gameObject;
         finner.Elevator_Black.GetComponent<Image>().color = Color.clear;
         finner.Horror_Music = Playing("Horror_Music").gameObject;
         finner.Player = player.gameObject;
