@@ -6,6 +6,7 @@ public class Active_by_finger : MonoBehaviour
     public Material GuardMaterial;
     public float blinkSpeed = 5f;
     public bool TimeToBlink;
+    private bool blinked;
 
     // Start is called before the first frame update
     void Start()
@@ -23,7 +24,12 @@ public class Active_by_finger : MonoBehaviour
             // Writes the shared Material asset, affecting every renderer using it; the shader sees
             // the clamped value.
             GuardMaterial.SetFloat("_GuardAmount", GuardAmount);
-            GuardAmount += 1;
+            // The blink adds one only on its first frame; after that the value eases back to 0.
+            if (blinked == false)
+            {
+                GuardAmount += 1;
+                blinked = true;
+            }
         }
     }
 }

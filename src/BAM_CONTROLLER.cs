@@ -39,6 +39,9 @@ public class BAM_CONTROLLER : MonoBehaviour
     public ParticleSystem GAS_SMOKE_Killer;
     public GameObject GAS_LIGHT;
     bool isGASSING;
+    // Presses and releases are caught in Update and kept for the next physics step, so one made
+    // on a frame without a step is not lost.
+    bool FireDown, FireUp, AimUp, ReloadDown;
 
 
     public bool GAS_IS_ON;
@@ -108,6 +111,10 @@ public class BAM_CONTROLLER : MonoBehaviour
 
         }
         direction = new Vector2(Input.GetAxisRaw("Horizontal"), 0);
+        if (Input.GetButtonDown("Fire1")) { FireDown = true; }
+        if (Input.GetButtonUp("Fire1")) { FireUp = true; }
+        if (Input.GetButtonUp("Fire2")) { AimUp = true; }
+        if (Input.GetKeyDown(KeyCode.R)) { ReloadDown = true; }
 
         
         Animator.SetFloat("Speed", System.Math.Abs(direction.x));
@@ -160,8 +167,8 @@ public class BAM_CONTROLLER : MonoBehaviour
         }
     }
     /// <summary>
-    /// Input is read here and not in Update, so GetButtonDown can be missed on frames without a
-    /// physics step.
+    /// Held buttons are read here; presses and releases come from Update through the flags above,
+    /// which are cleared at the end of each step.
     /// </summary>
     private void FixedUpdate()
     {
@@ -172,7 +179,7 @@ public class BAM_CONTROLLER : MonoBehaviour
 
 
         // Shoot
-        if (Input.GetButtonDown("Fire1") && !dead && CanMove && HaveGUN && isAiming && isShooting && GAS_IS_ON == false && BulletsNum > 0)
+        if (FireDown && !dead && CanMove && HaveGUN && isAiming && isShooting && GAS_IS_ON == false && BulletsNum > 0)
         {
 
 
@@ -189,21 +196,22 @@ public class BAM_CONTROLLER : MonoBehaviour
 
         // RELOAD
 
-        if (BulletsNum == 0)
+        // Once the reload animation runs, the empty magazine does not start it again.
+        if (BulletsNum == 0 && Animator.GetBool("Reload") == false)
         {
             StartReload();
         }
 
-        if (Input.GetKeyDown(KeyCode.R) && HaveGUN && GAS_IS_ON == false)
+        if (ReloadDown && HaveGUN && GAS_IS_ON == false)
         {
             StartReload();
         }
 
 
 
-        // Same pattern for gas: StartReloadGAS repeats while the tank is at 0, and nothing shown
-        // refills GASNum.
-        if (GASNum == 0)
+        // For gas, StartReloadGAS repeats while the tank is at 0, but only with the gas gun on, so
+        // an empty tank does not keep the pistol from shooting.
+        if (GASNum == 0 && GAS_IS_ON)
         {
             StartReloadGAS();
         }
@@ -231,7 +239,7 @@ public class BAM_CONTROLLER : MonoBehaviour
 
 
         }
-        if (Input.GetButtonUp("Fire2") && !dead && !inHiddingZone && !isHidding && CanMove && HaveGUN)
+        if (AimUp && !dead && HaveGUN)
         {
             Animator.SetBool("Aiming", false);
 
@@ -270,7 +278,7 @@ public class BAM_CONTROLLER : MonoBehaviour
             isGASSING = false;
         }
 
-        if (Input.GetButtonUp("Fire1") && !dead && CanMove && HaveGUN && isAiming && GAS_IS_ON == true)
+        if (FireUp && !dead && CanMove && HaveGUN && isAiming && GAS_IS_ON == true)
         {
 
             GAS_SMOKE.Stop();
@@ -320,6 +328,7 @@ public class BAM_CONTROLLER : MonoBehaviour
         {
             gAS_SMIKE_AIM.DIRECTION = 2;
         }
+        FireDown = FireUp = AimUp = ReloadDown = false;
 
 
 
@@ -396,9 +405,9 @@ public class BAM_CONTROLLER : MonoBehaviour
         }
         // The alpha goes up by 0.9 per second, so a clear image reaches full black in about 1.1 s.
         ElevatorImageAlpha.color = new Color(ElevatorImageAlpha.color.r, ElevatorImageAlpha.color.g, ElevatorImageAlpha.color.b, ElevatorImageAlpha.color.a + 0.9f * Time.deltaTime);
-        // This check passes on every frame while alpha stays at 1 or more, so a new Resetter
-        // starts each frame until dead is cleared.
-        if (ElevatorImageAlpha.color.a >= 1)
+        // Elevator_Black_Alpha turns 1 here, so one Resetter starts per fade; the respawn's
+        // fade-out sets it back to 0.
+        if (ElevatorImageAlpha.color.a >= 1 && Elevator_Black_Alpha == 0)
         {
             Elevator_Black_Alpha = 1;
             StartCoroutine(Resetter());

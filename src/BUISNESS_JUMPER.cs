@@ -105,6 +105,7 @@ public class BUISNESS_JUMPER : MonoBehaviour
              // Clears the flags on both sides so either jumper can be used again.
              StartFromOtherFlour = false;
              Other_Jumper_Scr.StartJump = false;
+             Other_Jumper_Scr.Elevator_Black_Alpha = 0;
              StartJump = false;
          }
     }

@@ -45,12 +45,16 @@ public class Back_music_And_Sounds_Parking : MonoBehaviour
           MonsterIsAwake = false;
         }
 
-        // Runs on every frame while the flag is set, so the guitar track is restarted each frame.
+        // Runs on every frame while the flag is set, so the guitar track is started only when it
+        // is not already playing.
         if (ElevatorBasement.Elevator_OFF) 
         {
          Basement_Horror_Music.Stop();
          Basement_Horror_Music_SKRIPKA.Stop();
-         Basement_Horror_GUITAR.Play();
+         if (Basement_Horror_GUITAR.isPlaying == false)
+         {
+          Basement_Horror_GUITAR.Play();
+         }
         }
 
         if (elevator_SERVICES.closed) 

@@ -15,7 +15,11 @@ public class Bullet : MonoBehaviour
 
     void Update()
     {
-
+        // A bullet that hits nothing is removed at DeadTime, two seconds after it was fired.
+        if (Time.time > DeadTime)
+        {
+            Destroy(gameObject);
+        }
     }
     void OnTriggerEnter2D(Collider2D HitInfo) // столкновение пули с объектом
     {
@@ -42,12 +46,12 @@ public class Bullet : MonoBehaviour
         //enemy1
         if (addamage1 != null)
         {
-            // The first block decides most outcomes: a hit that is not Enemy1 is destroyed here or
-            // returns, unless tagged ENEMYCLONE.
+            // The first block decides most outcomes: a hit that is not Enemy1 is destroyed here,
+            // unless tagged ENEMYCLONE.
             addamage1.TakeDamage(30);
             Destroy(gameObject);
         }
-        else
+        else if (!HitInfo.CompareTag("ENEMYCLONE"))
         {
             // ENEMYCLONE is skipped here, so a clone without Enemy1 falls through to the next
             // blocks instead of consuming the bullet.
@@ -63,7 +67,7 @@ public class Bullet : MonoBehaviour
             addamage6.TakeDamage(55);
             Destroy(gameObject);
         }
-        else
+        else if (!HitInfo.CompareTag("ENEMYCLONE"))
         {
             if (HitInfo.CompareTag("ENEMYCLONE") || HitInfo.CompareTag("bounds") || HitInfo.CompareTag("Mover") || HitInfo.CompareTag("Flipper"))
             {
@@ -80,7 +84,7 @@ public class Bullet : MonoBehaviour
             addamage2.bulletPoint = new Vector3(transform.position.x, transform.position.y, transform.position.z);
             Destroy(gameObject);
         }
-        else
+        else if (!HitInfo.CompareTag("ENEMYCLONE"))
         {
             if (HitInfo.CompareTag("ENEMYCLONE") || HitInfo.CompareTag("bounds") || HitInfo.CompareTag("Mover") || HitInfo.CompareTag("Flipper"))
             {
@@ -94,7 +98,7 @@ public class Bullet : MonoBehaviour
             addamage4.TakeDamage(30);
             Destroy(gameObject);
         }
-        else
+        else if (!HitInfo.CompareTag("ENEMYCLONE"))
         {
             if (HitInfo.CompareTag("ENEMYCLONE") || HitInfo.CompareTag("bounds") || HitInfo.CompareTag("Mover") || HitInfo.CompareTag("Flipper"))
             {
@@ -108,7 +112,7 @@ public class Bullet : MonoBehaviour
             addamage5.TakeDamage(30);
             Destroy(gameObject);
         }
-        else
+        else if (!HitInfo.CompareTag("ENEMYCLONE"))
         {
             if (HitInfo.CompareTag("ENEMYCLONE") || HitInfo.CompareTag("bounds") || HitInfo.CompareTag("Mover") || HitInfo.CompareTag("Flipper"))
             {
@@ -124,7 +128,7 @@ public class Bullet : MonoBehaviour
             addamage7.TakeDamage(10);
             Destroy(gameObject);
         }
-        else
+        else if (!HitInfo.CompareTag("ENEMYCLONE"))
         {
             if (HitInfo.CompareTag("ENEMYCLONE") || HitInfo.CompareTag("bounds") || HitInfo.CompareTag("Mover") || HitInfo.CompareTag("Flipper"))
             {

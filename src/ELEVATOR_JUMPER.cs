@@ -93,6 +93,7 @@ public class ELEVATOR_JUMPER : MonoBehaviour
             Elevator_Black_Alpha = 0;
             StartFromOtherFlour = false;
             Other_Jumper_Scr.StartJump = false;
+            Other_Jumper_Scr.Elevator_Black_Alpha = 0;
             StartJump = false;
         }
     }

@@ -194,8 +194,11 @@ public class ElevatorDoors : MonoBehaviour
     {
         if (NextSceneGates == false)
         {
-            // The door sound is started again on every frame of the fade-out.
-            DoorsSound.Play();
+            // The door sound runs on every frame of the fade-out, but is not restarted while it plays.
+            if (DoorsSound.isPlaying == false)
+            {
+                DoorsSound.Play();
+            }
             if (Elevator_Black_Alpha == 1)
             {
                 PlayerDUDE.GetComponent<Animator>().SetBool("Talk", false);

@@ -23,6 +23,8 @@ public class EyeActivator : MonoBehaviour
     {
         if(TalkInfo.CompareTag("Player"))
         {
+            // Coming back in cancels the close timer of the last exit.
+            StopAllCoroutines();
             EYE.GetComponent<Animator>().SetBool("Open", true);
             EYE.GetComponent<Animator>().SetBool("Close", false);
         }
@@ -32,8 +34,7 @@ public class EyeActivator : MonoBehaviour
     {
         if(TalkInfo.CompareTag("Player"))
         {
-            // Each exit starts its own coroutine, so re-entering within two seconds still gets
-            // closed by the earlier timer.
+            // Each exit starts its own coroutine; re-entering within two seconds stops it.
             StartCoroutine(CloseEYE());
         }
         

@@ -25,8 +25,9 @@ public class FRESER_CHECK : MonoBehaviour
         if(TalkInfo.name == "FRESER")
         {
             Wood.SetActive(true);
-            // Every entry starts a new timer, so an earlier timer can hide Wood before 25 seconds
-            // after a later entry.
+            // Every entry starts a new timer and stops the earlier one, so Wood stays 25 seconds
+            // after the latest entry.
+            StopAllCoroutines();
             StartCoroutine(DestroyWood());
         }
         

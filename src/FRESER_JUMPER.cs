@@ -78,6 +78,9 @@ public class FRESER_JUMPER : MonoBehaviour
             // Both jumpers must share the same Elevator_Black image, or the fade-in starts from a
             // different alpha.
             Other_Jumper_Scr.StartFromOtherFlour = true;
+            // Each jump goes into or out of the toilet; inTOILET disables flipping in
+            // FRESER_CONTROLLER.
+            Player.inTOILET = !Player.inTOILET;
             if(PlayerDUDE.name == "FRESER")
             {
                 _MUSIC.PlayFraser = true;
@@ -96,9 +99,6 @@ public class FRESER_JUMPER : MonoBehaviour
 		{
             Player.CanMove = true;
 		}
-        // Arriving always sets inTOILET, which disables flipping in FRESER_CONTROLLER, even when
-        // coming back.
-        Player.inTOILET = true;
         PlayerDUDE.GetComponent<Animator>().SetBool("Idle", false);
         ElevatorImageAlpha = Elevator_Black.GetComponent<Image>();
         //alpha min
@@ -109,8 +109,9 @@ public class FRESER_JUMPER : MonoBehaviour
 		{
             Elevator_Black_Alpha = 0;
             StartFromOtherFlour = false;
-            // Clears the sending jumper's flag to be sure it does not fade again.
+            // Clears the sending jumper's flags, so it does not fade again and takes E once more.
             Other_Jumper_Scr.StartJump = false;
+            Other_Jumper_Scr.Elevator_Black_Alpha = 0;
             // The player lands inside this trigger without a new enter event, so they must leave
             // and re-enter to jump again.
             PlayerIsHere = false;

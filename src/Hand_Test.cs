@@ -141,9 +141,9 @@ void Start()
             BulletsNum--;
 
         }
-        // At zero this runs every frame, restarting the reload sound until the animation refills
-        // the magazine.
-        if (BulletsNum == 0)
+        // At zero the reload starts once; its Reload flag holds it until the animation refills the
+        // magazine.
+        if (BulletsNum == 0 && Animator.GetBool("Reload") == false)
         {
             reloadGUN.Play();
             Animator.SetBool("Reload", true);

@@ -84,9 +84,8 @@ public class I_DAVIS__TALK_2 : MonoBehaviour
             DialogTriggerNext();
             NextTime = 250;
         }
-        // END_TALK stops re-triggering, but this branch starts MusicUnMute again on every step
-        // while the flag stays set.
-        if (dialogManager.EndConversation)
+        // END_TALK stops re-triggering, and this branch sets it, so MusicUnMute starts once.
+        if (dialogManager.EndConversation && !END_TALK)
         {
             onetime = true;
             END_TALK = true;

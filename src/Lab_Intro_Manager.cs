@@ -28,7 +28,8 @@ public class Lab_Intro_Manager : MonoBehaviour
 
 	private void Update()
 	{
-		if (Elevator_Black_Alpha == 1) //Если элеватор уже закрылся, нужно его начать открывать
+		// Once DUDE is here the fade-in below takes over, even if this fade-out has not finished.
+		if (Elevator_Black_Alpha == 1 && !dudeishere) //Если элеватор уже закрылся, нужно его начать открывать
 		{
 			Elevator_Black_OFF();
 

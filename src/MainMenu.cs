@@ -66,8 +66,9 @@ public class MainMenu : MonoBehaviour
     }
 
       void Update(){
-        // At 0.4 per second the music goes from 0 to 0.8 in about 2 seconds.
-        if (sceneisbegin == true && Horror_Music.volume < 0.8f){
+        // At 0.4 per second the music goes from 0 to 0.8 in about 2 seconds, unless Play or
+        // Resume starts the fade-out first.
+        if (sceneisbegin == true && sceneisend == false && Horror_Music.volume < 0.8f){
             Horror_Music.volume = Horror_Music.volume+0.4f*Time.deltaTime;}
         if (Horror_Music.volume >= 0.8f)
         {

@@ -21,8 +21,8 @@ public class MainMenu_MUSIC : MonoBehaviour
 
       void Update(){
         // Once volume has reached 0.8, sceneisbegin stays false, so a later drop never fades it
-        // back up.
-        if (sceneisbegin == true && Horror_Music.volume < 0.8f){
+        // back up; the fade-in also stops when sceneisend starts the fade-out.
+        if (sceneisbegin == true && sceneisend == false && Horror_Music.volume < 0.8f){
             Horror_Music.volume = Horror_Music.volume+0.4f*Time.deltaTime;}
         if (Horror_Music.volume >= 0.8f)
         {

@@ -46,7 +46,8 @@ public void PlayClickSound()
 
 
       void Update(){
-        if (sceneisbegin == true && Horror_Music.volume < 0.8f){
+        // The fade-in stops when a click starts the fade-out.
+        if (sceneisbegin == true && sceneisend == false && Horror_Music.volume < 0.8f){
             Horror_Music.volume = Horror_Music.volume+0.4f*Time.deltaTime;}
         if (Horror_Music.volume >= 0.8f)
         {

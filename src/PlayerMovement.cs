@@ -196,8 +196,9 @@ public class PlayerMovement : MonoBehaviour
         }
 
         // Because of CanMove, this reset does not run while hidden, since hiding sets CanMove to
-        // false. The hidden case is handled above.
-        if (Input.GetButtonUp("Fire2") == true && CanMove == true)
+        // false. The hidden case is handled above. A release during another lock is put through
+        // once the player can move again.
+        if (Input.GetButton("Fire2") == false && takeGun == true && CanMove == true)
         {
             GUN_BOY.SetActive(false);
             Player.GetComponent<SpriteRenderer>().enabled = true;
@@ -285,8 +286,9 @@ public class PlayerMovement : MonoBehaviour
             Animator.SetBool("isRUN", true);
             MoveSpeed = 300f;
         }
-        // Releasing Control returns to speed 85, but only while the player can move.
-        if (Input.GetKeyUp(KeyCode.LeftControl) && CanMove == true)
+        // Releasing Control returns to speed 85 while the player can move, or once a lock such as a
+        // talk ends.
+        if (Input.GetKey(KeyCode.LeftControl) == false && isRUN == true && CanMove == true)
         {
             isRUN = false;
             Animator.SetBool("isRUN", false);

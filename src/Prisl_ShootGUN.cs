@@ -35,6 +35,7 @@ public class Prisl_ShootGUN : MonoBehaviour
     private bool FacingRight;
     private int Flip_Check;
     private int shootsCount;
+    private bool reloading;
     public float blinkSpeed = 5f;
     public float PrislugaAmount = 0f; // Интерполируемое значение
     public Material PrislugaMaterial; // Материал для прислужного эффекта
@@ -103,11 +104,11 @@ public class Prisl_ShootGUN : MonoBehaviour
             }
         }
 
-        // This stays true every frame until the coroutine resets the count, so a new RELOADGUN
-        // coroutine starts each frame during the 4 seconds.
-        if (shootsCount == 2)
+        // This stays true every frame until the coroutine resets the count, so reloading keeps it
+        // to one RELOADGUN coroutine for the 4 seconds.
+        if (shootsCount == 2 && reloading == false)
         {
-            
+            reloading = true;
             StartCoroutine(RELOADGUN());
         }
 
@@ -172,11 +173,11 @@ public class Prisl_ShootGUN : MonoBehaviour
 
         if (IseePlayer == true && CharacterisLive == true && Player.isHidding == false)
         {
-            // Ray is cast before flipping, along the old facing, so it only turns if the player is
+            // Ray is cast before flipping, behind the old facing, so it only turns if the player is
             // on that ray.
             if ((FacingRight == true && Player.transform.position.x < transform.position.x) || (FacingRight == false && Player.transform.position.x > transform.position.x))
             {
-                RaycastHit2D[] rayBACK = Physics2D.RaycastAll(StartPoint.transform.position, Distance, 70f);
+                RaycastHit2D[] rayBACK = Physics2D.RaycastAll(StartPoint.transform.position, -Distance, 70f);
                 
                 for (int i = 0; i < rayBACK.Length; i++)
                 {
@@ -212,6 +213,7 @@ public class Prisl_ShootGUN : MonoBehaviour
     {
         yield return new WaitForSeconds(4);
         shootsCount = 0;
+        reloading = false;
     }
 
    

@@ -235,10 +235,10 @@ public class Prislignik_Moves_and_Fire : MonoBehaviour
 
         if (IseePlayer == true && CharacterisLive == true && PlayerToKil.GetComponent<PlayerMovement>().isHidding == false)
         {
-            // Turns only if the player lies on the 70-unit ray cast along the current facing.
+            // Turns only if the player lies on the 70-unit ray cast behind the current facing.
             if ((FacingRight == true && PlayerToKil.transform.position.x < transform.position.x) || (FacingRight == false && PlayerToKil.transform.position.x > transform.position.x))
             {
-                RaycastHit2D[] rayBACK = Physics2D.RaycastAll(StartPoint.transform.position, Distance, 70f);
+                RaycastHit2D[] rayBACK = Physics2D.RaycastAll(StartPoint.transform.position, DistanceBack, 70f);
 
                 for (int i = 0; i < rayBACK.Length; i++)
                 {

@@ -30,6 +30,7 @@ public class Prisluga_is_ugla : MonoBehaviour
     public bool beenHurted;
     public bool Prepare;
     private bool regularSpawn;
+    private bool goingBack;
 
     public int shootsCount;
 
@@ -171,8 +172,10 @@ public class Prisluga_is_ugla : MonoBehaviour
             Animator.SetBool("Prepared", true);
             Shoot();
         }
-        else if (IseePlayer == true && Prepare == true && CharacterisLive == true && shootsCount >= 2)
+        else if (IseePlayer == true && Prepare == true && CharacterisLive == true && shootsCount >= 2 && goingBack == false)
         {
+            // One GoBack at a time: it clears Prepare, which ends this branch until the next raise.
+            goingBack = true;
             StartCoroutine(GoBack());
         }
     }
@@ -185,6 +188,7 @@ public class Prisluga_is_ugla : MonoBehaviour
         Animator.SetBool("Prepared", false);
         Animator.SetBool("GunFire", false);
         Prepare = false;
+        goingBack = false;
         GetComponent<BoxCollider2D>().enabled = false;
         StartCoroutine(GoFont());
     }

@@ -14,6 +14,7 @@ public class RECEPT_COP_CONTROLLER : MonoBehaviour
     public GameObject BALCK_SCREEN;
     public bool FacingRight = true;
     private bool doit = true;
+    private bool FireDown;
 
     void Start()
     {
@@ -34,6 +35,10 @@ public class RECEPT_COP_CONTROLLER : MonoBehaviour
             direction = new Vector2(Input.GetAxisRaw("Horizontal"), 0f);
             Animator.SetFloat("Speed", System.Math.Abs(direction.x));
             GetComponent<Animator>().SetFloat("Direction", Input.GetAxisRaw("Horizontal"));
+            if (Input.GetButtonDown("Fire1"))
+            {
+                FireDown = true;
+            }
         }
     }
 
@@ -42,10 +47,11 @@ public class RECEPT_COP_CONTROLLER : MonoBehaviour
         if (CanMove)
         {
             GetComponent<Rigidbody2D>().velocity = new Vector2(direction.x * Speed, GetComponent<Rigidbody2D>().velocity.y);
-            // GetButtonDown is read in FixedUpdate, so a press can be missed or repeated depending
-            // on how physics steps line up with frames.
-            if (Input.GetButtonDown("Fire1"))
+            // The press is caught in Update and taken by the next physics step, so it is neither
+            // missed nor repeated however the steps line up with frames.
+            if (FireDown)
             {
+                FireDown = false;
                 Animator.SetTrigger("Shoot");
                 Instantiate(this.Bullet, FirePoint.position, FirePoint.rotation);
                 Instantiate(SplashShoot, FirePoint.position, FirePoint.rotation);

@@ -112,6 +112,7 @@ public class RUSSIAN_RELLETTE : MonoBehaviour
             
             SmokeSystem.Stop();
 
+            FirstTry = false;
             SecondTry = false;
             ThirdTry = false;
         }

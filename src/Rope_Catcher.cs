@@ -25,8 +25,11 @@ public class Rope_Catcher : MonoBehaviour
         if (!stopDown)
         {
             rb.velocity = new Vector2(rb.velocity.x, -2.2f);
-            // Play is called every frame while falling, which restarts the clip each frame.
-            Catcher.Play();
+            // Played while falling, but not restarted while the clip still plays.
+            if (Catcher.isPlaying == false)
+            {
+                Catcher.Play();
+            }
         }
 
         else

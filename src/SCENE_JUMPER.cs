@@ -116,6 +116,7 @@ public class SCENE_JUMPER : MonoBehaviour
             Elevator_Black_Alpha = 0;
             StartFromOtherFlour = false;
             Other_Jumper_Scr.StartJump = false;
+            Other_Jumper_Scr.Elevator_Black_Alpha = 0;
             StartJump = false;
         }
     }

@@ -34,9 +34,9 @@ public class SWAT_CHECK : MonoBehaviour {
     		ElevatorImageAlpha = Elevator_Black.GetComponent<Image>();
     		}
     	ElevatorImageAlpha.color = new Color(ElevatorImageAlpha.color.r, ElevatorImageAlpha.color.g, ElevatorImageAlpha.color.b, ElevatorImageAlpha.color.a + 0.5f * Time.deltaTime);
-    	// Alpha stays at or above 1 after this point, so Starter is started again every following
-    	// frame and the scene load is requested repeatedly.
-    	if(ElevatorImageAlpha.color.a >= 1){
+    	// Alpha stays at or above 1 after this point, so Elevator_Black_Alpha keeps Starter to one
+    	// start and the scene load to one request.
+    	if(ElevatorImageAlpha.color.a >= 1 && Elevator_Black_Alpha == 0){
     		Elevator_Black_Alpha = 1;
     		StartCoroutine(Starter());
     		}

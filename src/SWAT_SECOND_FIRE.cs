@@ -23,8 +23,8 @@ public class SWAT_SECOND_FIRE : MonoBehaviour {
 
     // Update is called once per frame
     void Update(){
-    	// soundON makes the shot loop start only once per press; stopping when SHOOT is false does
-    	// not reset it, so later bursts stay silent.
+    	// soundON makes the shot loop start only once per press; stopping when SHOOT is false
+    	// resets it for the next burst.
     	if(SHOOT){
     		Shoot();
     			 if(soundON){
@@ -36,6 +36,7 @@ public class SWAT_SECOND_FIRE : MonoBehaviour {
     	if(!SHOOT){
     		GetComponent<Animator>().SetBool("GunFire", false);
     		ShootingSound.Stop();
+    		soundON = true;
     		}
     }
 

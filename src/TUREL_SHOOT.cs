@@ -35,6 +35,7 @@ public class TUREL_SHOOT : MonoBehaviour
         }
         if (!SHOOT){
             ShootingSound.Stop();
+            soundON = true;
         }
     }
     void Shoot(){

@@ -84,7 +84,8 @@ public class TV_TEXT : MonoBehaviour
         }
         // Alpha rises by 0.5 per second, so a fade from 0 to 1 takes about 2 seconds.
         ElevatorImageAlpha.color = new Color(ElevatorImageAlpha.color.r, ElevatorImageAlpha.color.g , ElevatorImageAlpha.color.b, ElevatorImageAlpha.color.a + 0.5f*Time.deltaTime);
-        if (ElevatorImageAlpha.color.a >= 1){
+        // Elevator_Black_Alpha turns 1 here, so MusicMute starts once.
+        if (ElevatorImageAlpha.color.a >= 1 && Elevator_Black_Alpha == 0){
             Elevator_Black_Alpha = 1;
             StartCoroutine(MusicMute());
         }

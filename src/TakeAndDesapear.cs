@@ -30,6 +30,8 @@ public class TakeAndDesapear : MonoBehaviour
             Player.GetComponent<Animator>().SetBool("isRUN", false);
             PlayerMove.MoveSpeed = 0f;
             PlayerMove.CanMove = false;
+            // Cleared at once, so a second E within the wait starts no second Taked.
+            PlayerisHere = false;
             take();
         }
     }
@@ -52,8 +54,8 @@ public class TakeAndDesapear : MonoBehaviour
 
     }
     /// <summary>
-    /// Taken is set only after the 2 second delay. Pressing E again inside that window starts a
-    /// second coroutine.
+    /// Taken is set only after the 2 second delay; PlayerisHere, cleared at the press, keeps E from
+    /// starting a second coroutine inside that window.
     /// </summary>
     IEnumerator Taked(){
         yield return new WaitForSeconds(2f);

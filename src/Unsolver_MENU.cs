@@ -46,9 +46,9 @@ public class Unsolver_MENU : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // At 0.4 per second the fade-in from 0 takes about 2 s; it is marked done at 0.8 so it
-        // cannot fight the later fade-out.
-        if (sceneisbegin == true && Back_Music.volume < 1) 
+        // At 0.4 per second the fade-in from 0 takes about 2 s; it is marked done at 0.8, and Play
+        // ends it, so it cannot fight the later fade-out.
+        if (sceneisbegin == true && sceneisend == false && Back_Music.volume < 1) 
         {
             Back_Music.volume += 0.4f * Time.deltaTime;
         }

@@ -10,12 +10,16 @@ public class bullet_hero : MonoBehaviour
     {
         rb.velocity = transform.right * bulletspeed;
         startTime = Time.time;
-        // DeadTime is 2 seconds after spawn but is never read in the code shown.
+        // DeadTime is 2 seconds after spawn; Update removes a bullet that is still flying then.
         DeadTime = startTime + 2f;
     }
 
     void Update()
     {
+        if (Time.time > DeadTime)
+        {
+            Destroy(gameObject);
+        }
     }
 
     void OnTriggerEnter2D(Collider2D HitInfo)
@@ -47,10 +51,10 @@ public class bullet_hero : MonoBehaviour
             enemy.TakeDamage(30);
             Destroy(gameObject);
         }
-        else
+        else if (!HitInfo.CompareTag("ENEMYCLONE"))
         {
-            // ENEMYCLONE and bullet are skipped only in the else branches, so a bullet passes
-            // through clones and other bullets.
+            // A clone without Enemy1 skips this branch and goes on to the next checks, and a
+            // bullet passes through other bullets.
             if(HitInfo.CompareTag("ENEMYCLONE")){return;}
             if(HitInfo.CompareTag("bounds")){return;}
             if(HitInfo.CompareTag("Mover")){return;}
@@ -66,7 +70,7 @@ public class bullet_hero : MonoBehaviour
             enemy2.bulletPoint = new Vector3 (transform.position.x, transform.position.y, transform.position.z);
             Destroy(gameObject);
         }
-        else
+        else if (!HitInfo.CompareTag("ENEMYCLONE"))
         {
             if(HitInfo.CompareTag("ENEMYCLONE")){return;}
             if(HitInfo.CompareTag("bounds")){return;}
@@ -81,7 +85,7 @@ public class bullet_hero : MonoBehaviour
             enemyhead.TakeDamage(30);
             Destroy(gameObject);
         }
-        else
+        else if (!HitInfo.CompareTag("ENEMYCLONE"))
         {
             if(HitInfo.CompareTag("ENEMYCLONE")){return;}
             if(HitInfo.CompareTag("bounds")){return;}
@@ -97,7 +101,7 @@ public class bullet_hero : MonoBehaviour
             hipster.TakeDamage(30);
             Destroy(gameObject);
         }
-        else
+        else if (!HitInfo.CompareTag("ENEMYCLONE"))
         {
              if(HitInfo.CompareTag("ENEMYCLONE")){return;}
              if(HitInfo.CompareTag("bounds")){return;}
@@ -112,7 +116,7 @@ public class bullet_hero : MonoBehaviour
             stone.TakeDamage(30);
             Destroy(gameObject);
         }
-        else
+        else if (!HitInfo.CompareTag("ENEMYCLONE"))
         {
              if(HitInfo.CompareTag("ENEMYCLONE")){return;}
              if(HitInfo.CompareTag("bounds")){return;}
@@ -128,7 +132,7 @@ public class bullet_hero : MonoBehaviour
             BlobSlick.TakeDamage(10);
             Destroy(gameObject);
         }
-        else
+        else if (!HitInfo.CompareTag("ENEMYCLONE"))
         {
              if(HitInfo.CompareTag("ENEMYCLONE")){return;}
              if(HitInfo.CompareTag("bounds")){return;}
@@ -144,7 +148,7 @@ public class bullet_hero : MonoBehaviour
             enemy_universe.TakeDamage(30);
             Destroy(gameObject);
         }
-        else
+        else if (!HitInfo.CompareTag("ENEMYCLONE"))
         {
              if(HitInfo.CompareTag("ENEMYCLONE")){return;}
              if(HitInfo.CompareTag("bounds")){return;}

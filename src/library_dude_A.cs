@@ -19,8 +19,8 @@ public class library_dude_A : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D TalkInfo)
     {
-        // Can fire again on every BloodRope contact until the collider is turned off 3 s later.
-        if(TalkInfo.CompareTag("BloodRope")){SLASHER.Play(); GetComponent<Animator>().SetBool("dead", true); StartCoroutine(Disapear());}
+        // Only the first BloodRope contact counts; later ones find the dead flag already set.
+        if(TalkInfo.CompareTag("BloodRope") && !GetComponent<Animator>().GetBool("dead")){SLASHER.Play(); GetComponent<Animator>().SetBool("dead", true); StartCoroutine(Disapear());}
         
     }
 

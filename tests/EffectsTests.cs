@@ -88,7 +88,7 @@ public class EffectsTests : World
         Host.Frame();
         Assert.InRange(guardMaterial.GetFloat("_GuardAmount"), 0.9f, 0.95f);
         Host.Run(0.5f);
-        Assert.Equal(1f, guardMaterial.GetFloat("_GuardAmount"));
+        Assert.True(guardMaterial.GetFloat("_GuardAmount") < 0.1f); // the blink eases back out
     }
 
     [Fact]
