@@ -64,6 +64,12 @@ public class EnemyTests : World
         Assert.Equal(6, Shells());
         Host.Run(1f);
         Assert.Equal(9, Shells());
+        Host.Run(2f);
+        Assert.Equal(12, Shells());
+        Host.Run(3f); // one reload after the fourth volley, not a volley more
+        Assert.Equal(12, Shells());
+        Host.Run(1f);
+        Assert.Equal(15, Shells());
     }
 
     [Fact]
@@ -94,6 +100,11 @@ public class EnemyTests : World
         Assert.True(ugla.Animator.GetBool("StartPrepare"));
         Assert.Equal(2, Shells());
         Assert.False(dude.isDead);
+
+        ugla.SendMessage("Prepared"); // the next raise fires two shots again
+        Host.Run(2.5f);
+        Assert.Equal(4, Shells());
+        Assert.True(hitBox.enabled);
 
         dude.transform.position = new Vector3(-1, 0);
         Host.Frame();
@@ -252,6 +263,28 @@ public class EnemyTests : World
         Assert.Equal(1f, guard.transform.up.y, 0.001f);
         guard.SendMessage("Flip");
         Assert.Equal(1f, guard.transform.right.x, 0.001f);
+    }
+
+    [Fact]
+    public void RopeCatcherFallsWithItsSoundPlayedThroughOnceAndRisesFromTheGround()
+    {
+        PlayerMovement dude = Hero<PlayerMovement>("DUDE", -10);
+        Rigidbody2D rb = Body("ROPE_CATCHER", 0, 1, 1);
+        rb.transform.position = new Vector3(0, 2.1f);
+        var catcher = Add<Rope_Catcher>(rb.gameObject);
+        catcher.rb = rb;
+        catcher.Player = dude.gameObject;
+        catcher.playerMovement = dude;
+        Sounds(catcher);
+        catcher.Catcher.clip = Clip(1);
+        Zone("Ground", 0, 4, 1, "Ground");
+
+        Host.Run(0.9f); // half a second falling, then rising
+        Assert.True(catcher.GoUp);
+        Assert.True(rb.velocity.y > 0);
+        Assert.True(catcher.Catcher.isPlaying);
+        Host.Run(0.2f);
+        Assert.False(catcher.Catcher.isPlaying);
     }
 
     static GUARD_MONSTER Monster(float x)
