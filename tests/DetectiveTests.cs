@@ -56,6 +56,25 @@ public class DetectiveTests : World
         Assert.True(bam.CanMove && bam.isShooting && bam.GAS_IS_ON);
         Assert.Equal(7, bam.BulletsNum);
         Assert.Equal("160", bam.GAS_Count.text);
+
+        // Killed again soon after: only the one Resetter of the first fade ran, none clears this death.
+        GuardKills(bam);
+        Host.Run(0.5f);
+        Assert.True(bam.dead);
+    }
+
+    [Fact]
+    public void AFireTapOnAFrameWithoutAPhysicsStepStillShoots()
+    {
+        BAM_CONTROLLER bam = Detective();
+        bam.HaveGUN = true;
+        Input.SetButton("Fire2", true);
+        Host.Run(1f); // the next frame runs no physics step
+        Input.SetButton("Fire1", true);
+        Host.Frame();
+        Input.SetButton("Fire1", false);
+        Host.Frame();
+        Assert.Equal(1, Count("Bullet(Clone)"));
     }
 
     [Fact]
@@ -63,6 +82,7 @@ public class DetectiveTests : World
     {
         BAM_CONTROLLER bam = Detective();
         bam.HaveGUN = true;
+        bam.reloadGUN.clip = Clip(1f);
         Host.Frame();
 
         Tap("Fire1");
@@ -73,6 +93,11 @@ public class DetectiveTests : World
         Assert.Equal(6, bam.BulletsNum);
         bam.SendMessage("StartShoot");
         Assert.True(bam.GunShootSound.isPlaying);
+        // Letting go of the aim while the shot freezes him lowers the gun.
+        Input.SetButton("Fire2", false);
+        Host.Run(0.1f);
+        Assert.False(bam.isAiming || bam.Animator.GetBool("Aiming"));
+        Input.SetButton("Fire2", true);
         for (int i = 0; i < 6; i++)
         {
             bam.SendMessage("StopShooting");
@@ -82,6 +107,9 @@ public class DetectiveTests : World
         Assert.Equal("0", bam.Bullets_Count.text);
         Assert.False(bam.CanMove);
         Assert.True(bam.reloadGUN.isPlaying && bam.Animator.GetBool("Reload"));
+        Host.Run(1f); // the reload sound is played once, not restarted while the animation runs
+        Assert.False(bam.reloadGUN.isPlaying);
+        Assert.True(bam.Animator.GetBool("Reload"));
 
         bam.SendMessage("StopShooting");
         Tap("Fire1");
@@ -169,6 +197,29 @@ public class DetectiveTests : World
         Host.Run(0.3f);
         Assert.Equal(160, bam.GASNum);
         Assert.True(bam.CanMove && bam.isShooting && charger.FILL_READY.isPlaying);
+    }
+
+    [Fact]
+    public void PistolShootsAgainAfterAGuardTookTheEmptyGasGun()
+    {
+        BAM_CONTROLLER bam = Detective();
+        bam.HaveGUN = true;
+        bam.GAS_IS_ON = true; // GAS_TAKER handed it over
+        Input.SetButton("Fire2", true);
+        Input.SetButton("Fire1", true);
+        Host.Run(3.5f);
+        Assert.Equal(0, bam.GASNum);
+        Input.SetButton("Fire1", false);
+        Input.SetButton("Fire2", false);
+        GuardKills(bam);
+        Host.Run(5.4f);
+        Assert.False(bam.dead || bam.GAS_IS_ON);
+
+        Tap(p => Input.SetKey(KeyCode.R, p));
+        bam.SendMessage("StopReload");
+        Input.SetButton("Fire2", true);
+        Tap("Fire1");
+        Assert.Equal(1, Count("Bullet(Clone)"));
     }
 
     [Fact]
