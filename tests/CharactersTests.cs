@@ -143,6 +143,14 @@ public class CharactersTests : World
         Press("Fire1");
         Assert.Equal(6, hand.BulletsNum);
         Assert.Equal(hand.rotZ, GameObject.Find("Bullet(Clone)").transform.eulerAngles.z, 0.5f);
+
+        // The empty magazine starts the reload once; it plays out before the animation refills.
+        hand.reloadGUN.clip = Clip(0.5f);
+        for (int i = 0; i < 6; i++) Press("Fire1");
+        Assert.True(hand.reloadGUN.isPlaying);
+        Host.Run(0.5f);
+        Assert.Equal(0, hand.BulletsNum);
+        Assert.False(hand.reloadGUN.isPlaying);
     }
 
     [Fact]
@@ -162,7 +170,7 @@ public class CharactersTests : World
         Assert.True(cop.transform.position.x > 0.3f);
         Assert.Equal(12, cop.GetComponent<SpriteRenderer>().sortingOrder);
         Input.SetAxis("Horizontal", 0);
-        Tap("Fire1");
+        Press("Fire1"); // 36 frames in: the tap falls on a frame that runs no physics step
         Assert.Equal(1, UnityEngine.Object.FindObjectsOfType<Transform>().Count(t => t.name == "Bullet(Clone)"));
 
         cop.SendMessage("StartShoot");

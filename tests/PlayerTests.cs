@@ -198,6 +198,39 @@ public class PlayerTests : World
     }
 
     [Fact]
+    public void ControlAndFire2LetGoDuringATalkStopTheRunAndPutTheGunAwayWhenItEnds()
+    {
+        Ground();
+        PlayerMovement dude = Dude();
+        TakeChecker taker = Add<TakeChecker>(Zone("TakeChecker", 0, 2, 2));
+        taker.dialog = Line("A key.");
+        taker.dialogManager = Dialogs();
+        taker.Player = dude.gameObject;
+        taker.playerMovement = dude;
+        dude.SendMessage("PickedUP");
+        Host.Run(0.1f);
+        Input.SetKey(KeyCode.LeftControl, true);
+        Host.Frame();
+        Input.SetButton("Fire2", true);
+        Host.Frame();
+        Assert.True(dude.isRUN && dude.GUN_BOY.activeSelf);
+
+        Press();
+        Assert.False(dude.CanMove);
+        Input.SetKey(KeyCode.LeftControl, false); // let go while the talk holds the player
+        Input.SetButton("Fire2", false);
+        Host.Frame();
+        Press();
+        Host.Run(0.4f);
+        Assert.True(dude.CanMove);
+        Assert.False(dude.isRUN);
+        Assert.Equal(85f, dude.MoveSpeed);
+        Assert.False(dude.GUN_BOY.activeSelf);
+        Assert.True(dude.GetComponent<SpriteRenderer>().enabled);
+        Assert.False(dude.Step.mute);
+    }
+
+    [Fact]
     public void TheDrawnGunFiresBulletHeroWithFire1AlongTheFacingAlsoAfterATurn()
     {
         Ground();

@@ -31,6 +31,21 @@ public class ShotsTests : World
     }
 
     [Fact]
+    public void TheSwatGunnersShotLoopSoundsAgainOnEachBurst()
+    {
+        SWAT_SECOND_FIRE swat = Gun<SWAT_SECOND_FIRE>(0, "Bullet");
+        swat.SHOOT = true; // as the street scene starts it; STREET_OUT stops it
+        Host.Frame();
+        Assert.True(swat.ShootingSound.isPlaying);
+        swat.SHOOT = false;
+        Host.Frame();
+        Assert.False(swat.ShootingSound.isPlaying);
+        swat.SHOOT = true;
+        Host.Frame();
+        Assert.True(swat.ShootingSound.isPlaying);
+    }
+
+    [Fact]
     public void EachTargetTakesTheDamageItsBulletCodeSets()
     {
         GameObject bullet = BulletPrefab<Bullet>("Bullet"), hero = BulletPrefab<bullet_hero>("bullet_hero");
@@ -40,10 +55,11 @@ public class ShotsTests : World
         Blob_Slick_Basement blob = Target<Blob_Slick_Basement>(5, 9, 100);
         Enemy_Universe boss = Target<Enemy_Universe>(5, 12, 100);
         PlayerHealth dude = Hero<PlayerMovement>("DUDE", 5, 15).BulletStates;
+        Enemy2 clone = Target<Enemy2>(5, 18, 100, "ENEMYCLONE");
         Host.Frame();
         foreach (GameObject shot in new[] { bullet, hero })
         {
-            foreach (float y in new[] { 0f, 3, 6, 9, 12, 15 }) Fire(shot, 0, y);
+            foreach (float y in new[] { 0f, 3, 6, 9, 12, 15, 18 }) Fire(shot, 0, y);
             Host.Run(0.4f);
         }
 
@@ -53,6 +69,7 @@ public class ShotsTests : World
         Assert.Equal(80, blob.Health);
         Assert.Equal(40, boss.Health);
         Assert.Equal(45, dude.Health);
+        Assert.Equal(40, clone.Health);
         Assert.DoesNotContain(Object.FindObjectsOfType<Rigidbody2D>(), b => b.name.EndsWith("(Clone)"));
 
         Assert.Equal(90, guard.BloodHit.particleCount);
