@@ -15,6 +15,7 @@ public class ElevatorsAndDoorsTests : World
         Animator anim = dude.GetComponent<Animator>();
         ElevatorDoors a = Lift(0, dude, black), b = Lift(30, dude, black);
         Pair(a, b);
+        b.DoorsSound.clip = Clip(1.3f); // longer than the 1.1 s fade-out
         Host.Frame();
         Host.Frame();
 
@@ -25,9 +26,11 @@ public class ElevatorsAndDoorsTests : World
         dude.SendMessage("InElevator");
         Host.Run(1.2f);
         Assert.Equal(30f, dude.transform.position.x, 3);
+        Assert.True(b.DoorsSound.isPlaying);
 
         Host.Run(1.3f);
         Assert.Equal(0f, black.color.a, 2);
+        Assert.False(b.DoorsSound.isPlaying); // played once as the fade-out began
         Assert.True(dude.CanMove);
         Assert.Equal(10, dude.GetComponent<SpriteRenderer>().sortingOrder);
         Assert.Equal(-0.5f, a.LeftDoor.transform.position.x, 3);
@@ -182,6 +185,12 @@ public class ElevatorsAndDoorsTests : World
         Assert.True(Get<bool>(player, "CanMove"));
         Assert.False(anim.GetBool(pose));
         Assert.False(Get<bool>(a, "StartJump"));
+
+        player.transform.position = Vector3.zero; // back to the first jumper, which takes E again
+        Host.Run(0.05f);
+        Press(KeyCode.E);
+        Host.Run(1.3f);
+        Assert.Equal(30f, player.transform.position.x, 3);
     }
 
     [Fact]
@@ -243,6 +252,11 @@ public class ElevatorsAndDoorsTests : World
         Press(KeyCode.E);
         Host.Run(1.3f);
         Assert.Equal(0f, freser.transform.position.x, 3);
+        Assert.False(freser.inTOILET); // back in the corridor: its animation, and turning again
+        Assert.True(freser.GetComponent<Animator>().GetBool("Corridor"));
+        Input.SetAxis("Horizontal", -1);
+        Host.Run(0.1f);
+        Assert.False(freser.FacingRight);
     }
 
     [Fact]

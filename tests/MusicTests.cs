@@ -95,7 +95,7 @@ public class MusicTests : World
         parking.Basement_Horror_Music = Source("Basement_Horror_Music", 0);
         parking.Basement_Horror_Music.volume = 0;
         parking.Basement_Horror_Music_SKRIPKA = Source("SKRIPKA", 0);
-        parking.Basement_Horror_GUITAR = Source("GUITAR", 0);
+        parking.Basement_Horror_GUITAR = Source("GUITAR", 1.5f); // longer than the doors' 1 s close
         parking.MonsterSound = Source("MonsterSound", 0.5f);
         var head = Add<PlayerHeadManager>(Zone("PlayerHeadManager", -10));
         head.back_Music_And_Sounds_Parking = parking;
@@ -126,13 +126,14 @@ public class MusicTests : World
 
         dude.transform.position = Vector3.zero; // to the basement elevator
         Host.Run(0.1f);
-        Press(); // its doors open for a second, then close
+        Press(); // its doors open for a second, then close for a second
         Host.Run(1.1f);
         Assert.False(parking.Basement_Horror_Music.isPlaying || parking.Basement_Horror_Music_SKRIPKA.isPlaying);
         Assert.True(parking.Basement_Horror_GUITAR.isPlaying);
         parking.elevator_SERVICES.SendMessage("OpenClose"); // the service elevator's closing animation event
         Host.Run(2f);
         Assert.Equal(0.8f, parking.Basement_Horror_GUITAR.volume, 0.02f);
+        Assert.False(parking.Basement_Horror_GUITAR.isPlaying); // played once as the close began
     }
 
     [Fact]

@@ -82,6 +82,47 @@ public class SceneFlowTests : World
     }
 
     [Fact]
+    public void TheLabLoadsTheLibraryWhenDudeComesBeforeItsOpeningFadeEnds()
+    {
+        Load("LEVEL");
+        Action start = Build(nameof(Lab_Intro_Manager), Black(), Add<AudioSource>("Back_Music"));
+        Host.Run(0.5f);
+        start();
+        Host.Run(2f);
+        Assert.Equal("Library", SceneManager.GetActiveScene().name);
+    }
+
+    [Fact]
+    public void TheTvIntroFadesToBlackAfterItsNewsPlaysTheGoblinOnceAndSwapsInTheScene()
+    {
+        var tv = Add<TV_TEXT>("TV_TEXT");
+        tv.Back_Music = Playing("Back_Music").gameObject;
+        tv.Elevator_Black = Black().gameObject;
+        tv.dialog = Line("Breaking news.");
+        tv.dialogManager = Dialogs();
+        tv.BAM = Hidden("BAM");
+        tv.BLACK = new GameObject("BLACK");
+        tv.Main_Scene = Hidden("Main_Scene");
+        tv.TV_ON = new GameObject("TV_ON");
+        tv.ONE_SHOOT = Hidden("ONE_SHOOT");
+        tv.Goblin = Add<AudioSource>("Goblin");
+        tv.Goblin.clip = Clip(0.5f);
+        Host.Run(13.9f); // 3 s, the line for 4 s, 3 s, black at 0.5 a second, 2 s
+        Assert.True(tv.BAM.activeSelf);
+        Assert.True(tv.Elevator_Black.GetComponent<Image>().color.a >= 1f);
+        Assert.False(tv.Goblin.isPlaying);
+        Host.Run(0.2f);
+        Assert.True(tv.Goblin.isPlaying);
+        Host.Run(0.6f); // its 0.5 s clip played once
+        Assert.False(tv.Goblin.isPlaying);
+
+        Host.Run(3f);
+        Assert.True(tv.Main_Scene.activeSelf && tv.ONE_SHOOT.activeSelf);
+        Assert.False(tv.TV_ON.activeSelf || tv.BLACK.activeSelf);
+        Assert.True(tv == null);
+    }
+
+    [Fact]
     public void TheUnsolvedIntroFadesBackToBlackAtTheCarsStopThenSwapsInTheStreet()
     {
         var bam = new GameObject("BAM");
