@@ -194,7 +194,8 @@ public class ElevatorDoors : MonoBehaviour
     {
         if (NextSceneGates == false)
         {
-            // The door sound runs on every frame of the fade-out, but is not restarted while it plays.
+            // The door sound runs on every frame of the fade-out, but is not restarted while it
+            // plays.
             if (DoorsSound.isPlaying == false)
             {
                 DoorsSound.Play();

@@ -57,7 +57,7 @@ public class DetectiveTests : World
         Assert.Equal(7, bam.BulletsNum);
         Assert.Equal("160", bam.GAS_Count.text);
 
-        // Killed again soon after: only the one Resetter of the first fade ran, none clears this death.
+        // Killed again soon after: the first fade ran one Resetter only, and none clears this death.
         GuardKills(bam);
         Host.Run(0.5f);
         Assert.True(bam.dead);
