@@ -20,7 +20,7 @@ public class SMOKE_KILL : MonoBehaviour
 void OnParticleCollision(GameObject HitInfo)
     {
 
-        Enemy_Universe Boss2 = HitInfo.GetComponent<Enemy_Universe>();
+        Enemy_Universe enemy = HitInfo.GetComponent<Enemy_Universe>();
      
         // Hits on level helper objects tagged bounds, Mover or Flipper are ignored even when they
         // carry an Enemy_Universe.
@@ -32,9 +32,9 @@ void OnParticleCollision(GameObject HitInfo)
             return;
         }
 
-        if (Boss2 != null)
+        if (enemy != null)
         {
-              Boss2.TakeDamage(KillPower);
+              enemy.TakeDamage(KillPower);
         }
     }
     
