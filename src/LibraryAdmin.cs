@@ -35,11 +35,9 @@ public class LibraryAdmin : MonoBehaviour
         {
             Slash_Sound.Play();
             
-            var animator1 = GetComponent<Animator>();
-            animator1.SetBool("Dead", true);
+            GetComponent<Animator>().SetBool("Dead", true);
             
-            var animator2 = Stenka.GetComponent<Animator>();
-            animator2.SetBool("Bleed", true);
+            Stenka.GetComponent<Animator>().SetBool("Bleed", true);
             
             hatchedOn = true;
         }
