@@ -11,7 +11,7 @@ public class Monster_Checker : MonoBehaviour
 {
     public BAM_CONTROLLER _CONTROLLER;
     public GameObject BAM;
-    private bool PlayerisHere;
+    private bool MonsterIsHere;
     public BACKER bACKER;
     public BLACK_MONSTER_2 mONSTER_2;
     public BLACK_MONSTER_1 mONSTER_1;
@@ -49,14 +49,14 @@ public class Monster_Checker : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (PlayerisHere == true)
+        if (MonsterIsHere == true)
         {
             bACKER.SHOOT = true;
             BLACKSCR_1.SetActive(true);
             PlMonster_1.SetActive(true);
             BHELL.Play();
             // Cleared at once so the sequence starts only once per trigger entry.
-            PlayerisHere = false;
+            MonsterIsHere = false;
             StartCoroutine(PlayerStop());
         }
         // AllMonstersDIE is cleared before starting, so Monster_Show runs once even though the
@@ -74,7 +74,7 @@ public class Monster_Checker : MonoBehaviour
     {
         if (TalkInfo.name == "BLACK_MONSTER_2")
         {
-            PlayerisHere = true;
+            MonsterIsHere = true;
         }
     }
 

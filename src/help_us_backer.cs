@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class help_us_backer : MonoBehaviour
 {
-    bool PlayerisHere;
+    bool MonsterIsHere;
     [Header ("Sounds")]
     public AudioSource help_us;
 
@@ -19,8 +19,8 @@ public class help_us_backer : MonoBehaviour
     void OnTriggerEnter2D(Collider2D TalkInfo)
     {
         // The flag stops repeat plays, so help_us plays only on the first contact.
-        if(TalkInfo.name  == "BLACK_MONSTER_2" && !PlayerisHere)
-        {help_us.Play(); PlayerisHere = true;}
+        if(TalkInfo.name  == "BLACK_MONSTER_2" && !MonsterIsHere)
+        {help_us.Play(); MonsterIsHere = true;}
                  
     }
 }
