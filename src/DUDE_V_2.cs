@@ -31,8 +31,7 @@ public class DUDE_V_2 : MonoBehaviour
     {
         // The ray reaches 2.6 units below the pivot, so onGround depends on the pivot height of
         // the sprite.
-        RaycastHit2D cast = Physics2D.Raycast(transform.position, Vector2.down, 2.6f, groundLayer);
-        onGround = cast != false;
+        onGround = Physics2D.Raycast(transform.position, Vector2.down, 2.6f, groundLayer) != false;
         // Jump input is checked twice in one frame; after the first Jump the second check can run
         // again while still grounded.
         if (Input.GetButtonDown("Jump"))

@@ -70,8 +70,7 @@ public class MONSTER_DETECT_TALK : MonoBehaviour
 
             COR_INVEST_JUMPER.isActive = false;
             COR_INVEST_JUMPER2.isActive = false;
-            var animator1 = LOKED_OPENED.GetComponent<Animator>();
-            animator1.SetBool("OPENED", true);
+            LOKED_OPENED.GetComponent<Animator>().SetBool("OPENED", true);
             DoIt2 = false;
         }
         
@@ -99,8 +98,7 @@ public class MONSTER_DETECT_TALK : MonoBehaviour
         {
           cENE_JUMPER.isActive = false;
             dialogManager.EndConversation = false;
-            var animator = Player.GetComponent<Animator>();
-            animator.SetBool("TalkF", true);
+            Player.GetComponent<Animator>().SetBool("TalkF", true);
             playerMovement.MoveSpeed = 0;
             playerMovement.CanMove = false;
             DialogTrigger();
@@ -117,8 +115,7 @@ public class MONSTER_DETECT_TALK : MonoBehaviour
 
         if (dialogManager.EndConversation && PlayerIsHere == true && onetime == true)
         {
-            var animator = Player.GetComponent<Animator>();
-            animator.SetBool("TalkF", false);
+            Player.GetComponent<Animator>().SetBool("TalkF", false);
             if (Doit3)
             {
                 // The 0.3 second wait lets the ending state settle; if the player leaves during
