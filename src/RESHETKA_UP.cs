@@ -8,7 +8,7 @@ public class RESHETKA_UP : MonoBehaviour
     public Rigidbody2D rb;
     public int speed = 2;
     public bool GO;
-    bool PlaySound;
+    bool SoundPlayed;
     [Header("Sounds")]
     public AudioSource Reshetka;
 
@@ -22,10 +22,10 @@ public class RESHETKA_UP : MonoBehaviour
         {
             rb.velocity = new Vector2(rb.velocity.x, speed);
             // The sound plays only on the first frame of movement, not every frame.
-            if (!PlaySound)
+            if (!SoundPlayed)
             {
                 Reshetka.Play();
-                PlaySound = true;
+                SoundPlayed = true;
             }
         }
     }
