@@ -59,8 +59,8 @@ public class KLO_Basement_Talk_2 : MonoBehaviour
             // is not set again on later frames.
             if (onetime == true)
             {
-                var animator1 = GetComponent<Animator>();
-                animator1.SetBool("Finger", true);
+                var ownAnimator = GetComponent<Animator>();
+                ownAnimator.SetBool("Finger", true);
                 TalkZone.SetActive(false);
             }
 
@@ -79,7 +79,7 @@ public class KLO_Basement_Talk_2 : MonoBehaviour
     private void TimeToBlink()
     {
         active_By_Finger.TimeToBlink = true;
-        var animator1 = service_elevator.GetComponent<Animator>();
-        animator1.SetBool("Open", true);
+        var elevatorAnimator = service_elevator.GetComponent<Animator>();
+        elevatorAnimator.SetBool("Open", true);
     }
 }
