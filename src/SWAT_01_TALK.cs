@@ -30,7 +30,7 @@ public class SWAT_01_TALK : MonoBehaviour
     public GameObject ZOOMDoor;
     public STAZHER_CONTROLLER PlayerMovement;
     public GameObject DOOR_MUSIC;
-    bool getradio=true;
+    bool showdoor=true;
 
     void Start()
     {
@@ -48,13 +48,13 @@ public class SWAT_01_TALK : MonoBehaviour
             if (Input.GetKeyDown(KeyCode.E) && PlayerIsHere && onetime==true )
             {
                 // Read before advancing, so this fires on the first advancing press while
-                // SentCount is below 3; getradio limits it to once.
-                if(dialogManager.SentCount <3 && getradio==true)
+                // SentCount is below 3; showdoor limits it to once.
+                if(dialogManager.SentCount <3 && showdoor==true)
                 {
                     BalckScreen.SetActive(true);
                     GetComponent<Animator>().SetBool("FINGER",true);
                     StartCoroutine(SHOWDOOR()); 
-                    getradio=false;   
+                    showdoor=false;   
                 }  
 
                 // Advanced after the check above, so the check sees the count from before this
