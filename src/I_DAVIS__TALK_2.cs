@@ -39,8 +39,8 @@ public class I_DAVIS__TALK_2 : MonoBehaviour
 
     public bool Music_CHANGE;
 
-    private bool Do_1 = true;
-    private bool Do_2 = true;
+    private bool Do_HAND = true;
+    private bool Do_PIANO = true;
 
 
     private bool END_TALK;
@@ -133,10 +133,10 @@ public class I_DAVIS__TALK_2 : MonoBehaviour
         if (Play_HAND)
         {
 
-            if (Do_1)
+            if (Do_HAND)
             {
                 DEVIL_HAND.Play();
-                Do_1 = false;
+                Do_HAND = false;
             }
             Music_CHANGE = false; 
                // At 100 per second the volume reaches 0 within a step or two.
@@ -145,11 +145,11 @@ public class I_DAVIS__TALK_2 : MonoBehaviour
 
         if (Play_PIANO)
         {
-            if (Do_2)
+            if (Do_PIANO)
             {
                 DEVIL_PIANO.Play();
                 DEVIL_BYTE.Play();
-                Do_2 = false;
+                Do_PIANO = false;
             }
 
             
