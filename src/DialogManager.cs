@@ -36,10 +36,10 @@ public class DialogManager : MonoBehaviour
         Names.Clear();
         Panel.SetActive(true);
 
-        foreach (string sentences in dialog.sentences) // добавляем в очередь для проигрывания (не мгновенно)
+        foreach (string sentence in dialog.sentences) // добавляем в очередь для проигрывания (не мгновенно)
         {
 
-            Sentences.Enqueue(sentences);
+            Sentences.Enqueue(sentence);
         }
         foreach (string name in dialog.name)
         {
@@ -101,9 +101,9 @@ public class DialogManager : MonoBehaviour
     IEnumerator TypeSentences(string sentence)
     {
         DialogText.text = "";
-        foreach (char words in sentence.ToCharArray())
+        foreach (char letter in sentence.ToCharArray())
         {
-            DialogText.text += words;
+            DialogText.text += letter;
             yield return null; // новое слово это кадр
         }
         TextWrite.Stop();
