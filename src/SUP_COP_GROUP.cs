@@ -43,7 +43,7 @@ public class SUP_COP_GROUP : MonoBehaviour
          if (dialogManager.EndConversation && PlayerIsHere) 
          {
             Player.GetComponent<Animator>().SetBool("TalkF",false); 
-            StartCoroutine(Example2());
+            StartCoroutine(CanMoveSlow());
          }
 
     }
@@ -72,7 +72,7 @@ public class SUP_COP_GROUP : MonoBehaviour
 
     }
 
-    IEnumerator Example2()
+    IEnumerator CanMoveSlow()
     {
         yield return new WaitForSeconds(0.1f);
         if (dialogManager.EndConversation && PlayerIsHere)

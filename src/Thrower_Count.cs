@@ -39,10 +39,10 @@ public class Thrower_Count : MonoBehaviour
 
             
         }
-        // This stays true every frame after the dialog ends, so the ne coroutine is started again
-        // each frame.
+        // This stays true every frame after the dialog ends, so the HideText coroutine is started
+        // again each frame.
         if(dialogManager.EndConversation && PlayerIsHere && onetime){
-           StartCoroutine(ne());
+           StartCoroutine(HideText());
             
         }
         
@@ -80,7 +80,7 @@ public class Thrower_Count : MonoBehaviour
         }
     }
     
-    IEnumerator ne(){
+    IEnumerator HideText(){
         yield return new WaitForSeconds(0.3f);
         if (dialogManager.EndConversation && PlayerIsHere){
             GetComponent<Animator>().SetBool("TEXT", false);
