@@ -34,10 +34,10 @@ public class SWAT_STREET_TALK : MonoBehaviour {
 			}else if(Input.GetKeyDown(KeyCode.E) & PlayerIsHere & onetime){
 				FindObjectOfType<DialogManager>().DisplayNextSentence();
 				}
-			// mp runs while the conversation is over, and DoIt inside makes the phase switch
+			// StartSecondFaze runs while the conversation is over, and DoIt inside makes the phase switch
 			// happen once.
 			if(dialogManager.EndConversation & PlayerIsHere & onetime){
-						StartCoroutine(mp());
+						StartCoroutine(StartSecondFaze());
 				}
     }
 
@@ -45,7 +45,7 @@ public class SWAT_STREET_TALK : MonoBehaviour {
         FindObjectOfType<DialogManager>().StartDialog(dialog);
      	}
 
-    IEnumerator mp()
+    IEnumerator StartSecondFaze()
        {
          yield return new WaitForSeconds(0.3f);
          // Conditions are checked again after 0.3 s, so leaving the zone in that time skips the

@@ -53,7 +53,7 @@ public class TAKE_CARD : MonoBehaviour
                 Player.GetComponent<Animator>().SetBool("Talk", false);
             }
             // The coroutine brings movement back at speed 65 only if the player is still in range.
-            StartCoroutine(na());
+            StartCoroutine(CanMoveSlow());
             onetime = false;
         }
     }
@@ -91,7 +91,7 @@ public class TAKE_CARD : MonoBehaviour
     /// <summary>
     /// After the 0.3-second wait, the end flag and the player's presence are checked again.
     /// </summary>
-    private IEnumerator na()
+    private IEnumerator CanMoveSlow()
     {
         yield return new WaitForSeconds(0.3f);
         if (dialogManager.EndConversation == true && PlayerIsHere == true)
