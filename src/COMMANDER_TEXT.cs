@@ -67,20 +67,20 @@ public class COMMANDER_TEXT : MonoBehaviour
                 NAME_3.SetActive(true);
             }
         }
-        // This repeats every frame after the end, so many le and lf coroutines pile up. The first
-        // lf to finish destroys this object, which stops the rest.
+        // This repeats every frame after the end, so many ReshetkaUp and CommanderGo coroutines
+        // pile up. The first CommanderGo to finish destroys this object, which stops the rest.
         if (dialogManager.EndConversation == true && PlayerIsHere == true && onetime == true)
         {
             BUTTON.SetActive(false);
-            StartCoroutine(le());
-            StartCoroutine(lf());
+            StartCoroutine(ReshetkaUp());
+            StartCoroutine(CommanderGo());
         }
     }
 
-    IEnumerator lf()
+    IEnumerator CommanderGo()
     {
-        // This runs 2.9 seconds after the end; the grate from le has already started lifting at
-        // 0.9 seconds.
+        // This runs 2.9 seconds after the end; the grate from ReshetkaUp has already started
+        // lifting at 0.9 seconds.
         yield return new WaitForSeconds(2.9f);
 
         BALCK_CSREEN.SetActive(true);
@@ -91,7 +91,7 @@ public class COMMANDER_TEXT : MonoBehaviour
         Destroy(this.gameObject);
     }
 
-    IEnumerator le()
+    IEnumerator ReshetkaUp()
     {
         yield return new WaitForSeconds(0.9f);
         // Checked again after the wait in case the player left or a new dialog started.

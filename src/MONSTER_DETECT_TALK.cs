@@ -92,8 +92,8 @@ public class MONSTER_DETECT_TALK : MonoBehaviour
         }
 
 
-        // Starting the dialog zeroes MoveSpeed; lx restores it to 65 only if the player is still
-        // in the zone when the dialog ends.
+        // Starting the dialog zeroes MoveSpeed; CanMoveSlow restores it to 65 only if the player is
+        // still in the zone when the dialog ends.
         if (PlayerIsHere == true && onetime == false)
         {
           cENE_JUMPER.isActive = false;
@@ -120,7 +120,7 @@ public class MONSTER_DETECT_TALK : MonoBehaviour
             {
                 // The 0.3 second wait lets the ending state settle; if the player leaves during
                 // it, the corridor sequence never starts, because Doit3 is already false.
-                StartCoroutine(lx());
+                StartCoroutine(CanMoveSlow());
             
                 Doit3 = false;
             }
@@ -159,7 +159,7 @@ public class MONSTER_DETECT_TALK : MonoBehaviour
         }
     }
     
-    private IEnumerator lx()
+    private IEnumerator CanMoveSlow()
     {
         yield return new WaitForSeconds(0.3f);
         if (dialogManager.EndConversation && PlayerIsHere == true)

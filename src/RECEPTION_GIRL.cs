@@ -25,8 +25,8 @@ public class RECEPTION_GIRL : MonoBehaviour
             BUTTON.SetActive(true);
             dialogManager.EndConversation = false;
             Player.GetComponent<Animator>().SetBool("Talk", true);
-            // MoveSpeed is set to zero as well as CanMove; mg() restores a fixed 65, not the
-            // previous value.
+            // MoveSpeed is set to zero as well as CanMove; CanMoveSlow() restores a fixed 65, not
+            // the previous value.
             playerMovement.MoveSpeed = 0f;
             playerMovement.CanMove = false;
             DialogTrigger();
@@ -40,7 +40,7 @@ public class RECEPTION_GIRL : MonoBehaviour
         if (dialogManager.EndConversation && PlayerIsHere && onetime)
         {
             Player.GetComponent<Animator>().SetBool("Talk", false);
-            StartCoroutine(mg());
+            StartCoroutine(CanMoveSlow());
         }
     }
 
@@ -71,7 +71,7 @@ public class RECEPTION_GIRL : MonoBehaviour
         }
     }
 
-    IEnumerator mg()
+    IEnumerator CanMoveSlow()
     {
         yield return new WaitForSeconds(0.3f);
         // The player is freed only if the conversation is still over and they are still present

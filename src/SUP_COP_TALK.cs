@@ -60,7 +60,7 @@ public class SUP_COP_TALK : MonoBehaviour
          if (dialogManager.EndConversation && PlayerIsHere && onetime==true) 
          {
             Player.GetComponent<Animator>().SetBool("TalkF",false); 
-            StartCoroutine(Example2());
+            StartCoroutine(CanMoveSlow());
          }
 
     }
@@ -96,7 +96,7 @@ public class SUP_COP_TALK : MonoBehaviour
 
     }
 
-    IEnumerator Example2()
+    IEnumerator CanMoveSlow()
     {
         yield return new WaitForSeconds(0.3f);
         if (dialogManager.EndConversation && PlayerIsHere)
