@@ -58,7 +58,7 @@ public class BULLET_HOLE_TALK : MonoBehaviour
          // player leaves the trigger.
          if (dialogManager.EndConversation && PlayerIsHere && onetime)
         {
-             StartCoroutine(la());
+             StartCoroutine(EndScene());
         }
     }
 
@@ -95,7 +95,7 @@ public class BULLET_HOLE_TALK : MonoBehaviour
     }
 
 
-     IEnumerator la()
+     IEnumerator EndScene()
     {
           
           yield return new WaitForSeconds(0.3f);

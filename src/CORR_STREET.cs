@@ -54,9 +54,9 @@ public class CORR_STREET : MonoBehaviour
         }
         if (dialogManager.EndConversation == true && PlayerIsHere == true && onetime == true)
         {
-            // lh starts every frame after the end; several running at once is harmless because
-            // each one only sets sceneisend.
-            StartCoroutine(lh());
+            // EndScene starts every frame after the end; several running at once is harmless
+            // because each one only sets sceneisend.
+            StartCoroutine(EndScene());
         }
 
         if (sceneisend == true)
@@ -124,7 +124,7 @@ public class CORR_STREET : MonoBehaviour
         }
     }
 
-    IEnumerator lh()
+    IEnumerator EndScene()
     {
         yield return new WaitForSeconds(0.3f);
         // Uses the non-short-circuit &, which gives the same result here because both sides are

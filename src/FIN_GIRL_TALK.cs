@@ -41,15 +41,16 @@ public class FIN_GIRL_TALK : MonoBehaviour
         }
         if(dialogManager.EndConversation && PlayerIsHere && onetime)
         {
-           // Runs every frame while the conversation is ended, so many lm coroutines may start.
-           StartCoroutine(lm());
+           // Runs every frame while the conversation is ended, so many ShowDevilJumper coroutines
+           // may start.
+           StartCoroutine(ShowDevilJumper());
         }
     }
     public void DialogTrigger()
   {
     FindObjectOfType<DialogManager>().StartDialog(dialog);
   } 
-  IEnumerator lm()
+  IEnumerator ShowDevilJumper()
   {
        yield return new WaitForSeconds(0.3f);
        // Checked again after 0.3 seconds, so a conversation restarted in the meantime does not
