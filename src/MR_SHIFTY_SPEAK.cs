@@ -43,7 +43,7 @@ public class MR_SHIFTY_SPEAK : MonoBehaviour
         if (dialogManager.EndConversation == true && PlayerIsHere && onetime == true)
         {
             
-            StartCoroutine(lz());
+            StartCoroutine(ForgetPlayer());
         }
         
     }
@@ -57,7 +57,7 @@ public class MR_SHIFTY_SPEAK : MonoBehaviour
     /// The 0.3 second wait, then a recheck, leaves PlayerIsHere set only while the conversation is
     /// still over.
     /// </summary>
-    private IEnumerator lz()
+    private IEnumerator ForgetPlayer()
     {
         yield return new WaitForSeconds(0.3f);
         if (dialogManager.EndConversation == true && PlayerIsHere)

@@ -18,12 +18,12 @@ public class PredatorEffect : MonoBehaviour
     void Update()
     {
         // A new coroutine starts every frame, so the light is turned on and off over and over.
-        StartCoroutine(mw());
+        StartCoroutine(LightOff());
         PredatorLight.SetActive(true);
 
     }
 
-    private IEnumerator mw()
+    private IEnumerator LightOff()
     {
         yield return new WaitForSeconds(0.2f);
         PredatorLight.SetActive(false);
