@@ -83,7 +83,7 @@ public class BLUE_JACKET_UP_2 : MonoBehaviour
         // first one show PUSHER.
         if (dialogManager.EndConversation == true && onetime == true)
         {
-            StartCoroutine(mz());
+            StartCoroutine(ShowPusher());
         }
 
     }
@@ -112,7 +112,7 @@ public class BLUE_JACKET_UP_2 : MonoBehaviour
     }
 
     bool cantalk = true;
-    private IEnumerator mz()
+    private IEnumerator ShowPusher()
     {
         yield return new WaitForSeconds(0.3f);
         if (dialogManager.EndConversation == true && onetime == true && Starttalk == true && cantalk == true)

@@ -74,7 +74,7 @@ public class BLUE_JAKET_UP : MonoBehaviour
         // letsopeneyes inside keeps the effect to one.
         if (dialogManager.EndConversation && onetime)
         {
-             StartCoroutine(ky());
+             StartCoroutine(OpenEyes());
         }
     }
 
@@ -94,7 +94,7 @@ public class BLUE_JAKET_UP : MonoBehaviour
     }
 
 
-     IEnumerator ky()
+     IEnumerator OpenEyes()
     {
           
           yield return new WaitForSeconds(0.3f);

@@ -59,7 +59,7 @@ public class BROKEN_TEXT : MonoBehaviour
         // repeats have no further effect.
         if (dialogManager.EndConversation && PANEL_2.clicked && onetime)
         {
-             StartCoroutine(kz());
+             StartCoroutine(SitAndThrow());
         }
     }
 
@@ -86,7 +86,7 @@ public class BROKEN_TEXT : MonoBehaviour
 
      }
 
-     IEnumerator kz()
+     IEnumerator SitAndThrow()
     {
           
           yield return new WaitForSeconds(0.3f);

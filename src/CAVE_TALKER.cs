@@ -46,7 +46,7 @@ public class CAVE_TALKER : MonoBehaviour
         {
             // This fires every frame while the dialog is ended, so many coroutines start. Each one
             // only activates the same object again.
-            StartCoroutine(lc());
+            StartCoroutine(ThrowBattery());
         }
     }
 
@@ -71,7 +71,7 @@ public class CAVE_TALKER : MonoBehaviour
         }
     }
 
-    IEnumerator lc()
+    IEnumerator ThrowBattery()
     {
         yield return new WaitForSeconds(0.3f);
         // Checked again after the delay so a dialog restarted in the meantime does not trigger the

@@ -80,9 +80,9 @@ public class CELL_04_TALK : MonoBehaviour
     }
 
     /// <summary>
-    /// Nothing in this class starts ld.
+    /// Nothing in this class starts CanMoveSlow.
     /// </summary>
-    IEnumerator ld()
+    IEnumerator CanMoveSlow()
     {
         yield return new WaitForSeconds(0.1f);
         if (dialogManager.EndConversation == true && PlayerIsHere == true)

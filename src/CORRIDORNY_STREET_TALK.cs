@@ -53,12 +53,12 @@ public class CORRIDORNY_STREET_TALK : MonoBehaviour
         {
             FindObjectOfType<DialogManager>().DisplayNextSentence();
         }
-        // This runs every frame after the end, so several lg coroutines start; the first one
-        // clears PlayerIsHere, which stops the rest.
+        // This runs every frame after the end, so several CanMoveSlow coroutines start; the first
+        // one clears PlayerIsHere, which stops the rest.
         if (dialogManager.EndConversation == true && PlayerIsHere == true && onetime == true)
         {
             Player.GetComponent<Animator>().SetBool("Talk", false);
-            StartCoroutine(lg());
+            StartCoroutine(CanMoveSlow());
         }
     }
 
@@ -93,7 +93,7 @@ public class CORRIDORNY_STREET_TALK : MonoBehaviour
         }
     }
 
-    IEnumerator lg()
+    IEnumerator CanMoveSlow()
     {
         yield return new WaitForSeconds(0.3f);
         // Checked again after the delay. Leaving the trigger leaves the player frozen, since

@@ -40,8 +40,8 @@ public class COR_TEXT_SWAT : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.E) && PlayerIsHere == true && onetime == false)
         {
-            // The speed is saved before it is zeroed below. li puts it back, so the order of these
-            // two lines matters.
+            // The speed is saved before it is zeroed below. CanMoveSlow puts it back, so the order
+            // of these two lines matters.
             movespeed_swat = playerMovement.MOVESPEED;
 
             dialogManager.EndConversation = false;
@@ -90,7 +90,7 @@ public class COR_TEXT_SWAT : MonoBehaviour
                 getradio2 = false;
             }
             
-            StartCoroutine(li());
+            StartCoroutine(CanMoveSlow());
         }
     }
 
@@ -122,7 +122,7 @@ public class COR_TEXT_SWAT : MonoBehaviour
         }
     }
 
-    IEnumerator li()
+    IEnumerator CanMoveSlow()
     {
         yield return new WaitForSeconds(0.3f);
         if (dialogManager.EndConversation == true && PlayerIsHere == true)

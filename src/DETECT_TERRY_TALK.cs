@@ -39,13 +39,13 @@ public class DETECT_TERRY_TALK : MonoBehaviour
 
         }
 
-        // While the end condition holds, this starts a new coroutine each frame until lj clears
-        // PlayerIsHere.
+        // While the end condition holds, this starts a new coroutine each frame until CanMoveSlow
+        // clears PlayerIsHere.
         if (dialogManager.EndConversation == true && PlayerIsHere == true && onetime == true)
         {
             Player.GetComponent<Animator>().SetBool("Talk", false);
 
-            StartCoroutine(lj());
+            StartCoroutine(CanMoveSlow());
         }
     }
 
@@ -85,7 +85,7 @@ public class DETECT_TERRY_TALK : MonoBehaviour
     /// The 0.3 s wait keeps the E press that closed the dialog from being taken as new input; the
     /// player is freed only if the talk is still over.
     /// </summary>
-    IEnumerator lj()
+    IEnumerator CanMoveSlow()
     {
         yield return new WaitForSeconds(0.3f);
         if (dialogManager.EndConversation == true && PlayerIsHere == true)

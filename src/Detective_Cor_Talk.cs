@@ -38,11 +38,12 @@ public class Detective_Cor_Talk : MonoBehaviour
             FindObjectOfType<DialogManager>().DisplayNextSentence();
         }
 
-        // Can start lk on each frame while the talk is over, until PlayerIsHere goes false.
+        // Can start CanMoveSlow on each frame while the talk is over, until PlayerIsHere goes
+        // false.
         if(dialogManager.EndConversation == true && PlayerIsHere == true && onetime == true)
         {
             Player.GetComponent<Animator>().SetBool("TalkF",false);
-            StartCoroutine(lk());
+            StartCoroutine(CanMoveSlow());
         }
     }
 
@@ -76,7 +77,7 @@ public class Detective_Cor_Talk : MonoBehaviour
     /// After 0.3 s it frees the player at speed 65 only if the talk is still over and the player is
     /// still here.
     /// </summary>
-    IEnumerator lk()
+    IEnumerator CanMoveSlow()
     {
         yield return new WaitForSeconds(0.3f);  
         if(dialogManager.EndConversation == true && PlayerIsHere == true)

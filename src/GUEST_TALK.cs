@@ -51,11 +51,11 @@ public class GUEST_TALK : MonoBehaviour
         
   
         
-        // This is true on every frame after the dialog ends, so a new lt coroutine starts each
-        // frame until PlayerIsHere is cleared.
+        // This is true on every frame after the dialog ends, so a new ShowFaller coroutine starts
+        // each frame until PlayerIsHere is cleared.
         if (dialogManager.EndConversation && PlayerIsHere && onetime)
         {
-         StartCoroutine(lt());   
+         StartCoroutine(ShowFaller());   
         }
         
         
@@ -110,7 +110,7 @@ public class GUEST_TALK : MonoBehaviour
         
    
     
-    IEnumerator lt()
+    IEnumerator ShowFaller()
     {
       yield return new WaitForSeconds(0.3f);
         // Checked again after 0.3 seconds, because the player may have left the trigger in the

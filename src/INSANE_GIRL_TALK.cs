@@ -63,14 +63,14 @@ public class INSANE_GIRL_TALK : MonoBehaviour
 
         }
 
-        // Runs every frame while the conversation is over and the player stays, so the lu
-        // coroutine is started many times.
+        // Runs every frame while the conversation is over and the player stays, so the
+        // ShowDevilHand coroutine is started many times.
         if (dialogManager.EndConversation && PlayerIsHere && onetime)
         {
 
             Player.GetComponent<Animator>().SetBool("Talk", false);
 
-            StartCoroutine(lu());
+            StartCoroutine(ShowDevilHand());
 
         }
 
@@ -108,7 +108,7 @@ public class INSANE_GIRL_TALK : MonoBehaviour
     }
 
 
-    IEnumerator lu()
+    IEnumerator ShowDevilHand()
     {
         // The recheck after 0.3 seconds drops the hand if the player has left or a new
         // conversation has begun.

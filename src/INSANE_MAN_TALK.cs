@@ -49,18 +49,18 @@ public class INSANE_MAN_TALK : MonoBehaviour
            
         }
 
-        // Starts lv on each frame until lv clears PlayerIsHere.
+        // Starts CanMoveSlow on each frame until CanMoveSlow clears PlayerIsHere.
         if (dialogManager.EndConversation && PlayerIsHere && onetime)
         {
 
-            StartCoroutine(lv());
+            StartCoroutine(CanMoveSlow());
 
         }
 
     }
 
     /// <summary>
-    /// Releases the player straight away, without the wait used by lv.
+    /// Releases the player straight away, without the wait used by CanMoveSlow.
     /// </summary>
     public void RELEASE_PLayer()
     {
@@ -102,7 +102,7 @@ public class INSANE_MAN_TALK : MonoBehaviour
         }
     }
 
-    IEnumerator lv()
+    IEnumerator CanMoveSlow()
     {
         yield return new WaitForSeconds(0.3f);
 

@@ -52,7 +52,7 @@ public class ITS_LOOKED : MonoBehaviour
         if (dialogManager.EndConversation && PlayerIsHere && onetime)
         {
             Player.GetComponent<Animator>().SetBool("Talk", false);
-            StartCoroutine(lw());
+            StartCoroutine(CanMoveSlow());
             // The reset makes this block run only once for each ended conversation.
             onetime = false;
         }
@@ -95,7 +95,7 @@ public class ITS_LOOKED : MonoBehaviour
 
    
 
-    IEnumerator lw()
+    IEnumerator CanMoveSlow()
     {
         yield return new WaitForSeconds(0.3f);
 

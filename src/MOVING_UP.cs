@@ -67,7 +67,7 @@ public class MOVING_UP : MonoBehaviour
 
         if (dialogManager.EndConversation == true && onetime == true)
         {
-            StartCoroutine(ly());
+            StartCoroutine(WaitAfterTalk());
         }
 
     }
@@ -94,7 +94,7 @@ public class MOVING_UP : MonoBehaviour
     }
 
 
-    private IEnumerator ly()
+    private IEnumerator WaitAfterTalk()
     {
         yield return new WaitForSeconds(0.3f);
     }

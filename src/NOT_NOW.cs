@@ -39,7 +39,7 @@ public class NOT_NOW : MonoBehaviour
         // onetime resets.
         if (dialogManager.EndConversation == true && onetime == true)
         {
-            StartCoroutine(ma());
+            StartCoroutine(TalkAgain());
         }
 
     }
@@ -49,7 +49,7 @@ public class NOT_NOW : MonoBehaviour
         FindObjectOfType<DialogManager>().StartDialog(dialog);
     }
 
-    private IEnumerator ma()
+    private IEnumerator TalkAgain()
     {
         yield return new WaitForSeconds(0.3f);
         // Checks again after the delay, so the press that closed the dialog cannot start it again

@@ -49,7 +49,7 @@ public class OHARA_TALK : MonoBehaviour
         if (dialogManager.EndConversation == true && PlayerIsHere == true && onetime == true)
         {
             Player.GetComponent<Animator>().SetBool("Talk", false);
-            StartCoroutine(mb());
+            StartCoroutine(CanMoveSlow());
         }
 
     }
@@ -85,7 +85,7 @@ public class OHARA_TALK : MonoBehaviour
         }
     }
 
-    private IEnumerator mb()
+    private IEnumerator CanMoveSlow()
     {
         yield return new WaitForSeconds(0.3f);
         if (dialogManager.EndConversation == true && PlayerIsHere == true)

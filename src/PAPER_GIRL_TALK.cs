@@ -47,7 +47,7 @@ public class PAPER_GIRL_TALK : MonoBehaviour
         if (dialogManager.EndConversation == true && PlayerIsHere == true && onetime == true)
         {
             Player.GetComponent<Animator>().SetBool("Talk", false);
-            StartCoroutine(mc());
+            StartCoroutine(CanMoveSlow());
         }
 
     }
@@ -82,7 +82,7 @@ public class PAPER_GIRL_TALK : MonoBehaviour
         }
     }
 
-    private IEnumerator mc()
+    private IEnumerator CanMoveSlow()
     {
         yield return new WaitForSeconds(0.3f);
         if (dialogManager.EndConversation == true && PlayerIsHere == true)

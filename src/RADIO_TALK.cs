@@ -36,11 +36,11 @@ public class RADIO_TALK : MonoBehaviour
             FindObjectOfType<DialogManager>().DisplayNextSentence();
         }
 
-        // This runs every frame after the talk ends, starting a new md coroutine each time until
-        // the object is destroyed 1.3 s later.
+        // This runs every frame after the talk ends, starting a new DestroyRadio coroutine each
+        // time until the object is destroyed 1.3 s later.
         if (dialogManager.EndConversation && PlayerIsHere && onetime)
         {
-            StartCoroutine(md());
+            StartCoroutine(DestroyRadio());
             TRAINS.SetActive(true);
             // Background music is muted rather than disabled, so its source keeps playing
             // silently.
@@ -74,7 +74,7 @@ public class RADIO_TALK : MonoBehaviour
         }
     }
 
-    IEnumerator md()
+    IEnumerator DestroyRadio()
     {
         yield return new WaitForSeconds(1.3f);
         // Destroy happens only if the player is still present after the delay; if they leave

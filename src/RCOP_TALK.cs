@@ -23,7 +23,7 @@ public class RCOP_TALK : MonoBehaviour
 
     /// <summary>
     /// MoveSpeed is zeroed alongside CanMove so the controller cannot push the player during the
-    /// talk; me() restores it to 65.
+    /// talk; CanMoveSlow() restores it to 65.
     /// </summary>
     void Update()
     {
@@ -41,12 +41,12 @@ public class RCOP_TALK : MonoBehaviour
             FindObjectOfType<DialogManager>().DisplayNextSentence();
         }
 
-        // This condition holds every frame after the talk, so a new me() coroutine starts each
-        // frame until PlayerIsHere is cleared.
+        // This condition holds every frame after the talk, so a new CanMoveSlow() coroutine starts
+        // each frame until PlayerIsHere is cleared.
         if (dialogManager.EndConversation && PlayerIsHere && onetime)
         {
             Player.GetComponent<Animator>().SetBool("TalkF", false);
-            StartCoroutine(me());
+            StartCoroutine(CanMoveSlow());
         }
 
         // SentCount drives cutscene beats: at 2 the monster shot and "Show" play, at 15 the black
@@ -100,7 +100,7 @@ public class RCOP_TALK : MonoBehaviour
         }
     }
 
-    IEnumerator me()
+    IEnumerator CanMoveSlow()
     {
         // After 0.3 s the end state is checked again, so a conversation restarted within the delay
         // does not free the player.

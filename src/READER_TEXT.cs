@@ -21,7 +21,7 @@ public class READER_TEXT : MonoBehaviour
 
     void Start()
     {
-        // The virtual camera is cached here and used in mf() to retarget Follow.
+        // The virtual camera is cached here and used in SwitchToPlayer() to retarget Follow.
         CAM = CAMERA.GetComponent<CinemachineVirtualCamera>();
     }
 
@@ -40,11 +40,11 @@ public class READER_TEXT : MonoBehaviour
             FindObjectOfType<DialogManager>().DisplayNextSentence();
         }
 
-        // As with the other talkers, a coroutine is started every frame after the end until mf()
-        // clears PlayerIsHere.
+        // As with the other talkers, a coroutine is started every frame after the end until
+        // SwitchToPlayer() clears PlayerIsHere.
         if (dialogManager.EndConversation && PlayerIsHere && onetime)
         {
-            StartCoroutine(mf());
+            StartCoroutine(SwitchToPlayer());
         }
     }
 
@@ -53,7 +53,7 @@ public class READER_TEXT : MonoBehaviour
         FindObjectOfType<DialogManager>().StartDialog(dialog);
     }
 
-    IEnumerator mf()
+    IEnumerator SwitchToPlayer()
     {
         yield return new WaitForSeconds(0.3f);
         if (dialogManager.EndConversation && PlayerIsHere)
@@ -69,7 +69,8 @@ public class READER_TEXT : MonoBehaviour
             this.PlayerMovement.isAiming = false;
             this.PlayerMovement.REOLADING = true;
             this.PlayerMovement.isReloading = false;
-            // LetsGo makes the camera retarget happen once, even if several mf coroutines finish.
+            // LetsGo makes the camera retarget happen once, even if several SwitchToPlayer
+            // coroutines finish.
             if (LetsGo)
             {
                 CAM.Follow = CAM_POSITION.transform;

@@ -54,13 +54,13 @@ public class RED_DUDE_TALK : MonoBehaviour
         // re-checks the flags after its delay.
         if (dialogManager.EndConversation && onetime)
         {
-            StartCoroutine(mh());
+            StartCoroutine(GoAway());
         }
     }
 
 
 
-    private IEnumerator mh()
+    private IEnumerator GoAway()
     {
         yield return new WaitForSeconds(0.3f);
         // Re-checked after the delay because a new conversation may have reset EndConversation

@@ -45,7 +45,7 @@ public class SELFIE_TALK : MonoBehaviour
         // Starts a new coroutine every frame while the dialog is over and the player stays.
         if (dialogManager.EndConversation && PlayerIsHere && onetime)
         {
-            StartCoroutine(mi());
+            StartCoroutine(ShowSelfie());
         }
             
         
@@ -84,7 +84,7 @@ public class SELFIE_TALK : MonoBehaviour
     /// <summary>
     /// Switches scenes 0.3 s later only if the player is still present and the talk is still over.
     /// </summary>
-    IEnumerator mi()
+    IEnumerator ShowSelfie()
     {
         yield return new WaitForSeconds(0.3f);
         

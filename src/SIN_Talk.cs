@@ -45,7 +45,7 @@ public class SIN_Talk : MonoBehaviour
          if (dialogManager.EndConversation && PlayerIsHere && onetime==true) 
          {
             Player.GetComponent<Animator>().SetBool("Talk",false); 
-            StartCoroutine(Example2());
+            StartCoroutine(CanMoveSlow());
              onetime=false; 
          }
 
@@ -75,7 +75,7 @@ public class SIN_Talk : MonoBehaviour
 
     }
 
-    IEnumerator Example2()
+    IEnumerator CanMoveSlow()
     {
         // The 0.3 second wait lets the end state settle; movement comes back only if the
         // conversation is still over and the player is still here.

@@ -40,7 +40,7 @@ public class Sick_Boy_Talk : MonoBehaviour
         if (dialogManager.EndConversation == true && PlayerIsHere == true && onetime == true)
         {
             Player.GetComponent<Animator>().SetBool("TalkF", false);
-            StartCoroutine(my());
+            StartCoroutine(CanMoveSlow());
         }
     }
     public void DialogTrigger()
@@ -74,7 +74,7 @@ public class Sick_Boy_Talk : MonoBehaviour
     /// The delay lets the E press that closed the dialog pass before movement comes back, and the
     /// check is done again afterwards.
     /// </summary>
-    private IEnumerator my()
+    private IEnumerator CanMoveSlow()
     {
         yield return new WaitForSeconds(0.3f);
         if (dialogManager.EndConversation == true && PlayerIsHere == true)

@@ -51,7 +51,7 @@ public class THROWER_TALK : MonoBehaviour
         // from widening more than once.
         if (dialogManager.EndConversation == true && PlayerIsHere == true && onetime == true)
         {       
-            StartCoroutine(nb());          
+            StartCoroutine(ThrowerGo());          
         }
     }
     public void DialogTrigger()
@@ -75,7 +75,7 @@ public class THROWER_TALK : MonoBehaviour
         }      
     }
 
-    private IEnumerator nb()
+    private IEnumerator ThrowerGo()
     {
         yield return new WaitForSeconds(0.3f);
         if (dialogManager.EndConversation == true && PlayerIsHere == true)

@@ -36,7 +36,7 @@ public class TRAVIS_Talk : MonoBehaviour
         {
             // onetime is reset here, so pressing E again restarts the dialog.
             Player.GetComponent<Animator>().SetBool("Talk", false);
-            StartCoroutine(nc());
+            StartCoroutine(CanMoveSlow());
             onetime = false;
         }
     }
@@ -67,7 +67,7 @@ public class TRAVIS_Talk : MonoBehaviour
        
     }
 
-    private IEnumerator nc()
+    private IEnumerator CanMoveSlow()
     {
         yield return new WaitForSeconds(0.3f);
         if (dialogManager.EndConversation == true && PlayerIsHere == true)

@@ -19,7 +19,7 @@ public class Talk_bout_Dead : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Unlike the other talk scripts, this one zeroes MoveSpeed until nd sets it to 85.
+        // Unlike the other talk scripts, this one zeroes MoveSpeed until CanMoveSlow sets it to 85.
         if(Input.GetKeyDown(KeyCode.E) && PlayerIsHere && !onetime){
             dialogManager.EndConversation = false;
             Player.GetComponent<Animator>().SetBool("Talk", true);
@@ -37,7 +37,7 @@ public class Talk_bout_Dead : MonoBehaviour
         // never cleared here.
         if(dialogManager.EndConversation && PlayerIsHere && onetime){
             Player.GetComponent<Animator>().SetBool("Talk", false);
-            StartCoroutine(nd());
+            StartCoroutine(CanMoveSlow());
             onetime = false;
         }
 
@@ -59,7 +59,7 @@ public class Talk_bout_Dead : MonoBehaviour
             PlayerIsHere = false;
         }
     }
-    IEnumerator nd(){
+    IEnumerator CanMoveSlow(){
         yield return new WaitForSeconds(0.3f);
         // EndConversation is left set, so any other script that watches it will still see the
         // conversation as over.

@@ -42,11 +42,11 @@ public class WHAT_THE_FUNK_TEXT : MonoBehaviour
             FindObjectOfType<DialogManager>().DisplayNextSentence();
             }
 
-        // Starts a new coroutine each frame until nf clears PlayerIsHere, so several may run; the
-        // recheck inside keeps the swap to one.
+        // Starts a new coroutine each frame until StandUp clears PlayerIsHere, so several may run;
+        // the recheck inside keeps the swap to one.
         if (dialogManager.EndConversation == true && PlayerIsHere == true && onetime == true)
         {
-            StartCoroutine(nf());
+            StartCoroutine(StandUp());
         }
 
 
@@ -58,7 +58,7 @@ public class WHAT_THE_FUNK_TEXT : MonoBehaviour
         FindObjectOfType<DialogManager>().StartDialog(dialog);
     }
 
-    IEnumerator nf()
+    IEnumerator StandUp()
     {
         // Waits 0.3 s before swapping to the standing player.
         yield return new WaitForSeconds(0.3f);

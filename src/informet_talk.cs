@@ -37,7 +37,7 @@ void Start()
     // EndConversation stays true, so this starts a new coroutine every frame until the player is
     // marked as gone.
     if(dialogManager.EndConversation && PlayerIsHere == true && onetime == true)
-        {Player.GetComponent<Animator>().SetBool("Talk", false); StartCoroutine(nh());}
+        {Player.GetComponent<Animator>().SetBool("Talk", false); StartCoroutine(CanMoveSlow());}
     }
 
     public void DialogTrigger()
@@ -59,7 +59,7 @@ void Start()
         {PlayerIsHere = false; BUTTON.SetActive(false);}
     }
 
-     IEnumerator nh()
+     IEnumerator CanMoveSlow()
         {
             yield return new WaitForSeconds(0.3f);
             // Checks again after 0.3 s. Clearing PlayerIsHere stops the Update branch from
