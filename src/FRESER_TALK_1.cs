@@ -87,7 +87,7 @@ public class FRESER_TALK_1 : MonoBehaviour
     {
         yield return new WaitForSeconds(0.3f);
         // The check is repeated after the 0.3 s delay. Setting PlayerIsHere to false stops the
-        // Update check at line 49 from starting further coroutines.
+        // check in Update from starting further coroutines.
         if (dialogManager.EndConversation && PlayerIsHere)
         {
             playerMovement.CanMove = true;
