@@ -1,4 +1,4 @@
-// Job 11: the other playable characters. Most walk with the horizontal axis and turn by a 180
+// The other playable characters. Most walk with the horizontal axis and turn by a 180
 // degree y turn; DUDE_V_2 (+ DUDE_HAND_V_2) caps its speed and jumps; MoveTEST + Hand_Test turn
 // the player towards the mouse; RECEPT_COP_CONTROLLER waits to be freed and shoots.
 using System;

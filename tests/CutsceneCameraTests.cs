@@ -2,7 +2,7 @@ using Cinemachine;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 18: the cutscene cameras' zooms, rolls and cuts.</summary>
+/// <summary>The cutscene cameras' zooms, rolls and cuts.</summary>
 public class CutsceneCameraTests : World
 {
     [Fact]
@@ -97,7 +97,7 @@ public class CutsceneCameraTests : World
         Rigidbody2D player = Body("BAM", 5, tag: "Player");
         player.GetComponent<BoxCollider2D>().isTrigger = true; // the roller passes through the player
         var bam = Add<BAM_CONTROLLER>(player.gameObject);
-        bam.enabled = false; // the detective's own controls are job 9; here only CanMove is read
+        bam.enabled = false; // his own controls are tested elsewhere; here only CanMove is read
         bam.CanMove = true;
         cam.Follow = player.transform;
         Rigidbody2D body = Body("CAM_ROLLER", 0);

@@ -1,4 +1,4 @@
-// Job 9: the detective (BAM_CONTROLLER), his pistol and gas gun, GAS_TAKER, GAS_CHARGER,
+// The detective (BAM_CONTROLLER), his pistol and gas gun, GAS_TAKER, GAS_CHARGER,
 // GAS_SMIKE_CONTROLLER and the respawns RESPAWN_BAM_1/2/3.
 using System;
 using System.Linq;

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.Experimental.Rendering.Universal;
 using Xunit;
 
-/// <summary>Job 21: lights, flickers, material values, particles and turning parts.</summary>
+/// <summary>Lights, flickers, material values, particles and turning parts.</summary>
 public class EffectsTests : World
 {
     [Fact]

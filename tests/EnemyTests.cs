@@ -4,7 +4,7 @@ using Pathfinding;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 13: the enemies walk, see, shoot, kill and die through their own scripts.</summary>
+/// <summary>The enemies walk, see, shoot, kill and die through their own scripts.</summary>
 public class EnemyTests : World
 {
     [Fact]
@@ -116,7 +116,7 @@ public class EnemyTests : World
     public void MonsterWalksUpToTheDetectiveAndKillsHimThroughItsAnimationEvents()
     {
         BAM_CONTROLLER bam = Hero<BAM_CONTROLLER>("BAM_0", 0);
-        bam.enabled = false; // its own walk is job 9's: here it holds what the monsters set
+        bam.enabled = false; // its walk is tested elsewhere: here it holds what the monsters set
         GUARD_MONSTER monster = Monster(5);
 
         Host.Run(1.5f);
@@ -235,7 +235,7 @@ public class EnemyTests : World
     public void EachMonsterSpawnerSpawnsOnceTheFirstWithTheGasOnTheSecondWithItOff()
     {
         BAM_CONTROLLER bam = Hero<BAM_CONTROLLER>("BAM_0", -5);
-        bam.enabled = false; // its own walk is job 9's: here it holds what the monsters set
+        bam.enabled = false; // its walk is tested elsewhere: here it holds what the monsters set
         var spawner = Part<MONSTER_INST_UNIVERSE>(Zone("MONSTER_INST", 0, 2, 2));
         spawner._CONTROLLER = bam;
         spawner.MONSTER = Prefab("Shell", "Shell");

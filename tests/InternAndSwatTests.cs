@@ -1,4 +1,4 @@
-// Job 10: the intern (STAZHER_CONTROLLER) and the SWAT players (SWAT_CLIMB_CONTROLLER,
+// The intern (STAZHER_CONTROLLER) and the SWAT players (SWAT_CLIMB_CONTROLLER,
 // COMMANDER_CONTROLLER, SWAT_SECOND_MOVE, SWAT_CONTROLL).
 using System.Linq;
 using UnityEngine;

@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 15: each level manager runs its sequence from the flags its partners set.</summary>
+/// <summary>Each level manager runs its sequence from the flags its partners set.</summary>
 public class LevelSequenceTests : World
 {
     [Fact]
@@ -306,7 +306,7 @@ public class LevelSequenceTests : World
     public void RedJumpSwapsTheDetectivesLayerAndScaleOnceEachWay()
     {
         BAM_CONTROLLER bam = Hero<BAM_CONTROLLER>("BAM_0", 0);
-        bam.enabled = false; // its own walk is job 9's: here it holds what the sequences set
+        bam.enabled = false; // its walk is tested elsewhere: here it holds what the sequences set
         var jump = Part<RED_JUMP_MANAGER>("RED_JUMP_MANAGER");
         jump.Player = bam.gameObject;
         jump.ground.SetActive(false);
@@ -342,7 +342,7 @@ public class LevelSequenceTests : World
     public void MonsterCheckerShootsBothMonstersInTurnAndDropsTheLastOneAfterTheTalk()
     {
         BAM_CONTROLLER bam = Hero<BAM_CONTROLLER>("BAM_0", -10);
-        bam.enabled = false; // its own walk is job 9's: here it holds what the sequences set
+        bam.enabled = false; // its walk is tested elsewhere: here it holds what the sequences set
         var check = Part<Monster_Checker>(Zone("Monster_Checker", 0, 1, 2));
         check._CONTROLLER = bam;
         check.BAM = bam.gameObject;

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 20: the music hubs that play or fade a source per flag, and the fade scripts.</summary>
+/// <summary>The music hubs that play or fade a source per flag, and the fade scripts.</summary>
 public class MusicTests : World
 {
     [Fact]

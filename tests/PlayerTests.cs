@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 8, the main player (DUDE): walk, ground, hiding, zones, the gun, damage, death and respawn.</summary>
+/// <summary>The main player (DUDE): walk, ground, hiding, zones, the gun, damage, death and respawn.</summary>
 public class PlayerTests : World
 {
     [Fact]

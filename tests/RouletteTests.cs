@@ -3,7 +3,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 16: the roulette, from the walk-in through the officer's tries.</summary>
+/// <summary>The roulette, from the walk-in through the officer's tries.</summary>
 public class RouletteTests : World
 {
     readonly PlayerMovement dude;

@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 19: the exits that fade out and load their scene, and the timed intros.</summary>
+/// <summary>The exits that fade out and load their scene, and the timed intros.</summary>
 public class SceneFlowTests : World
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 12, shots and damage: guns fire Bullet and bullet_hero clones that fly the way they face and hurt what they hit.</summary>
+/// <summary>Shots and damage: guns fire Bullet and bullet_hero clones that fly the way they face and hurt what they hit.</summary>
 public class ShotsTests : World
 {
     [Fact]
