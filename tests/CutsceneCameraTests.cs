@@ -57,11 +57,11 @@ public class CutsceneCameraTests : World
         Assert.InRange(widen.m_Lens.FieldOfView, 111f, 111.1f);
         Assert.InRange(shrink.m_Lens.OrthographicSize, 5f - 0.001f, 5f);
 
-        float a = narrow.m_Lens.FieldOfView, b = widen.m_Lens.FieldOfView, c = shrink.m_Lens.OrthographicSize;
+        float narrowed = narrow.m_Lens.FieldOfView, widened = widen.m_Lens.FieldOfView, shrunk = shrink.m_Lens.OrthographicSize;
         Host.Run(1f);
-        Assert.Equal(a, narrow.m_Lens.FieldOfView);
-        Assert.Equal(b, widen.m_Lens.FieldOfView);
-        Assert.Equal(c, shrink.m_Lens.OrthographicSize);
+        Assert.Equal(narrowed, narrow.m_Lens.FieldOfView);
+        Assert.Equal(widened, widen.m_Lens.FieldOfView);
+        Assert.Equal(shrunk, shrink.m_Lens.OrthographicSize);
     }
 
     [Fact]

@@ -344,13 +344,13 @@ public class ElevatorsAndDoorsTests : World
     [InlineData(typeof(DOOR_SCENES_2))]
     public void ARoomDoorZoomsInOnceShowsTheRoomAndTheRoomReleasesThePlayer(Type type)
     {
-        STAZHER_CONTROLLER swat = Hero<STAZHER_CONTROLLER>("STAZHER", 0);
+        STAZHER_CONTROLLER intern = Hero<STAZHER_CONTROLLER>("STAZHER", 0);
         var door = (MonoBehaviour)Zone("Door", 0, 2, 2).AddComponent(type);
         var cam = new GameObject("CM").AddComponent<CinemachineVirtualCamera>();
         cam.m_Lens.FieldOfView = 132;
         Set(door, "CAMERA", cam.gameObject);
-        Set(door, "Player", swat.gameObject);
-        Set(door, "playerMovement", swat);
+        Set(door, "Player", intern.gameObject);
+        Set(door, "playerMovement", intern);
         Set(door, "BUTTON", Hidden("BUTTON"));
         Set(door, "ROOM", Hidden("ROOM"));
         Set(door, "DOOR", door.gameObject.AddComponent<AudioSource>());
@@ -360,8 +360,8 @@ public class ElevatorsAndDoorsTests : World
         Assert.True(Get<GameObject>(door, "BUTTON").activeSelf);
 
         Press(KeyCode.E);
-        Assert.False(swat.CanMove);
-        Assert.True(swat.GetComponent<Animator>().GetBool("Talk"));
+        Assert.False(intern.CanMove);
+        Assert.True(intern.GetComponent<Animator>().GetBool("Talk"));
         Assert.False(Get<GameObject>(door, "BUTTON").activeSelf);
         Host.Run(10f);
         Assert.False(Get<GameObject>(door, "ROOM").activeSelf);
@@ -373,8 +373,8 @@ public class ElevatorsAndDoorsTests : World
         Press(KeyCode.E);
         Host.Run(1f);
         Assert.Equal(132f, cam.m_Lens.FieldOfView);
-        Assert.True(swat.CanMove);
-        Assert.Equal(220f, swat.MOVESPEED);
+        Assert.True(intern.CanMove);
+        Assert.Equal(220f, intern.MOVESPEED);
         Assert.True(door == null);
     }
 
