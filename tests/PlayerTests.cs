@@ -235,7 +235,7 @@ public class PlayerTests : World
     {
         Ground();
         PlayerMovement dude = Dude();
-        Weapon weapon = Gun(dude);
+        Gun(dude);
         Enemy1 ahead = Add<Enemy1>(Target("Guard", 8));
         ahead.AnimatorEnemy = ahead.gameObject.AddComponent<Animator>();
         ahead.HurtedSound = ahead.gameObject.AddComponent<AudioSource>();

@@ -253,7 +253,7 @@ public class SceneFlowTests : World
                 finner.Horror_Music = music.gameObject;
                 return () => stazher.position = Vector2.zero;
             case nameof(ENDER):
-                Rigidbody2D walker = Body("WALKER", 0, tag: "Player");
+                Body("WALKER", 0, tag: "Player");
                 var ender = Add<ENDER>(Zone("ENDER", 0));
                 ender.Elevator_Black = black.gameObject;
                 ender.Back_Music = music.gameObject;
