@@ -29,6 +29,5 @@ namespace UnityEngine
 
         /// <summary>A float between min and max, both included.</summary>
         public static float Range(float min, float max) => min + (float)generator.NextDouble() * (max - min);
-        /// <summary>An int from min up to but not including max.</summary>
     }
 }
