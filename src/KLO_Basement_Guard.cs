@@ -33,8 +33,7 @@ public class KLO_Basement_Guard : MonoBehaviour
        
         // Forced to Dynamic at start so the guard falls under gravity until it touches
         // KLO_Guard_Stop_Fall.
-        var rb = GetComponent<Rigidbody2D>();
-        rb.bodyType = RigidbodyType2D.Dynamic;
+        GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Dynamic;
         
         Sparkles.Play();
         Muhy.Play();
@@ -48,8 +47,7 @@ public class KLO_Basement_Guard : MonoBehaviour
         // are set again each frame.
         if (Blob_Slick.BlobDie)
         {
-            var animator1 = GetComponent<Animator>();
-            animator1.SetBool("Fall", true);
+            GetComponent<Animator>().SetBool("Fall", true);
             Stop_Fall.SetActive(false);
         }
         
@@ -68,22 +66,19 @@ public class KLO_Basement_Guard : MonoBehaviour
         // The match is by object name, so renaming the stop object in the scene breaks the freeze.
         if (TalkInfo.name == "KLO_Guard_Stop_Fall")
         {
-            var rb = GetComponent<Rigidbody2D>();
-            rb.bodyType = RigidbodyType2D.Static;
+            GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Static;
         }
     }
 
     private void Down()
     {
-        var animator1 = GetComponent<Animator>();
-        animator1.SetBool("Down", true);
+        GetComponent<Animator>().SetBool("Down", true);
         RED_LIGHT.SetActive(true);
     }
     
     private void DynamicState()
     {
-        var rb = GetComponent<Rigidbody2D>();
-        rb.bodyType = RigidbodyType2D.Dynamic;
+        GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Dynamic;
     }
 
     /// <summary>
@@ -92,12 +87,10 @@ public class KLO_Basement_Guard : MonoBehaviour
     /// </summary>
     private void StaticState()
     {
-        var rb = GetComponent<Rigidbody2D>();
-        rb.bodyType = RigidbodyType2D.Static;
+        GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Static;
         
         Bone10.GetComponent<PolygonCollider2D>().enabled = false;
-        var animator1 = GetComponent<Animator>();
-        animator1.SetBool("Up", true);
+        GetComponent<Animator>().SetBool("Up", true);
         TalkZone.SetActive(true);
     }
 
