@@ -39,8 +39,7 @@ public class KAMERMAN_WIND : MonoBehaviour
 
     private void Speaker()
     {
-        var animator = GetComponent<Animator>();
-        animator.SetBool("Speak", true);
+        GetComponent<Animator>().SetBool("Speak", true);
     }
 
     /// <summary>

@@ -52,15 +52,13 @@ public class KLO_Basement_Talk_2 : MonoBehaviour
 
         if (dialogManager.EndConversation && playerMovement.WeTalkingF)
         {
-            var animator = Player.GetComponent<Animator>();
-            animator.SetBool("TalkF", false);
+            Player.GetComponent<Animator>().SetBool("TalkF", false);
             playerMovement.CanMove = true;
             // onetime is still true only if this conversation really ran, so the finger animation
             // is not set again on later frames.
             if (onetime == true)
             {
-                var ownAnimator = GetComponent<Animator>();
-                ownAnimator.SetBool("Finger", true);
+                GetComponent<Animator>().SetBool("Finger", true);
                 TalkZone.SetActive(false);
             }
 
@@ -79,7 +77,6 @@ public class KLO_Basement_Talk_2 : MonoBehaviour
     private void TimeToBlink()
     {
         active_By_Finger.TimeToBlink = true;
-        var elevatorAnimator = service_elevator.GetComponent<Animator>();
-        elevatorAnimator.SetBool("Open", true);
+        service_elevator.GetComponent<Animator>().SetBool("Open", true);
     }
 }
