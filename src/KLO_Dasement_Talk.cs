@@ -55,8 +55,7 @@ public class KLO_Dasement_Talk : MonoBehaviour
 
         if (dialogManager.EndConversation && playerMovement.WeTalkingF)
         {
-            var animator = Player.GetComponent<Animator>();
-            animator.SetBool("TalkF", false);
+            Player.GetComponent<Animator>().SetBool("TalkF", false);
             playerMovement.CanMove = true;
             onetime = false;
             // Once EndTalk is true the start condition above can never be met again, so the talk
